@@ -9,6 +9,8 @@ public static class Scenes
 	public static void Register()
 	{
 		Engine.RegisterScene(First, Splash);
+		Engine.RegisterScene("MainMenu", MainMenu);
+		Engine.RegisterScene("infoBabel", InfoBabel);
 	}
 
 	static GameObject Camera()
@@ -26,5 +28,26 @@ public static class Scenes
 	{
 		Camera();
 		new GameObject("Splash").AddComponent<WaitKey>().andThenLoad = "MainMenu";
+	}
+
+	// The main menu: MainMenu builds the screens; Controlers turns the keys into the flags it reads.
+	static void MainMenu()
+	{
+		Camera();
+		new GameObject("Runes");
+		new GameObject("Elements");
+		GameObject menu = new GameObject("MainMenu");
+		menu.AddComponent<Controlers>();
+		menu.AddComponent<MainMenu>();
+	}
+
+	// Between two floors of the Babel tower.
+	static void InfoBabel()
+	{
+		Camera();
+		new GameObject("Elements");
+		GameObject babel = new GameObject("BabelInfo");
+		babel.AddComponent<Controlers>();
+		babel.AddComponent<BabelInfo>();
 	}
 }

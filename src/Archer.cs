@@ -42,6 +42,7 @@ public class Archer : BadGuy {
 	public GameObject shadow;
 
 	private GameObject player;
+	private Vector3 aj;
 
 	void Start () {
 		spriteRenderer = renderer as SpriteRenderer;

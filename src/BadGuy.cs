@@ -108,7 +108,7 @@ public class BadGuy : MonoBehaviour {
 	/// chance, score and health from dungeon level, difficulty and the boss, big, tank and dps
 	/// flags. The X and Y arguments are not used for placement.
 	/// </summary>
-	public void initBadGuy(int X, int Y){
+	public void initBadGuy(int X = 0, int Y = 0){
 		
 		int a =X;
 		int b =Y;

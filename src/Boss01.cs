@@ -33,6 +33,7 @@ public class Boss01 : BadGuy
 	public bool summon;
 	public GameObject shadow;
 	Vector3 posOriginal;
+	Vector3 posPlayer;
 
 	GameObject bossText;
 	string myText;

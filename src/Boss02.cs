@@ -34,6 +34,7 @@ public class Boss02 : BadGuy {
 	float moveSpeed = 0.02f;
 
 	int directionEnemey;
+	Vector3 target;
 	private int power =20;
 	public GameObject shadow;
 	GameObject textInfo;

@@ -31,6 +31,7 @@ public class Boss03 : BadGuy {
 
 	int stateEnemy = ANIM_TALK;
 	int stateActionBoss;
+	Vector3 target;
 	
 
 	public GameObject shadow;

@@ -50,6 +50,7 @@ public class Boss04: BadGuy {
 
     //0 muerto //1 disparo //2 hit 
     private int stateEnemy = 6;
+    private Vector3 aj;
 
     void Start () {
         // Putting the game into the talk state first is what holds play back until finishTalk

@@ -45,6 +45,7 @@ public class Boss05 : BadGuy
     private const int ANIM_TALK = 6;
     public GameObject shadow;
     private float moveSpeed = 0.01f;
+    private Vector3 aj;
 
     void Start()
     {

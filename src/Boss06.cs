@@ -35,6 +35,7 @@ public class Boss06 : BadGuy
 	private bool searhPlayer = true;
 
 	private Vector3 posOriginal;
+	private Vector3 pos;
 	private GameObject bossText;
 	private string myText;
 	private GameStaticScenes gameStaticScenes;

@@ -24,6 +24,7 @@ public class Boss_Head_04 : BadGuy
 	/// lower is not read by the code shown here.
 	/// </summary>
 	private float lower = -5f;
+	private Vector3 pos;
 
 	private int[] play = new int[]{11, 5, 4, 3, 2, 1, 6, 6, 6, 7, 8, 9, 10, 11};
 	private int[] dead = new int[]{14, 15, 16, 17};

@@ -551,6 +551,7 @@ public class Bullet : MonoBehaviour {
         float damage = 0;
         if (infoSingleton.crit || isChargeBullet || infoSingleton.crit_P2)
         {
+            infoSingleton.crit = infoSingleton.crit_P2 = false; // spent on this hit, like abilitychance below
             if (isChargeBullet)
             {
                 if (numPlayer == infoSingleton.PLAYER_1)

@@ -46,6 +46,7 @@ public class Demon : BadGuy
 
 	private int stateEnemy  = ENEMY_ALIVE;
 	private int directionEnemey = DIRECTION_O;
+	private Vector3 pos;
 	
 	void Start()
 	{

@@ -70,6 +70,7 @@ public class Dlc_Knight : BadGuy {
 	
 	int stateEnemy = ANIM_WALK_DOWN;
 	float distanceMinAttack = 1.2f;
+	UnityEngine.Vector3 aj;
 	
 	// INIT
 	

@@ -56,6 +56,7 @@ public class Dlc_Reaper : BadGuy  {
 	private int[] attackup = {2, 3, 3, 3};
 
 	private int stateEnemy = ANIM_DOWN;
+	private Vector3 player;
 	
 	///--------------------------------------------------------------------------------------
 	//  			START Y UPDATE

@@ -64,6 +64,7 @@ public class Evil_Spirit : BadGuy {
 		/// Big spirits raise this to 1.0, so they begin chasing at 2.0 units instead of 1.6.
 		/// </summary>
 		float distanceMinAttack = 0.8f;
+		Vector3 pos_aux;
 		public GameObject shadow;
 
 

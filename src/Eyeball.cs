@@ -44,6 +44,7 @@ public class Eyeball : BadGuy {
 	const int DIRECTION_E = 0;
 	const int DIRECTION_O = 1;
 	private bool flip;
+	private Vector3 pos_aux;
 
 	// Use this for initialization
 	void Start () {

@@ -52,6 +52,7 @@ public class Fetus : BadGuy
 	GameObject player;
 
 	private int directionEnemey = 1;
+	private Vector3 aj;
 	#endregion
 
 	// Use this for initialization

@@ -57,6 +57,7 @@ public class Fiend : BadGuy
 	private float distanceMinAttack = 0.8f;
 
 	private int directionEnemey = 1;
+	private Vector3 aj;
 
 	
 	#endregion

@@ -60,6 +60,7 @@ public class Fiend2 : BadGuy
 	GameObject player;
 
 	private int directionEnemey = 1;
+	private Vector3 aj;
 
 	
 	#endregion

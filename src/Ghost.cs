@@ -43,6 +43,7 @@ public class Ghost : BadGuy {
 	private int stateEnemy = 1;
 
 	private float distanceMax = 1f;
+	private Vector3 aj;
 
 	//Inicializa todo lo necesario 
 	void Start() {

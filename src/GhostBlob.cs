@@ -66,6 +66,7 @@ public class GhostBlob : BadGuy {
 	private int stateEnemy = 3;
 
 	private float distanceMinAttack = 0.8f;
+	private Vector3 aj;
 
 	//Inicializa todo lo necesario 
 	void Start() {

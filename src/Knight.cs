@@ -22,6 +22,7 @@ public class Knight : BadGuy{
 
 	private const int DIRECTION_E = 0;
 	private const int DIRECTION_O = 1;
+	private const int UP = 0, DOWN = 1, LEFT = 2, RIGHT = 3;
 
 	private bool isMoving = true;
 	private float moveSpeed = 0.01f;
@@ -66,6 +67,7 @@ public class Knight : BadGuy{
 	private GameObject player;
     public GameObject shadow;
     private Vector3 hit;
+    private Vector3 posPlayer;
     private float distanceMinAttack = 0.8f;
 
     private void Start(){

@@ -23,6 +23,7 @@ public class Necro : BadGuy {
     private int stateEnemy = ENEMY_UP;
     private int numSpriteActual = 0;
 	private int directionEnemey = 0;
+	private Vector3 posPlayer;
 
     public GameObject shadow;
 

@@ -42,6 +42,7 @@ public class Reaper : BadGuy {
 	private int[] up = {   2};
 	private int[] attackdown = { 0,1 ,1 , 1 }; 
 	private int[] attackup = {  2,3 ,3 , 3 };
+	private Vector3 posPlayer;
 
 	private void Start(){
 		spriteRenderer = renderer as SpriteRenderer;

@@ -50,6 +50,8 @@ public class Shooter : BadGuy
     /// Starts in the up pose so a sprite is drawn before alive() first runs.
     /// </summary>
     int stateEnemy = ANIM_UP;
+    int numPlayerAttack;
+    Vector3 posPlayer;
 
     void Start()
     {
@@ -143,7 +145,7 @@ public class Shooter : BadGuy
             }
 
         }
-        // posPlayer and numPlayerAttack are not declared in this class; performAttack reselects
+        // performAttack reselects
         // the target on every shot.
         if (numPlayerAttack == infoSingleton.PLAYER_1)
         {

@@ -63,6 +63,7 @@ public class SkelMinion : BadGuy
 	public GameObject shadow;
 	
 	bool isGhost;
+	Vector3 aj;
 	
 
 	/// <summary>

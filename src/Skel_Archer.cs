@@ -41,6 +41,7 @@ public class Skel_Archer : BadGuy
 
 	private float begin;
 	private int directionEnemey = -1;
+	private Vector3 aj;
 	public GameObject shadow;
 
 	float _timerParams = 0;

@@ -24,6 +24,7 @@ public class Skel_Knight : BadGuy
 		/// </summary>
 		const int DIRECTION_E =0;	
 		const int DIRECTION_O=1;
+		const int DIR_UP = 0, DIR_DOWN = 1, DIR_LEFT = 2, DIR_RIGHT = 3;
 
 
     private bool isMoving = true;
@@ -76,6 +77,7 @@ public class Skel_Knight : BadGuy
 	private int numSpriteActual;
 	
 	private int directionEnemey = 1;
+	private Vector3 posPlayerTarget;
 	
 	private float distanciaAttack= 1.2f;
 	

@@ -74,6 +74,7 @@ public class Slime : BadGuy {
 	public GameObject shadow;
 	
 	float distanceMinAttack=1.2f;
+	Vector3 posPlayerTarget;
 	    void Start()
     {
 		

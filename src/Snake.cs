@@ -22,6 +22,7 @@ public class Snake : BadGuy {
 
 	const int	DIRECTION_E =0;	
 	const int	DIRECTION_O =1;
+	const int DIR_UP = 0, DIR_DOWN = 1, DIR_LEFT = 2, DIR_RIGHT = 3;
 	
 	
 	
@@ -86,6 +87,7 @@ public class Snake : BadGuy {
 	private int stateEnemy = ANIM_WALK_DOWN;
 	
 	private int directionEnemey = DIRECTION_E;
+	private Vector3 posPlayerTarget;
 	
 	public GameObject shadow;
 	

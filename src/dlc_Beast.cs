@@ -92,6 +92,7 @@ public class dlc_Beast : BadGuy  {
 	/// </summary>
 	private int stateEnemy = 5; //Empieza andando hacia abajo.
 	private float distanceMinAttack = 1.2f;
+	private Vector3 player;
 	
 	
 	

@@ -71,44 +71,41 @@ namespace UnityEngine
 		public ContactPoint2D[] contacts { get { return points; } }
 	}
 
-	// The physics step: bodies move by their velocity and are stopped by solid colliders; then every pair
-	// of touching colliders (one side having a Rigidbody2D) gets Enter/Stay/Exit messages.
+	// The physics step: bodies move (by velocity or by scripts) and are stopped by solid colliders; then
+	// every pair of touching colliders (one side having a Rigidbody2D) gets Enter/Stay/Exit messages.
 	internal static class PhysicsWorld
 	{
 		const float TouchDistance = 0.01f;
 		const float BlockDepth = 0.001f;
 
+		// A collider's world shape for this step (rotation ignored): a box (center, half size) or a circle.
+		class Shape
+		{
+			public Collider2D col;
+			public bool box;
+			public Vector2 c, h;
+			public float r;
+			public bool body;
+		}
+
 		class Pair
 		{
-			public Collider2D a, b;
+			public Shape a, b;
 		}
 
-		static Dictionary<long, Pair> touching = new Dictionary<long, Pair>();
-		static long nextId = 1;
-		static readonly Dictionary<Collider2D, long> ids = new Dictionary<Collider2D, long>();
+		static Dictionary<(long, long), Pair> touching = new Dictionary<(long, long), Pair>();
+		static Dictionary<Rigidbody2D, Vector3> lastPositions = new Dictionary<Rigidbody2D, Vector3>();
 
-		internal static void Reset() { touching.Clear(); ids.Clear(); }
+		internal static void Reset() { touching.Clear(); lastPositions.Clear(); }
 
-		static long Id(Collider2D c)
+		static (long, long) Key(Collider2D a, Collider2D b)
 		{
-			long id;
-			if (!ids.TryGetValue(c, out id))
-			{
-				id = nextId++;
-				ids[c] = id;
-			}
-			return id;
+			return a.order < b.order ? (a.order, b.order) : (b.order, a.order);
 		}
 
-		static long Key(Collider2D a, Collider2D b)
+		static bool Present(Collider2D c)
 		{
-			long ia = Id(a), ib = Id(b);
-			return ia < ib ? (ia << 32) | ib : (ib << 32) | ia;
-		}
-
-		static bool Usable(Collider2D c)
-		{
-			return !c.destroyed && c.enabled && c.gameObject != null && !c.gameObject.destroyed && c.gameObject.activeInHierarchy;
+			return !c.destroyed && c.gameObject != null && !c.gameObject.destroyed && c.gameObject.activeInHierarchy;
 		}
 
 		static bool HasBody(GameObject g)
@@ -119,31 +116,64 @@ namespace UnityEngine
 			return false;
 		}
 
+		static void Measure(Shape s)
+		{
+			Transform t = s.col.transform;
+			Vector3 scale = t.lossyScale;
+			Vector3 p = t.position;
+			BoxCollider2D b = s.col as BoxCollider2D;
+			CircleCollider2D ci = s.col as CircleCollider2D;
+			Vector2 off = b != null ? b.center : ci != null ? ci.center : Vector2.zero;
+			s.c = new Vector2(p.x + off.x * scale.x, p.y + off.y * scale.y);
+			s.box = b != null;
+			if (b != null)
+				s.h = new Vector2(Math.Abs(b.size.x * scale.x) * 0.5f, Math.Abs(b.size.y * scale.y) * 0.5f);
+			else
+				s.r = ci != null ? ci.radius * Math.Max(Math.Abs(scale.x), Math.Abs(scale.y)) : 0f;
+		}
+
 		internal static void Step(List<Collider2D> colliders)
 		{
 			float dt = Time.fixedDeltaTime;
-			List<Collider2D> live = new List<Collider2D>();
+			List<Shape> live = new List<Shape>();
 			foreach (Collider2D c in colliders)
-				if (Usable(c))
-					live.Add(c);
+				if (Present(c) && c.enabled && (c is BoxCollider2D || c is CircleCollider2D))
+				{
+					Shape s = new Shape { col = c, body = HasBody(c.gameObject) };
+					Measure(s);
+					live.Add(s);
+				}
 
-			// Move the bodies.
-			HashSet<long> blocked = new HashSet<long>();
+			// Move the bodies: by their velocity, and by what scripts moved them since the last step.
+			// A dynamic body whose move makes it overlap a solid collider stops where it touches it.
+			HashSet<(long, long)> blocked = new HashSet<(long, long)>();
+			Dictionary<Rigidbody2D, Vector3> stood = new Dictionary<Rigidbody2D, Vector3>();
 			foreach (Rigidbody2D body in Engine.Bodies())
 			{
-				if (body.velocity == Vector2.zero)
-					continue;
 				Transform t = body.transform;
-				Vector3 start = t.position;
-				Vector3 move = (Vector3)(body.velocity * dt);
-				List<Collider2D> own = new List<Collider2D>();
-				foreach (Collider2D c in live)
-					if (c.gameObject == body.gameObject && !c.isTrigger)
-						own.Add(c);
-				t.position = start + move;
-				if (own.Count == 0)
+				Vector3 here = t.position;
+				Vector3 target = here + (Vector3)(body.velocity * dt);
+				Vector3 start;
+				if (!lastPositions.TryGetValue(body, out start))
+					start = here;
+				start.z = here.z;
+				target.z = here.z;
+				Vector2 move = target - start;
+				t.position = target;
+				stood[body] = target;
+				List<Shape> own = new List<Shape>();
+				foreach (Shape s in live)
+					if (s.col.gameObject == body.gameObject)
+					{
+						Measure(s);
+						if (!s.col.isTrigger)
+							own.Add(s);
+					}
+				if (body.isKinematic || move == Vector2.zero || own.Count == 0)
 					continue;
-				List<Collider2D> hits = NewHits(own, live, start, move, t, 1f);
+				// Shapes are measured at target; an offset of (f - 1) * move puts them at start + f * move.
+				List<Shape> near = Near(own, live, move);
+				List<Shape> hits = NewHits(own, near, move, 1f);
 				if (hits.Count == 0)
 					continue;
 				// Blocked: go as far as possible without a new overlap, so the wall is touched.
@@ -151,88 +181,113 @@ namespace UnityEngine
 				for (int i = 0; i < 12; i++)
 				{
 					float mid = (lo + hi) * 0.5f;
-					if (NewHits(own, live, start, move, t, mid).Count == 0) lo = mid; else hi = mid;
+					if (NewHits(own, near, move, mid).Count == 0) lo = mid; else hi = mid;
 				}
-				t.position = start + move * lo;
+				t.position = start + (Vector3)(move * lo);
+				stood[body] = t.position;
 				body.velocity = Vector2.zero;
-				foreach (Collider2D c in own)
-					foreach (Collider2D h in hits)
-						blocked.Add(Key(c, h));
+				foreach (Shape s in own)
+				{
+					Measure(s);
+					foreach (Shape h in hits)
+						blocked.Add(Key(s.col, h.col));
+				}
 			}
+			lastPositions = stood;
+			foreach (Shape s in live)
+				Measure(s);
 
 			// Find the touching pairs.
-			Dictionary<long, Pair> now = new Dictionary<long, Pair>();
-			bool[] hasBody = new bool[live.Count];
-			for (int i = 0; i < live.Count; i++)
-				hasBody[i] = HasBody(live[i].gameObject);
+			Dictionary<(long, long), Pair> now = new Dictionary<(long, long), Pair>();
 			for (int i = 0; i < live.Count; i++)
 			{
-				Collider2D a = live[i];
+				Shape a = live[i];
 				for (int j = i + 1; j < live.Count; j++)
 				{
-					if (!hasBody[i] && !hasBody[j])
+					Shape b = live[j];
+					if (!a.body && !b.body)
 						continue;
-					Collider2D b = live[j];
-					if (ReferenceEquals(a.gameObject, b.gameObject))
+					if (ReferenceEquals(a.col.gameObject, b.col.gameObject))
 						continue;
-					long key = Key(a, b);
 					Vector2 n;
-					if (blocked.Contains(key) || Separation(a, b, out n) <= TouchDistance)
+					(long, long) key = Key(a.col, b.col);
+					if (Separation(a, b, Vector2.zero, out n) <= TouchDistance || blocked.Contains(key))
 						now[key] = new Pair { a = a, b = b };
 				}
 			}
 
 			// Exits: pairs no longer touching whose objects are still there and active.
-			foreach (KeyValuePair<long, Pair> kv in touching)
+			foreach (KeyValuePair<(long, long), Pair> kv in touching)
 			{
 				if (now.ContainsKey(kv.Key))
 					continue;
 				Pair p = kv.Value;
-				if (!Present(p.a) || !Present(p.b))
+				if (!Present(p.a.col) || !Present(p.b.col))
 					continue;
+				Measure(p.a);
+				Measure(p.b);
 				Send(p, "Exit");
 			}
-			Dictionary<long, Pair> before = touching;
+			Dictionary<(long, long), Pair> before = touching;
 			touching = now;
-			foreach (KeyValuePair<long, Pair> kv in now)
+			foreach (KeyValuePair<(long, long), Pair> kv in now)
 				Send(kv.Value, before.ContainsKey(kv.Key) ? "Stay" : "Enter");
 		}
 
-		static bool Present(Collider2D c)
+		static Vector2 Extent(Shape s) { return s.box ? s.h : new Vector2(s.r, s.r); }
+
+		// The shapes whose bounds meet the bounds swept by the body's shapes over the move.
+		static List<Shape> Near(List<Shape> own, List<Shape> live, Vector2 move)
 		{
-			return !c.destroyed && c.gameObject != null && !c.gameObject.destroyed && c.gameObject.activeInHierarchy;
+			List<Shape> near = new List<Shape>();
+			foreach (Shape o in live)
+			{
+				Vector2 eo = Extent(o);
+				foreach (Shape s in own)
+				{
+					Vector2 es = Extent(s);
+					Vector2 mid = s.c - move * 0.5f;
+					if (Math.Abs(mid.x - o.c.x) <= es.x + eo.x + Math.Abs(move.x) * 0.5f + TouchDistance
+						&& Math.Abs(mid.y - o.c.y) <= es.y + eo.y + Math.Abs(move.y) * 0.5f + TouchDistance)
+					{
+						near.Add(o);
+						break;
+					}
+				}
+			}
+			return near;
 		}
 
-		// Colliders that the body's colliders would overlap (more than before) after moving by move*f.
-		static List<Collider2D> NewHits(List<Collider2D> own, List<Collider2D> live, Vector3 start, Vector3 move, Transform t, float f)
+		// Solid colliders that the body's shapes would overlap (more than before the move) at start + f * move.
+		static List<Shape> NewHits(List<Shape> own, List<Shape> live, Vector2 move, float f)
 		{
-			List<Collider2D> hits = new List<Collider2D>();
-			foreach (Collider2D c in own)
-				foreach (Collider2D o in live)
+			List<Shape> hits = new List<Shape>();
+			Vector2 atStart = move * -1f;
+			Vector2 atF = move * (f - 1f);
+			foreach (Shape s in own)
+				foreach (Shape o in live)
 				{
-					if (o.isTrigger || o.gameObject == c.gameObject)
+					if (o.col.isTrigger || ReferenceEquals(o.col.gameObject, s.col.gameObject))
 						continue;
 					Vector2 n;
-					t.position = start;
-					float before = Separation(c, o, out n);
-					t.position = start + move * f;
-					float after = Separation(c, o, out n);
-					if (after < -BlockDepth && after < before - 1e-5f && !hits.Contains(o))
+					float after = Separation(s, o, atF, out n);
+					if (after >= -BlockDepth)
+						continue;
+					float before = Separation(s, o, atStart, out n);
+					if (after < before - 1e-5f && !hits.Contains(o))
 						hits.Add(o);
 				}
-			t.position = start + move * f;
 			return hits;
 		}
 
 		static void Send(Pair p, string phase)
 		{
-			bool trigger = p.a.isTrigger || p.b.isTrigger;
+			bool trigger = p.a.col.isTrigger || p.b.col.isTrigger;
 			Vector2 n;
-			Separation(p.a, p.b, out n);
-			Vector2 ca = Center(p.a), cb = Center(p.b);
-			Vector2 point = (ca + cb) * 0.5f;
-			Deliver(p.a, p.b, trigger, phase, n, point);
-			Deliver(p.b, p.a, trigger, phase, -n, point);
+			Separation(p.a, p.b, Vector2.zero, out n);
+			Vector2 point = (p.a.c + p.b.c) * 0.5f;
+			Deliver(p.a.col, p.b.col, trigger, phase, n, point);
+			Deliver(p.b.col, p.a.col, trigger, phase, Neg(n), point);
 		}
 
 		// Sends the message to the MonoBehaviours of self's object; normal points from other toward self.
@@ -254,41 +309,15 @@ namespace UnityEngine
 			}
 		}
 
-		static Vector2 Center(Collider2D c)
+		// Gap between the two shapes, a moved by offset (negative when they overlap), and the normal
+		// from b toward a along the axis of least penetration.
+		static float Separation(Shape a, Shape b, Vector2 offset, out Vector2 normal)
 		{
-			Transform t = c.transform;
-			Vector3 s = t.lossyScale;
-			Vector2 off = Vector2.zero;
-			if (c is BoxCollider2D) off = ((BoxCollider2D)c).center;
-			else if (c is CircleCollider2D) off = ((CircleCollider2D)c).center;
-			Vector3 p = t.position;
-			return new Vector2(p.x + off.x * s.x, p.y + off.y * s.y);
-		}
-
-		static Vector2 Half(BoxCollider2D b)
-		{
-			Vector3 s = b.transform.lossyScale;
-			return new Vector2(Math.Abs(b.size.x * s.x) * 0.5f, Math.Abs(b.size.y * s.y) * 0.5f);
-		}
-
-		static float Radius(CircleCollider2D c)
-		{
-			Vector3 s = c.transform.lossyScale;
-			return c.radius * Math.Max(Math.Abs(s.x), Math.Abs(s.y));
-		}
-
-		// Gap between the two shapes (negative when they overlap), and the normal from b toward a
-		// along the axis of least penetration.
-		internal static float Separation(Collider2D a, Collider2D b, out Vector2 normal)
-		{
-			Vector2 ca = Center(a), cb = Center(b);
-			BoxCollider2D ba = a as BoxCollider2D, bb = b as BoxCollider2D;
-			CircleCollider2D ra = a as CircleCollider2D, rb = b as CircleCollider2D;
-			if (ba != null && bb != null)
+			Vector2 ca = a.c + offset, cb = b.c;
+			if (a.box && b.box)
 			{
-				Vector2 ha = Half(ba), hb = Half(bb);
-				float dx = Math.Abs(ca.x - cb.x) - (ha.x + hb.x);
-				float dy = Math.Abs(ca.y - cb.y) - (ha.y + hb.y);
+				float dx = Math.Abs(ca.x - cb.x) - (a.h.x + b.h.x);
+				float dy = Math.Abs(ca.y - cb.y) - (a.h.y + b.h.y);
 				if (dx > dy)
 				{
 					normal = new Vector2(ca.x >= cb.x ? 1f : -1f, 0f);
@@ -297,29 +326,27 @@ namespace UnityEngine
 				normal = new Vector2(0f, ca.y >= cb.y ? 1f : -1f);
 				return dx > 0f ? Length(dx, dy) : dy;
 			}
-			if (ra != null && rb != null)
+			if (!a.box && !b.box)
 			{
 				Vector2 d = ca - cb;
 				float dist = d.magnitude;
 				normal = dist > 1e-6f ? d / dist : new Vector2(0f, 1f);
-				return dist - Radius(ra) - Radius(rb);
+				return dist - a.r - b.r;
 			}
-			if (ba != null && rb != null)
+			if (a.box)
 			{
-				float s = BoxCircle(ca, Half(ba), cb, Radius(rb), out normal);
-				normal = -normal;
+				float s = BoxCircle(ca, a.h, cb, b.r, out normal);
+				normal = Neg(normal);
 				return s;
 			}
-			if (ra != null && bb != null)
-				return BoxCircle(cb, Half(bb), ca, Radius(ra), out normal);
-			normal = Vector2.zero;
-			return float.MaxValue;
+			return BoxCircle(cb, b.h, ca, a.r, out normal);
 		}
+
+		// -v without negative zeros.
+		static Vector2 Neg(Vector2 v) { return new Vector2(0f - v.x, 0f - v.y); }
 
 		static float Length(float dx, float dy)
 		{
-			if (dx <= 0f) return dy;
-			if (dy <= 0f) return dx;
 			return (float)Math.Sqrt(dx * dx + dy * dy);
 		}
 

@@ -121,6 +121,8 @@ namespace UnityEngine
 					}
 					a.names = new string[parts.Length - next];
 					Array.Copy(parts, next, a.names, 0, a.names.Length);
+					if (a.count < 0 && a.names.Length > 0)
+						a.count = a.names.Length;
 					art[a.path] = a;
 				}
 		}
@@ -147,8 +149,8 @@ namespace UnityEngine
 
 		// ---- placeholder art ----
 
-		// The sprites of a sheet (always the same objects). A listed sheet without a count is one sprite named
-		// after the file; with a count, the unnamed ones are "<file>_<index>". An unlisted sheet is one sprite.
+		// The sprites of a sheet (always the same objects). A listed sheet without a count or names is one sprite
+		// named after the file; otherwise the unnamed ones are "<file>_<index>". An unlisted sheet is one sprite.
 		static Sprite[] Sheet(string key)
 		{
 			Sprite[] sheet;
@@ -157,7 +159,7 @@ namespace UnityEngine
 			Art a;
 			string last = LastSegment(art.TryGetValue(key, out a) ? a.path : key);
 			if (a == null || a.count < 0)
-				sheet = new Sprite[] { new Sprite { name = a != null && a.names.Length > 0 ? a.names[0] : last } };
+				sheet = new Sprite[] { new Sprite { name = last } };
 			else
 			{
 				sheet = new Sprite[Math.Max(1, a.count)];
@@ -212,8 +214,6 @@ namespace UnityEngine
 		{
 			public object target;
 			public JsonElement fields;
-			public GameObject root;
-			public string prefab;
 		}
 
 		static GameObject LoadPrefab(string key, string file)
@@ -237,11 +237,17 @@ namespace UnityEngine
 				// Cached before the fields are set, so a prefab may refer to itself.
 				cache[key] = root;
 				foreach (PendingFields p in pending)
-				{
-					p.root = root;
 					foreach (JsonProperty f in p.fields.EnumerateObject())
-						SetMember(p.target, f.Name, f.Value, root, key);
-				}
+					{
+						try
+						{
+							SetMember(p.target, f.Name, f.Value, root, key);
+						}
+						catch (Exception e)
+						{
+							Console.Error.WriteLine("Resources: prefab \"" + key + "\": cannot set " + p.target.GetType().Name + "." + f.Name + ": " + e.Message);
+						}
+					}
 				return root;
 			}
 			finally
@@ -298,7 +304,7 @@ namespace UnityEngine
 					if (comp == null || comp.GetType() != type)
 						comp = g.AddComponent(type);
 					if (c.Value.ValueKind == JsonValueKind.Object)
-						pending.Add(new PendingFields { target = comp, fields = c.Value, prefab = prefab });
+						pending.Add(new PendingFields { target = comp, fields = c.Value });
 				}
 			if (node.TryGetProperty("children", out v) && v.ValueKind == JsonValueKind.Object)
 				foreach (JsonProperty c in v.EnumerateObject())

@@ -6,7 +6,7 @@ using TMPro;
 /// <summary>
 /// Floating combat and status text; typeFont 0 rises, 1 pulses in size.
 /// </summary>
-public class CombatText : MonoBehaviour {
+public class SpecialText : MonoBehaviour {
 	
 	private TextMeshPro 			m_textMeshPro;
 	private TextMeshProFont 		m_FontAsset;
@@ -139,6 +139,26 @@ public class CombatText : MonoBehaviour {
 		{
 			GetComponent<TMPro.TextMeshPro>().color         = new Color(1,1,1);
 		}
+	}
+	
+	/// <summary>
+	/// Sets the font size; the pulsing text (typeFont 1) bounces on from this size.
+	/// </summary>
+	public void addSize(float newSize)
+	{
+		size = newSize;
+		GetComponent<TMPro.TextMeshPro>().fontSize		= size;
+	}
+	
+	public void changeColor(Color colorText)
+	{
+		GetComponent<TMPro.TextMeshPro>().color 		= colorText;
+	}
+	
+	//Solo cambia el texto (el narrador lo escribe letra a letra)
+	public void changeText(string text)
+	{
+		GetComponent<TMPro.TextMeshPro>().text 		= text;
 	}
 	
 	void Update () 
