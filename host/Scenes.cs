@@ -2,7 +2,7 @@ using UnityEngine;
 
 // The scenes the game loads by name, built in code: the named objects the scripts find, with their components and
 // inspector values. Engine scene files are not written.
-public static class Scenes
+public static partial class Scenes
 {
 	public const string First = "Splash";
 
@@ -13,7 +13,7 @@ public static class Scenes
 		Engine.RegisterScene("infoBabel", InfoBabel);
 	}
 
-	static GameObject Camera()
+	internal static GameObject Camera()
 	{
 		GameObject camera = new GameObject("Main Camera");
 		camera.tag = "MainCamera";
