@@ -202,10 +202,13 @@ namespace UnityEngine
 			for (int i = 0; i < live.Count; i++)
 			{
 				Shape a = live[i];
-				for (int j = i + 1; j < live.Count; j++)
+				if (!a.body)
+					continue;
+				for (int j = 0; j < live.Count; j++)
 				{
 					Shape b = live[j];
-					if (!a.body && !b.body)
+					// A pair of two bodies is looked at once, from the first of them.
+					if (j == i || (b.body && j < i))
 						continue;
 					if (ReferenceEquals(a.col.gameObject, b.col.gameObject))
 						continue;
