@@ -652,7 +652,6 @@ public class MainMenu : MonoBehaviour {
 				if (Input.GetKeyDown (KeyCode.LeftArrow) || inputX < 0) {
 					isPushArrow = true;
 					Invoke ("disablePush", 0.2f);
-					posSelector_P1--;
 					posSelector_P1X--;
 					
 					if(posSelector_P1X < 0)
@@ -857,7 +856,7 @@ public class MainMenu : MonoBehaviour {
 					{
 
 						infoSingleton.twoPlayers = false;
-						infoSingleton.gameMode = infoSingleton.NORMAL_MODE;
+						infoSingleton.gameMode = PlayerPrefs.GetString(slotSelect+"_MODE").Equals("BABEL") ? infoSingleton.BABEL_MODE : infoSingleton.NORMAL_MODE;
 						initLevelInfo();
 						
 						// saveSlot was set to slotSelect above, so this writes the same slot that
@@ -969,14 +968,13 @@ public class MainMenu : MonoBehaviour {
 			infoSingleton.gameMode = infoSingleton.NORMAL_MODE;
 			initLevelInfo ();
 
+			PlayerStats.resetGame ();
+			PlayerStats2.resetGame ();
 			PlayerPrefs.SetString (infoSingleton.saveSlot + "_isDead", "FALSE");
 			PlayerPrefs.SetString (infoSingleton.saveSlot + "_MODE", "TWO_PLAYER");
 			resetDifficult ();
 
 			PlayerPrefs.Save ();
-
-			PlayerStats.recoverGame ();
-			PlayerStats2.recoverGame ();
 
 			infoSingleton.playerHasAura_P1 = false;
 			infoSingleton.playerHasAura_P2 = false;
@@ -990,6 +988,7 @@ public class MainMenu : MonoBehaviour {
 			initLevelInfo ();
 			infoSingleton.isLevelBoss = false;
 			infoSingleton.timeBalel = 300;
+			PlayerStats.resetGame ();
 			
 			PlayerPrefs.SetString (infoSingleton.saveSlot + "_isDead", "FALSE");
 			PlayerPrefs.SetString (infoSingleton.saveSlot + "_MODE", "BABEL");

@@ -562,9 +562,46 @@ public class PlayerStats : MonoBehaviour
 	public static void Stats()
 	{
 		addRune();
-		// The set bonus amounts are chosen from the itemSet left by the previous call, before the
-		// set is re-detected below, so a freshly completed set gets correct amounts only on the
-		// next call.
+		// A set is recognised only when Rareity3, Rareity4 and Rareity5 are all equal to one of
+		// 1-7 or 9; slots 1, 2 and 6 never take part, and any other value (including 8 or 0)
+		// clears the set.
+		if (Rareity3 == 1f && Rareity4 == 1f && Rareity5 == 1f)
+		{
+			infoSingleton.itemSet = 1f;
+		}
+		else if (Rareity3 == 2f && Rareity4 == 2f && Rareity5 == 2f)
+		{
+			infoSingleton.itemSet = 2f;
+		}
+		else if (Rareity3 == 3f && Rareity4 == 3f && Rareity5 == 3f)
+		{
+			infoSingleton.itemSet = 3f;
+		}
+		else if (Rareity3 == 4f && Rareity4 == 4f && Rareity5 == 4f)
+		{
+			infoSingleton.itemSet = 4f;
+		}
+		else if (Rareity3 == 5f && Rareity4 == 5f && Rareity5 == 5f)
+		{
+			infoSingleton.itemSet = 5f;
+		}
+		else if (Rareity3 == 6f && Rareity4 == 6f && Rareity5 == 6f)
+		{
+			infoSingleton.itemSet = 6f;
+		}
+		else if (Rareity3 == 7f && Rareity4 == 7f && Rareity5 == 7f)
+		{
+			infoSingleton.itemSet = 7f;
+		}
+		else if (Rareity3 == 9f && Rareity4 == 9f && Rareity5 == 9f)
+		{
+			infoSingleton.itemSet = 9f;
+		}
+		else
+		{
+			infoSingleton.itemSet = 0f;
+		}
+		// The set bonus amounts follow the set just recognised.
 		if (infoSingleton.itemSet == 1f)
 		{
 			SetBonus = 25;
@@ -610,45 +647,6 @@ public class PlayerStats : MonoBehaviour
 			SetBonus = 0;
 			SetBonus2 = 0;
 		}
-		// A set is recognised only when Rareity3, Rareity4 and Rareity5 are all equal to one of
-		// 1-7 or 9; slots 1, 2 and 6 never take part, and any other value (including 8 or 0)
-		// clears the set.
-		if (Rareity3 == 1f && Rareity4 == 1f && Rareity5 == 1f)
-		{
-			infoSingleton.itemSet = 1f;
-		}
-		else if (Rareity3 == 2f && Rareity4 == 2f && Rareity5 == 2f)
-		{
-			infoSingleton.itemSet = 2f;
-		}
-		else if (Rareity3 == 3f && Rareity4 == 3f && Rareity5 == 3f)
-		{
-			infoSingleton.itemSet = 3f;
-		}
-		else if (Rareity3 == 4f && Rareity4 == 4f && Rareity5 == 4f)
-		{
-			infoSingleton.itemSet = 4f;
-		}
-		else if (Rareity3 == 5f && Rareity4 == 5f && Rareity5 == 5f)
-		{
-			infoSingleton.itemSet = 5f;
-		}
-		else if (Rareity3 == 6f && Rareity4 == 6f && Rareity5 == 6f)
-		{
-			infoSingleton.itemSet = 6f;
-		}
-		else if (Rareity3 == 7f && Rareity4 == 7f && Rareity5 == 7f)
-		{
-			infoSingleton.itemSet = 7f;
-		}
-		else if (Rareity3 == 9f && Rareity4 == 9f && Rareity5 == 9f)
-		{
-			infoSingleton.itemSet = 9f;
-		}
-		else
-		{
-			infoSingleton.itemSet = 0f;
-		}
 		// Each stat a set boosts is skipped here and recomputed with its bonus further down, so
 		// these guards must stay in step with the set blocks that follow.
 		if (infoSingleton.itemSet != 6f)
@@ -656,12 +654,6 @@ public class PlayerStats : MonoBehaviour
 			// Example: pStr 10 with only the starting sword (slotDamage1 = 2) gives Damage =
 			// Round(12) = 12.
 			Damage = Mathf.Round(pStr + slotDamage1 + slotDamage2 + slotDamage3 + slotDamage4 + slotDamage5 + slotDamage6);
-		}
-		if (infoSingleton.itemSet != 1f)
-		{
-			// This uses Critical from the previous call, because Critical is recomputed only a few
-			// lines later; reordering these lines changes the result.
-			CritDamage = (Critical + pCritDamage) * 3f;
 		}
 		if (infoSingleton.itemSet != 1f)
 		{
@@ -726,8 +718,7 @@ public class PlayerStats : MonoBehaviour
 		{
 			Crit = (float)SetBonus + Mathf.Round(3f + (slotCrit1 + slotCrit2 + slotCrit3 + slotCrit4 + slotCrit5 + slotCrit6) + pCrit);
 			RunSpeed = (float)SetBonus2 + Mathf.Round(132f + (slotRunSpeed1 + slotRunSpeed2 + slotRunSpeed3 + slotRunSpeed4 + slotRunSpeed5 + slotRunSpeed6 + pRunSpeed));
-			// Set 1 raises the crit damage factor from 3 to 4, again using the Critical value from
-			// before this call.
+			// Set 1 raises the crit damage factor from 3 to 4.
 			CritDamage = (Critical + pCritDamage) * 4f;
 		}
 		if (infoSingleton.itemSet == 2f)
@@ -765,6 +756,11 @@ public class PlayerStats : MonoBehaviour
 		{
 			Instant = (float)SetBonus2 + Mathf.Round(slotInstant1 + slotInstant2 + slotInstant3 + slotInstant4 + slotInstant5 + slotInstant6 + pInstant);
 			RunSpeed = (float)SetBonus2 + Mathf.Round(132f + (slotRunSpeed1 + slotRunSpeed2 + slotRunSpeed3 + slotRunSpeed4 + slotRunSpeed5 + slotRunSpeed6 + pRunSpeed));
+		}
+		// After the set blocks, so it reads this call's Critical.
+		if (infoSingleton.itemSet != 1f)
+		{
+			CritDamage = (Critical + pCritDamage) * 3f;
 		}
 		// Every recompute is written straight to the current save slot.
 		saveGame();
@@ -1037,7 +1033,7 @@ public class PlayerStats : MonoBehaviour
 		ghosthunter = 0;
 		SetBonus = 0;
 		SetBonus2 = 0;
-		Coins = 0;
+		Coins = infoSingleton.numCoins_P1 = 0;
 		Key = 0;
 		pStr = 0f;
 		pDex = 0f;
@@ -1337,7 +1333,7 @@ public class PlayerStats : MonoBehaviour
 		PlayerPrefs.SetInt(infoSingleton.saveSlot + " dungeonLvl", infoSingleton.dungeonLvl);
 		PlayerPrefs.SetInt(infoSingleton.saveSlot + " badguyLevel", infoSingleton.badguyLevel);
 		PlayerPrefs.SetInt(infoSingleton.saveSlot + " dungeonCount", infoSingleton.dungeonCount);
-		PlayerPrefs.SetInt(infoSingleton.saveSlot + " COINS_P1", Coins);
+		PlayerPrefs.SetInt(infoSingleton.saveSlot + " COINS_P1", Coins = infoSingleton.numCoins_P1);
 		PlayerPrefs.SetFloat(infoSingleton.saveSlot + " P1_pStr", pStr);
 		PlayerPrefs.SetFloat(infoSingleton.saveSlot + " P1_pDex", pDex);
 		PlayerPrefs.SetFloat(infoSingleton.saveSlot + " P1_pVit", pVit);
@@ -1613,7 +1609,7 @@ public class PlayerStats : MonoBehaviour
 			infoSingleton.dungeonLvl = PlayerPrefs.GetInt(infoSingleton.saveSlot + " dungeonLvl");
 			infoSingleton.badguyLevel = PlayerPrefs.GetInt(infoSingleton.saveSlot + " badguyLevel");
 			infoSingleton.dungeonCount = PlayerPrefs.GetInt(infoSingleton.saveSlot + " dungeonCount");
-			Coins = PlayerPrefs.GetInt(infoSingleton.saveSlot + " COINS_P1");
+			infoSingleton.numCoins_P1 = Coins = PlayerPrefs.GetInt(infoSingleton.saveSlot + " COINS_P1");
 			pStr = PlayerPrefs.GetFloat(infoSingleton.saveSlot + " P1_pStr");
 			pDex = PlayerPrefs.GetFloat(infoSingleton.saveSlot + " P1_pDex");
 			pVit = PlayerPrefs.GetFloat(infoSingleton.saveSlot + " P1_pVit");

@@ -372,9 +372,29 @@ public class PlayerStats2 : MonoBehaviour
 		// The rune writes into the p* fields read by the sums below, so it has to run first.
 		addRune ();
 
-		// SetBonus and SetBonus2 are chosen from the itemSet value present on entry, before the
-		// rarity check below updates it. After a set change the bonuses follow the new set only
-		// from the next call on. Set 8 and any other value give 0 and 0.
+		// Slots 3, 4 and 5 all at the same rarity select that set. Slot 1, 2 and 6 rarities play
+		// no part, and a rarity of 8 falls through to 0.
+		if (Rareity3 == 1 && Rareity4 == 1 && Rareity5 == 1) {
+			infoSingleton.itemSet = 1;
+		} else if (Rareity3 == 2 && Rareity4 == 2 && Rareity5 == 2) {
+			infoSingleton.itemSet = 2;
+		} else if (Rareity3 == 3 && Rareity4 == 3 && Rareity5 == 3) {
+			infoSingleton.itemSet = 3;
+		} else if (Rareity3 == 4 && Rareity4 == 4 && Rareity5 == 4) {
+			infoSingleton.itemSet = 4;
+		} else if (Rareity3 == 5 && Rareity4 == 5 && Rareity5 == 5) {
+			infoSingleton.itemSet = 5;
+		} else if (Rareity3 == 6 && Rareity4 == 6 && Rareity5 == 6) {
+			infoSingleton.itemSet = 6;
+		} else if (Rareity3 == 7 && Rareity4 == 7 && Rareity5 == 7) {
+			infoSingleton.itemSet = 7;
+		}else if (Rareity3 == 9 && Rareity4 == 9 && Rareity5 == 9) {
+			infoSingleton.itemSet = 9;
+		} else {
+			infoSingleton.itemSet = 0;
+		}
+
+		// The bonus amounts follow the set just selected. Set 8 and any other value give 0 and 0.
 		if (infoSingleton.itemSet == 1) {
 			SetBonus = 25;
 			SetBonus2 = 64;
@@ -404,39 +424,11 @@ public class PlayerStats2 : MonoBehaviour
 			SetBonus2 = 0;
 		}
 
-		// Slots 3, 4 and 5 all at the same rarity select that set. Slot 1, 2 and 6 rarities play
-		// no part, and a rarity of 8 falls through to 0.
-		if (Rareity3 == 1 && Rareity4 == 1 && Rareity5 == 1) {
-			infoSingleton.itemSet = 1;
-		} else if (Rareity3 == 2 && Rareity4 == 2 && Rareity5 == 2) {
-			infoSingleton.itemSet = 2;
-		} else if (Rareity3 == 3 && Rareity4 == 3 && Rareity5 == 3) {
-			infoSingleton.itemSet = 3;
-		} else if (Rareity3 == 4 && Rareity4 == 4 && Rareity5 == 4) {
-			infoSingleton.itemSet = 4;
-		} else if (Rareity3 == 5 && Rareity4 == 5 && Rareity5 == 5) {
-			infoSingleton.itemSet = 5;
-		} else if (Rareity3 == 6 && Rareity4 == 6 && Rareity5 == 6) {
-			infoSingleton.itemSet = 6;
-		} else if (Rareity3 == 7 && Rareity4 == 7 && Rareity5 == 7) {
-			infoSingleton.itemSet = 7;
-		}else if (Rareity3 == 9 && Rareity4 == 9 && Rareity5 == 9) {
-			infoSingleton.itemSet = 9;
-		} else {
-			infoSingleton.itemSet = 0;
-		}
-
 		// Each stat below is computed here only when the current set does not boost it. The
 		// boosted stats are written once, with their bonus, in the set blocks further down.
 		if (infoSingleton.itemSet != 6) {
 			// Example: rune pStr 10 plus the default slotDamage1 of 2 gives Damage 12.
 			Damage = Mathf.Round (pStr + slotDamage1 + slotDamage2 + slotDamage3 + slotDamage4 + slotDamage5 + slotDamage6);
-		}
-
-		if (infoSingleton.itemSet != 1) {
-			// This reads Critical before it is recomputed a few lines below, so it uses the value
-			// left by the previous call or by loading. Example: Critical 10 gives CritDamage 30.
-			CritDamage = Critical * 3;
 		}
 
 		if (infoSingleton.itemSet != 1) {
@@ -460,7 +452,7 @@ public class PlayerStats2 : MonoBehaviour
 
 		// Armor is never set-boosted. It takes both vitality and dexterity plus every slot's
 		// armor. Example: default slotArmor2 4 with no points gives 4.
-		Armor = Mathf.Round (pVit + pDex + slotArmor1 + slotArmor2 + slotArmor3 + slotArmor4 + slotArmor5 + slotArmor6);
+		Armor = Mathf.Round (pVit + pDex + pArmor + slotArmor1 + slotArmor2 + slotArmor3 + slotArmor4 + slotArmor5 + slotArmor6);
 		
 		if (infoSingleton.itemSet != 2) {
 			// Example: pVit 0 and pStr 10 give 100 + Round(6) = 106.
@@ -504,9 +496,8 @@ public class PlayerStats2 : MonoBehaviour
 			Crit = SetBonus + Mathf.Round (3 + slotCrit1 + slotCrit2 + slotCrit3 + slotCrit4 + slotCrit5 + slotCrit6 + pCrit);
 			// Example: the base sum of 132 plus SetBonus2 64 gives 196.
 			RunSpeed = SetBonus2 + Mathf.Round (132 + slotRunSpeed1 + slotRunSpeed2 + slotRunSpeed3 + slotRunSpeed4 + slotRunSpeed5 + slotRunSpeed6 + pRunSpeed);
-			// Set 1 raises the crit damage multiplier from 3 to 4. This line reads Critical after
-			// its recompute, unlike the line for the other sets.
-			CritDamage = Critical * 4;
+			// Set 1 raises the crit damage multiplier from 3 to 4.
+			CritDamage = (Critical + pCritDamage) * 4;
 		}
 		if (infoSingleton.itemSet == 2) {
 			Defend = SetBonus + Mathf.Round (3 + slotDefend1 + slotDefend2 + slotDefend3 + slotDefend4 + slotDefend5 + slotDefend6 + pDefend);
@@ -542,6 +533,11 @@ public class PlayerStats2 : MonoBehaviour
 			// Set 9 adds SetBonus2 to both stats. SetBonus is not used.
 			Instant = SetBonus2 + Mathf.Round (slotInstant1 + slotInstant2 + slotInstant3 + slotInstant4 + slotInstant5 + slotInstant6 + pInstant);
 			RunSpeed = SetBonus2 + Mathf.Round (132 + slotRunSpeed1 + slotRunSpeed2 + slotRunSpeed3 + slotRunSpeed4 + slotRunSpeed5 + slotRunSpeed6 + pRunSpeed);
+		}
+
+		// After the set blocks, so it reads this call's Critical. Example: Critical 10 gives CritDamage 30.
+		if (infoSingleton.itemSet != 1) {
+			CritDamage = (Critical + pCritDamage) * 3;
 		}
 
 		// Saving here means any caller that only wants fresh numbers still writes to disk.
@@ -799,7 +795,7 @@ public class PlayerStats2 : MonoBehaviour
 		ghosthunter = 0;
 		SetBonus = 0;
 		SetBonus2 = 0;
-		Coins = 0;
+		Coins = infoSingleton.numCoins_P2 = 0;
 		Key = 0;
 		pStr = 0;
 		pDex = 0;
@@ -1065,12 +1061,12 @@ public class PlayerStats2 : MonoBehaviour
 		infoSingleton.dificulty = 0;
 
 		ItemName1 = "Sword";
-		infoSingleton.weapon_P1 = 0;
-		infoSingleton.shield_P1 = 0;
-		infoSingleton.helmet_P1 = 0;
-		infoSingleton.chest_P1 = 0;
-		infoSingleton.cape_P1 = 0;
-		infoSingleton.boots_P1 = 0;
+		infoSingleton.weapon_P2 = 0;
+		infoSingleton.shield_P2 = 0;
+		infoSingleton.helmet_P2 = 0;
+		infoSingleton.chest_P2 = 0;
+		infoSingleton.cape_P2 = 0;
+		infoSingleton.boots_P2 = 0;
 		PlayerPrefs.SetFloat (infoSingleton.saveSlot + " dificulty", 2);
 		PlayerPrefs.SetInt (infoSingleton.saveSlot + " dungeonLvl", 0);
 		PlayerPrefs.SetInt (infoSingleton.saveSlot + " badguyLevel", 0);
@@ -1104,8 +1100,7 @@ public class PlayerStats2 : MonoBehaviour
 		PlayerPrefs.SetInt (infoSingleton.saveSlot + " badguyLevel", infoSingleton.badguyLevel);
 		PlayerPrefs.SetInt (infoSingleton.saveSlot + " dungeonCount", infoSingleton.dungeonCount);
 
-		// The key text says P1 even though this class holds the second player.
-		PlayerPrefs.SetInt (infoSingleton.saveSlot + " COINS_P1", Coins);
+		PlayerPrefs.SetInt (infoSingleton.saveSlot + " COINS_P2", Coins = infoSingleton.numCoins_P2);
 		PlayerPrefs.SetFloat (infoSingleton.saveSlot + " P2_pStr", pStr);
 		PlayerPrefs.SetFloat (infoSingleton.saveSlot + " P2_pDex", pDex);
 		PlayerPrefs.SetFloat (infoSingleton.saveSlot + " P2_pVit", pVit);
@@ -1273,27 +1268,27 @@ public class PlayerStats2 : MonoBehaviour
 		// Blade 5, Spear 8, Dagger 6. Any other name writes nothing, so the previous code for this
 		// slot stays.
 		if (ItemName1 == "Sword" || ItemName1 == string.Empty) {
-			PlayerPrefs.SetInt (infoSingleton.saveSlot + " TYPE_WEAPON", 9);
+			PlayerPrefs.SetInt (infoSingleton.saveSlot + " P2_TYPE_WEAPON", 9);
 		} else if (ItemName1 == "Axe") {
-			PlayerPrefs.SetInt (infoSingleton.saveSlot + " TYPE_WEAPON", 4);
+			PlayerPrefs.SetInt (infoSingleton.saveSlot + " P2_TYPE_WEAPON", 4);
 		} else if (ItemName1 == "Hammer") {
-			PlayerPrefs.SetInt (infoSingleton.saveSlot + " TYPE_WEAPON", 7);
+			PlayerPrefs.SetInt (infoSingleton.saveSlot + " P2_TYPE_WEAPON", 7);
 		} else if (ItemName1 == "Blade") {
-			PlayerPrefs.SetInt (infoSingleton.saveSlot + " TYPE_WEAPON", 5);
+			PlayerPrefs.SetInt (infoSingleton.saveSlot + " P2_TYPE_WEAPON", 5);
 		} else if (ItemName1 == "Spear") {
-			PlayerPrefs.SetInt (infoSingleton.saveSlot + " TYPE_WEAPON", 8);
+			PlayerPrefs.SetInt (infoSingleton.saveSlot + " P2_TYPE_WEAPON", 8);
 		} else if (ItemName1 == "Dagger") {
-			PlayerPrefs.SetInt (infoSingleton.saveSlot + " TYPE_WEAPON", 6);
+			PlayerPrefs.SetInt (infoSingleton.saveSlot + " P2_TYPE_WEAPON", 6);
 		}
 
-		PlayerPrefs.SetInt (infoSingleton.saveSlot + " NUM_WEAPON", infoSingleton.weapon_P1);
-		PlayerPrefs.SetInt (infoSingleton.saveSlot + " ELEMENT_SHIELD", infoSingleton.shield_P1);
-		PlayerPrefs.SetInt (infoSingleton.saveSlot + " ELEMENT_HELMET", infoSingleton.helmet_P1);
-		PlayerPrefs.SetInt (infoSingleton.saveSlot + " ELEMENT_CHEST", infoSingleton.chest_P1);
-		PlayerPrefs.SetInt (infoSingleton.saveSlot + " ELEMENT_CAPE", infoSingleton.cape_P1);
-		PlayerPrefs.SetInt (infoSingleton.saveSlot + " ELEMENT_BOOTS", infoSingleton.boots_P1);
+		PlayerPrefs.SetInt (infoSingleton.saveSlot + " P2_NUM_WEAPON", infoSingleton.weapon_P2);
+		PlayerPrefs.SetInt (infoSingleton.saveSlot + " P2_ELEMENT_SHIELD", infoSingleton.shield_P2);
+		PlayerPrefs.SetInt (infoSingleton.saveSlot + " P2_ELEMENT_HELMET", infoSingleton.helmet_P2);
+		PlayerPrefs.SetInt (infoSingleton.saveSlot + " P2_ELEMENT_CHEST", infoSingleton.chest_P2);
+		PlayerPrefs.SetInt (infoSingleton.saveSlot + " P2_ELEMENT_CAPE", infoSingleton.cape_P2);
+		PlayerPrefs.SetInt (infoSingleton.saveSlot + " P2_ELEMENT_BOOTS", infoSingleton.boots_P2);
 		
-		if(infoSingleton.playerHasAura_P1)
+		if(infoSingleton.playerHasAura_P2)
 		{
 			PlayerPrefs.SetString (infoSingleton.saveSlot + "_AURA_P2", "TRUE");
 			PlayerPrefs.SetInt (infoSingleton.saveSlot + "_AURA_TYPE_P2", infoSingleton.playerAuraType_P2);
@@ -1332,7 +1327,7 @@ public class PlayerStats2 : MonoBehaviour
 	/// </summary>
 	public static void recoverGame ()
 	{
-		if (PlayerPrefs.HasKey ("COINS_P1")) {
+		if (PlayerPrefs.HasKey (infoSingleton.saveSlot + " COINS_P2")) {
 			
 			// A flag is true for any stored value other than 0. A missing key reads as 0 and so
 			// gives false.
@@ -1370,7 +1365,7 @@ public class PlayerStats2 : MonoBehaviour
 			infoSingleton.dungeonLvl = PlayerPrefs.GetInt (infoSingleton.saveSlot + " dungeonLvl");
 			infoSingleton.badguyLevel = PlayerPrefs.GetInt (infoSingleton.saveSlot + " badguyLevel");
 			infoSingleton.dungeonCount = PlayerPrefs.GetInt (infoSingleton.saveSlot + " dungeonCount");
-			Coins = PlayerPrefs.GetInt ("COINS_P1");
+			infoSingleton.numCoins_P2 = Coins = PlayerPrefs.GetInt (infoSingleton.saveSlot + " COINS_P2");
 			pStr = PlayerPrefs.GetFloat (infoSingleton.saveSlot + " P2_pStr");
 			pDex = PlayerPrefs.GetFloat (infoSingleton.saveSlot + " P2_pDex");
 			pVit = PlayerPrefs.GetFloat (infoSingleton.saveSlot + " P2_pVit");
@@ -1537,26 +1532,26 @@ public class PlayerStats2 : MonoBehaviour
 
 			// The stored weapon code overrides the name just loaded. Any code not listed,
 			// including 9 or a missing key (0), gives Sword.
-			if (PlayerPrefs.GetInt (infoSingleton.saveSlot + " TYPE_WEAPON") == 4) {
+			if (PlayerPrefs.GetInt (infoSingleton.saveSlot + " P2_TYPE_WEAPON") == 4) {
 				ItemName1 = "Axe";
-			} else if (PlayerPrefs.GetInt (infoSingleton.saveSlot + " TYPE_WEAPON") == 7) {
+			} else if (PlayerPrefs.GetInt (infoSingleton.saveSlot + " P2_TYPE_WEAPON") == 7) {
 				ItemName1 = "Hammer";
-			} else if (PlayerPrefs.GetInt (infoSingleton.saveSlot + " TYPE_WEAPON") == 5) {
+			} else if (PlayerPrefs.GetInt (infoSingleton.saveSlot + " P2_TYPE_WEAPON") == 5) {
 				ItemName1 = "Blade";
-			} else if (PlayerPrefs.GetInt (infoSingleton.saveSlot + " TYPE_WEAPON") == 8) {
+			} else if (PlayerPrefs.GetInt (infoSingleton.saveSlot + " P2_TYPE_WEAPON") == 8) {
 				ItemName1 = "Spear";
-			} else if (PlayerPrefs.GetInt (infoSingleton.saveSlot + " TYPE_WEAPON") == 6) {
+			} else if (PlayerPrefs.GetInt (infoSingleton.saveSlot + " P2_TYPE_WEAPON") == 6) {
 				ItemName1 = "Dagger";
 			} else {
 				ItemName1 = "Sword";
 			}
 
-			infoSingleton.weapon_P1 = PlayerPrefs.GetInt (infoSingleton.saveSlot + " NUM_WEAPON");
-			infoSingleton.shield_P1 = PlayerPrefs.GetInt (infoSingleton.saveSlot + " ELEMENT_SHIELD");
-			infoSingleton.helmet_P1 = PlayerPrefs.GetInt (infoSingleton.saveSlot + " ELEMENT_HELMET");
-			infoSingleton.chest_P1 = PlayerPrefs.GetInt (infoSingleton.saveSlot + " ELEMENT_CHEST");
-			infoSingleton.cape_P1 = PlayerPrefs.GetInt (infoSingleton.saveSlot + " ELEMENT_CAPE");
-			infoSingleton.boots_P1 = PlayerPrefs.GetInt (infoSingleton.saveSlot + " ELEMENT_BOOTS");
+			infoSingleton.weapon_P2 = PlayerPrefs.GetInt (infoSingleton.saveSlot + " P2_NUM_WEAPON");
+			infoSingleton.shield_P2 = PlayerPrefs.GetInt (infoSingleton.saveSlot + " P2_ELEMENT_SHIELD");
+			infoSingleton.helmet_P2 = PlayerPrefs.GetInt (infoSingleton.saveSlot + " P2_ELEMENT_HELMET");
+			infoSingleton.chest_P2 = PlayerPrefs.GetInt (infoSingleton.saveSlot + " P2_ELEMENT_CHEST");
+			infoSingleton.cape_P2 = PlayerPrefs.GetInt (infoSingleton.saveSlot + " P2_ELEMENT_CAPE");
+			infoSingleton.boots_P2 = PlayerPrefs.GetInt (infoSingleton.saveSlot + " P2_ELEMENT_BOOTS");
 			
 			// Same clamp as in saveGame, so a loaded slotArmor2 outside 5..12 still gives 5 to 12
 			// shield points.

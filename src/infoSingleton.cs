@@ -129,6 +129,7 @@ public class infoSingleton {
 	public static int shield_P2;
 	public static int helmet_P2;
 	public static int chest_P2;
+	public static int cape_P2;
 	public static int boots_P2;
 
 	// Equipo elegido en la pantalla Avatar para el proximo heroe nuevo (PlayerStats.resetGame)

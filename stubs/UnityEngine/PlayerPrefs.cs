@@ -9,11 +9,14 @@ namespace UnityEngine
 {
 	// File format: one key a line, "key<TAB>type<TAB>value", type i, f or s.
 	// Path: environment variable PLAYERPREFS, else "PlayerPrefs.txt" in the working folder.
-	// Set values stay in memory until Save (or DeleteAll) writes the file.
+	// Set values stay in memory until Save (or DeleteAll, or the end of the program) writes the file.
 	public static class PlayerPrefs
 	{
 		static Dictionary<string, object> values;
 		static string loadedPath;
+
+		// As Unity does on quit, what was set is written when the program ends.
+		static PlayerPrefs() { AppDomain.CurrentDomain.ProcessExit += (s, e) => { if (values != null) Write(); }; }
 
 		static string CurrentPath
 		{
