@@ -326,7 +326,8 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime { get { return 1f / 60f; } }
-		public static float fixedDeltaTime { get { return 1f / 60f; } }
+		// Unity's default fixed timestep; the stand-in runs one fixed step a frame.
+		public static float fixedDeltaTime { get { return 0.02f; } }
 		public static float timeSinceLevelLoad { get; internal set; }
 		public static float time { get; internal set; }
 	}
