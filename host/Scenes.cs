@@ -11,6 +11,7 @@ public static partial class Scenes
 		Engine.RegisterScene(First, Splash);
 		Engine.RegisterScene("MainMenu", MainMenu);
 		Engine.RegisterScene("infoBabel", InfoBabel);
+		RegisterLevel();
 		RegisterTest();
 	}
 

@@ -21,6 +21,8 @@ public class BabelInfo : MonoBehaviour {
 		gameStaticScenes.loadTexts ();
 		
 		//LEVEL TEXT
+		// The boss level left its 5x5 grid: back to the floor's size (floor n, dungeonLvl n-1, is n+3).
+		infoSingleton.maxCol = infoSingleton.maxRol = infoSingleton.dungeonLvl + 4;
 		textLevel = Instantiate(Resources.Load("prefabs/Efectos&Elmentos/CombatTextPro"), new Vector3(0f, 4f, 1f), this.transform.rotation) as GameObject;
 		// The level number shown is maxCol - 2; maxCol 5 shows 3.
 		textLevel.GetComponent<SpecialText> ().addText (gameStaticScenes.searchKey("LEVEL_BABEL") + (infoSingleton.maxCol-2), infoSingleton.yellow, infoSingleton.FONT_MENU);

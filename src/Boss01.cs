@@ -98,6 +98,8 @@ public class Boss01 : BadGuy
 			bossText.GetComponent<SpecialText > ().addText (textFinal, infoSingleton.yellow, infoSingleton.FONT_BOSS);
 		}else{
 			CancelInvoke ("reloadText");
+			// The whole line is up: it stays 2 s, then the fight begins
+			Invoke ("finishTalk", 2);
 		}
 		
 	}

@@ -105,6 +105,8 @@ public class Boss02 : BadGuy {
 		}else{
 			//terminar invoke
 			CancelInvoke("reloadText");
+			// la frase entera se lee 2 s, luego el combate
+			Invoke ("finishTalk", 2);
 			
 		}
 	}

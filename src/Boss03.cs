@@ -96,6 +96,8 @@ public class Boss03 : BadGuy {
 		}else{
 			//terminar invoke
 			CancelInvoke("reloadText");
+			// la frase entera se lee 2 s, luego el combate
+			Invoke ("finishTalk", 2);
 			
 		}
 	}

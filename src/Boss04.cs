@@ -114,6 +114,8 @@ public class Boss04: BadGuy {
         else
         {
             CancelInvoke("reloadText");
+            // The whole line is up: it stays 2 s, then the fight begins
+            Invoke("finishTalk", 2);
         }
     }
 

@@ -110,6 +110,8 @@ public class Boss05 : BadGuy
         else
         {
             CancelInvoke("reloadText");
+            // The whole line is up: it stays 2 s, then the fight begins
+            Invoke("finishTalk", 2);
         }
     }
 

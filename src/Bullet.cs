@@ -566,12 +566,12 @@ public class Bullet : MonoBehaviour {
             }
             else
             {
-                damage = PlayerStats.CritDamage;
+                damage = numPlayer == infoSingleton.PLAYER_1 ? PlayerStats.CritDamage : PlayerStats2.CritDamage;
                 textHit = " Crit!";
             }
             AudioSource.PlayClipAtPoint(infoSingleton.SWORDCRITSND, Camera.main.transform.position);
         }
-        else if (PlayerStats.Instant > Random.Range(0, 150) && !enemy.GetComponent<BadGuy>()._isBoss && !enemy.GetComponent<BadGuy>()._endBoss && !enemy.GetComponent<BadGuy>()._endBossHead && !enemy.GetComponent<BadGuy>()._Big)
+        else if ((numPlayer == infoSingleton.PLAYER_1 ? PlayerStats.Instant : PlayerStats2.Instant) > Random.Range(0, 150) && !enemy.GetComponent<BadGuy>()._isBoss && !enemy.GetComponent<BadGuy>()._endBoss && !enemy.GetComponent<BadGuy>()._endBossHead && !enemy.GetComponent<BadGuy>()._Big)
         {
             // One more than current life, plus the final +1, always exceeds the remaining life.
             // Excludes bosses, end bosses and big enemies.
@@ -594,18 +594,18 @@ public class Bullet : MonoBehaviour {
                 combatText = Instantiate(Resources.Load("prefabs/Efectos&Elmentos/CombatTextPro"), new Vector3(transform.position.x, transform.position.y + 0.5f, 14.0F), new Quaternion(0, 0, 0, 0)) as GameObject;
             }
 
-            combatText.GetComponent<SpecialText>().addText("-" + power + "DEATHSTRIKE", infoSingleton.red, infoSingleton.FONT_DEATHSTRIKE);
+            combatText.GetComponent<SpecialText>().addText("-" + damage + "DEATHSTRIKE", infoSingleton.red, infoSingleton.FONT_DEATHSTRIKE);
         }
-        else if (PlayerStats.Chop > Random.Range(0, 125) && enemy.GetComponent<BadGuy>()._isBoss &&
+        else if ((numPlayer == infoSingleton.PLAYER_1 ? PlayerStats.Chop : PlayerStats2.Chop) > Random.Range(0, 125) && enemy.GetComponent<BadGuy>()._isBoss &&
             !enemy.GetComponent<BadGuy>()._endBoss && !enemy.GetComponent<BadGuy>()._endBossHead && !enemy.GetComponent<BadGuy>()._Big)
         {
             // Takes half of a boss's current life plus base damage, e.g. life 400 and Damage 20
             // gives 220, then 221.
-            damage = health.life * 0.5f + PlayerStats.Damage;
+            damage = health.life * 0.5f + (numPlayer == infoSingleton.PLAYER_1 ? PlayerStats.Damage : PlayerStats2.Damage);
         }
-        else if (Random.Range(0, 100) < PlayerStats.Cleave)
+        else if (Random.Range(0, 100) < (numPlayer == infoSingleton.PLAYER_1 ? PlayerStats.Cleave : PlayerStats2.Cleave))
         {
-            damage = PlayerStats.Damage * 2;
+            damage = (numPlayer == infoSingleton.PLAYER_1 ? PlayerStats.Damage : PlayerStats2.Damage) * 2;
             textHit = " Double!";
         }
         else if (infoSingleton.abilitychance)
@@ -616,48 +616,48 @@ public class Bullet : MonoBehaviour {
             if ((infoSingleton.playerAuraType_P1 == 1 && numPlayer == infoSingleton.PLAYER_1)
                || (infoSingleton.playerAuraType_P2 == 1 && numPlayer == infoSingleton.PLAYER_2))
             {
-                damage = PlayerStats.AuraDamage + PlayerStats.Damage;
+                damage = numPlayer == infoSingleton.PLAYER_1 ? PlayerStats.AuraDamage + PlayerStats.Damage : PlayerStats2.AuraDamage + PlayerStats2.Damage;
             }
             else if ((infoSingleton.playerAuraType_P1 == 0 && numPlayer == infoSingleton.PLAYER_1)
                || (infoSingleton.playerAuraType_P2 == 0 && numPlayer == infoSingleton.PLAYER_2))
             {
-                damage = (PlayerStats.AuraDamage / 2) + PlayerStats.Damage;
+                damage = numPlayer == infoSingleton.PLAYER_1 ? (PlayerStats.AuraDamage / 2) + PlayerStats.Damage : (PlayerStats2.AuraDamage / 2) + PlayerStats2.Damage;
             }
             else if ((infoSingleton.playerAuraType_P1 == 2 && numPlayer == infoSingleton.PLAYER_1)
                || (infoSingleton.playerAuraType_P2 == 2 && numPlayer == infoSingleton.PLAYER_2))
             {
-                damage = PlayerStats.AuraDamage + PlayerStats.Damage;
+                damage = numPlayer == infoSingleton.PLAYER_1 ? PlayerStats.AuraDamage + PlayerStats.Damage : PlayerStats2.AuraDamage + PlayerStats2.Damage;
             }
             else if ((infoSingleton.playerAuraType_P1 == 4 && numPlayer == infoSingleton.PLAYER_1)
                || (infoSingleton.playerAuraType_P2 == 4 && numPlayer == infoSingleton.PLAYER_2))
             {
-                damage = (PlayerStats.AuraDamage / 3) + PlayerStats.Damage;
+                damage = numPlayer == infoSingleton.PLAYER_1 ? (PlayerStats.AuraDamage / 3) + PlayerStats.Damage : (PlayerStats2.AuraDamage / 3) + PlayerStats2.Damage;
             }
             else if ((infoSingleton.playerAuraType_P1 == 3 && numPlayer == infoSingleton.PLAYER_1)
                || (infoSingleton.playerAuraType_P2 == 3 && numPlayer == infoSingleton.PLAYER_2))
             {
-                damage = (PlayerStats.AuraDamage / 3) + PlayerStats.Damage;
+                damage = numPlayer == infoSingleton.PLAYER_1 ? (PlayerStats.AuraDamage / 3) + PlayerStats.Damage : (PlayerStats2.AuraDamage / 3) + PlayerStats2.Damage;
             }
             else if ((infoSingleton.playerAuraType_P1 == 5 && numPlayer == infoSingleton.PLAYER_1)
                || (infoSingleton.playerAuraType_P2 == 5 && numPlayer == infoSingleton.PLAYER_2))
             {
-                damage = (PlayerStats.AuraDamage / 2) + PlayerStats.Damage;
+                damage = numPlayer == infoSingleton.PLAYER_1 ? (PlayerStats.AuraDamage / 2) + PlayerStats.Damage : (PlayerStats2.AuraDamage / 2) + PlayerStats2.Damage;
             }
             else if ((infoSingleton.playerAuraType_P1 == 6 && numPlayer == infoSingleton.PLAYER_1)
                || (infoSingleton.playerAuraType_P2 == 6 && numPlayer == infoSingleton.PLAYER_2))
             {
-                damage = (PlayerStats.AuraDamage / 4) + PlayerStats.Damage;
+                damage = numPlayer == infoSingleton.PLAYER_1 ? (PlayerStats.AuraDamage / 4) + PlayerStats.Damage : (PlayerStats2.AuraDamage / 4) + PlayerStats2.Damage;
             }
             else
             {
-                damage = PlayerStats.AuraDamage + PlayerStats.Damage;
+                damage = numPlayer == infoSingleton.PLAYER_1 ? PlayerStats.AuraDamage + PlayerStats.Damage : PlayerStats2.AuraDamage + PlayerStats2.Damage;
             }
             // The proc is spent on use so it boosts one hit only.
             infoSingleton.abilitychance = false;
         }
         else
         {
-            damage = PlayerStats.Damage;
+            damage = numPlayer == infoSingleton.PLAYER_1 ? PlayerStats.Damage : PlayerStats2.Damage;
         }
 
         // Charge hits on ordinary enemies flag _powerDeath on the enemy.

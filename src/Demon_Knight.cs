@@ -32,6 +32,7 @@ public class Demon_Knight : BadGuy {
 	public float sprint = 0.4f;
 	
 	private UnityEngine.GameObject player;
+	private UnityEngine.Vector3 posPlayer;
 	private float index = 0f;
 	private int actualDistance = 0;
 	private int maxDistance = 400;
@@ -135,6 +136,10 @@ public class Demon_Knight : BadGuy {
 	private void Update () {
 		if(infoSingleton.stateInGame == infoSingleton.STATE_STOP)
 			return;
+		if(ai == infoSingleton.PLAYER_1)
+			posPlayer = infoSingleton.posPlayer1;
+		else
+			posPlayer = infoSingleton.posPlayer2;
 		// Death is checked every frame, but the stateEnemy guard makes sure the kill counter and
 		// slay() run once per death.
 		if(_health < 0.01f ||GetComponent<Life>().life <= 0){
@@ -161,7 +166,7 @@ public class Demon_Knight : BadGuy {
 			// Within 1 unit of the player, or while touching the player, the enemy switches into
 			// fighting(). follow is only cleared again inside fighting(), once the player is 4 or
 			// more units away.
-			if(UnityEngine.Vector3.Distance(this.transform.position, infoSingleton.posPlayer) < 1 || isCollissionPlayer){
+			if(UnityEngine.Vector3.Distance(this.transform.position, posPlayer) < 1 || isCollissionPlayer){
 				follow = true;
 			}else{
 				_isAttacking = false;
@@ -282,10 +287,10 @@ public class Demon_Knight : BadGuy {
 		// The enemy chases only while it is not touching the player and is farther than
 		// minDistanciaAttack (1.2) away. Beyond 4 units it gives up, leaves follow mode and picks
 		// a new wander direction.
-		if(!isCollissionPlayer && UnityEngine.Vector3.Distance(this.transform.position, infoSingleton.posPlayer)>minDistanciaAttack){
+		if(!isCollissionPlayer && UnityEngine.Vector3.Distance(this.transform.position, posPlayer)>minDistanciaAttack){
 		
-			if(UnityEngine.Vector3.Distance(this.transform.position, infoSingleton.posPlayer) < 4){
-					this.transform.position = UnityEngine.Vector3.MoveTowards(this.transform.position,infoSingleton.posPlayer,moveSpeed * 1.5f);
+			if(UnityEngine.Vector3.Distance(this.transform.position, posPlayer) < 4){
+					this.transform.position = UnityEngine.Vector3.MoveTowards(this.transform.position,posPlayer,moveSpeed * 1.5f);
 				
 					searchOrientation(1.0f);
 			}else{
@@ -339,7 +344,7 @@ public class Demon_Knight : BadGuy {
 	///
 	private void searchOrientation(float desfase){
 	
-			if(this.transform.position.y  < infoSingleton.posPlayer.y){
+			if(this.transform.position.y  < posPlayer.y){
 				stateEnemy = ENEMY_WALK_UP;
 				
 			}else{

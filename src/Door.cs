@@ -269,8 +269,10 @@ public class Door : MonoBehaviour {
 			}
 		infoSingleton.isLevelBoss = false;
 		PlayerPrefs.Save();
-		Application.LoadLevel("level1");
+		// The final boss is dead (BadGuy.slay): the run ends, back to the menu; the slot keeps the cycle cleared above
+		Application.LoadLevel(infoSingleton.end ? "MainMenu" : "level1");
 		}
+		infoSingleton.end = false;
 	}
 	
 	private void OnCollisionEnter2D(Collision2D other){
@@ -441,7 +443,7 @@ public class Door : MonoBehaviour {
 			case MOVEMENTDIRECTION.UP:
 				// The GUI, players and room grid shift by one room in the door's direction; the
 				// extra RoomManager argument differs per direction: 0 up, 1 down, 3 right, 2 left.
-				GameObject.Find("GUI").transform.Translate(0f,4.02f,0f);
+				GameObject.Find("GUI").transform.Translate(0f,7.5f,0f);
 				changePosition();
 				if(!infoSingleton.isDead_P1){
 					GameObject.Find("hero").transform.Translate(0f,3f,0f);
@@ -453,7 +455,7 @@ public class Door : MonoBehaviour {
 				movToRoom = new Vector2(0,0.15f);
 				break;
 			case MOVEMENTDIRECTION.DOWN:
-				GameObject.Find("GUI").transform.Translate(0,-4.02f,0);
+				GameObject.Find("GUI").transform.Translate(0,-7.5f,0);
 				changePosition();
 				if(!infoSingleton.isDead_P1){
 					GameObject.Find("hero").transform.Translate(0f,-3f,0f);

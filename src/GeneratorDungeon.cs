@@ -354,42 +354,42 @@ public class GeneratorDungeon : MonoBehaviour
 						{
 							//ES EL LVL 1
 							newRoom = Instantiate(Resources.Load("prefabs/Rooms/Level1/RoomEnd0"),
-							            		  new Vector3(-15f + (14f * j), 15.5f + (9f * (infoSingleton.maxCol-i-1)), 0),
+							            		  new Vector3(-15f + (14.35f * j), 15.5f + (7.5f * (infoSingleton.maxCol-i-1)), 0),
 							           			  new Quaternion(0,0,0,0)) as GameObject;
 						}
 						else if(infoSingleton.badguyGroups == 2)
 						{
 							//ES EL LVL 2
 							newRoom = Instantiate(Resources.Load("prefabs/Rooms/Level2/RoomEnd0"),
-							            		  new Vector3(-15f + (14f * j), 15.5f + (9f * (infoSingleton.maxCol-i-1)), 0),
+							            		  new Vector3(-15f + (14.35f * j), 15.5f + (7.5f * (infoSingleton.maxCol-i-1)), 0),
 							           			  new Quaternion(0,0,0,0)) as GameObject;
 						}
 						else if(infoSingleton.badguyGroups == 3)
 						{
 							//ES EL LVL 3
 							newRoom = Instantiate(Resources.Load("prefabs/Rooms/Level3/RoomEnd0"),
-							            		  new Vector3(-15f + (14f * j), 15.5f + (9f * (infoSingleton.maxCol-i-1)), 0),
+							            		  new Vector3(-15f + (14.35f * j), 15.5f + (7.5f * (infoSingleton.maxCol-i-1)), 0),
 							           			  new Quaternion(0,0,0,0)) as GameObject;
 						}
 						else if(infoSingleton.badguyGroups == 4)
 						{
 							//ES EL LVL 4
 							newRoom = Instantiate(Resources.Load("prefabs/Rooms/Level4/RoomEnd0"),
-							            		  new Vector3(-15f + (14f * j), 15.5f + (9f * (infoSingleton.maxCol-i-1)), 0),
+							            		  new Vector3(-15f + (14.35f * j), 15.5f + (7.5f * (infoSingleton.maxCol-i-1)), 0),
 							           			  new Quaternion(0,0,0,0)) as GameObject;
 						}
 						else if(infoSingleton.badguyGroups == 5)
 						{
 							//ES EL LVL 5
 							newRoom = Instantiate(Resources.Load("prefabs/Rooms/Level4/RoomEnd0"),
-							            		  new Vector3(-15f + (14f * j), 15.5f + (9f * (infoSingleton.maxCol-i-1)), 0),
+							            		  new Vector3(-15f + (14.35f * j), 15.5f + (7.5f * (infoSingleton.maxCol-i-1)), 0),
 							           			  new Quaternion(0,0,0,0)) as GameObject;
 						}
 						else if(infoSingleton.badguyGroups == 6)
 						{
 							//ES EL LVL 6
 							newRoom = Instantiate(Resources.Load("prefabs/Rooms/Level6/RoomEnd0"),
-							            		  new Vector3(-15f + (14f * j), 15.5f + (9f * (infoSingleton.maxCol-i-1)), 0),
+							            		  new Vector3(-15f + (14.35f * j), 15.5f + (7.5f * (infoSingleton.maxCol-i-1)), 0),
 							           			  new Quaternion(0,0,0,0)) as GameObject;
 						}
 					}

@@ -1370,18 +1370,6 @@ public class ItemBase : Entity {
                 PlayerStats.slotLifeSteal1Temp = slotLifeSteal;
                 PlayerStats.slotInstant1Temp = slotInstant;
 
-                PlayerStats.Slot1 = true;
-
-                PlayerStats.ItemName1 = weaponName;
-                PlayerStats.sirName1 = itemName;
-                PlayerStats.Rareity1 = rareity;
-                PlayerStats.lockedType1 = itemType;
-                PlayerStats.mod1_1 = mod1;
-                PlayerStats.mod1_2 = mod2;
-                PlayerStats.Stat1_1 = stat1Vaule;
-                PlayerStats.Stat1_2 = stat2Vaule;
-                PlayerStats.Stat1_3 = stat3Vaule;
-
             }
             else if (slotNumber == 2)
             {
@@ -1397,19 +1385,6 @@ public class ItemBase : Entity {
                 PlayerStats.slotCleave2Temp = slotCleave;
                 PlayerStats.slotLifeSteal2Temp = slotLifeSteal;
                 PlayerStats.slotInstant2Temp = slotInstant;
-
-                PlayerStats.Slot2 = true;
-
-
-                PlayerStats.ItemName2 = weaponName;
-                PlayerStats.sirName2 = itemName;
-                PlayerStats.Rareity2 = rareity;
-                PlayerStats.lockedType2 = itemType;
-                PlayerStats.mod2_1 = mod1;
-                PlayerStats.mod2_2 = mod2;
-                PlayerStats.Stat2_1 = stat1Vaule;
-                PlayerStats.Stat2_2 = stat2Vaule;
-                PlayerStats.Stat2_3 = stat3Vaule;
             }
             else if (slotNumber == 3)
             {
@@ -1425,17 +1400,6 @@ public class ItemBase : Entity {
                 PlayerStats.slotCleave3Temp = slotCleave;
                 PlayerStats.slotLifeSteal3Temp = slotLifeSteal;
                 PlayerStats.slotInstant3Temp = slotInstant;
-
-                PlayerStats.Slot3 = true;
-                PlayerStats.ItemName3 = weaponName;
-                PlayerStats.sirName3 = itemName;
-                PlayerStats.Rareity3 = rareity;
-                PlayerStats.lockedType3 = itemType;
-                PlayerStats.mod3_1 = mod1;
-                PlayerStats.mod3_2 = mod2;
-                PlayerStats.Stat3_1 = stat1Vaule;
-                PlayerStats.Stat3_2 = stat2Vaule;
-                PlayerStats.Stat3_3 = stat3Vaule;
 
             }
             else if (slotNumber == 4)
@@ -1514,18 +1478,6 @@ public class ItemBase : Entity {
                 PlayerStats2.slotLifeSteal1Temp = slotLifeSteal;
                 PlayerStats2.slotInstant1Temp = slotInstant;
 
-                PlayerStats2.Slot1 = true;
-
-                PlayerStats2.ItemName1 = weaponName;
-                PlayerStats2.sirName1 = itemName;
-                PlayerStats2.Rareity1 = rareity;
-                PlayerStats2.lockedType1 = itemType;
-                PlayerStats2.mod1_1 = mod1;
-                PlayerStats2.mod1_2 = mod2;
-                PlayerStats2.Stat1_1 = stat1Vaule;
-                PlayerStats2.Stat1_2 = stat2Vaule;
-                PlayerStats2.Stat1_3 = stat3Vaule;
-
             }
             else if (slotNumber == 2)
             {
@@ -1541,18 +1493,6 @@ public class ItemBase : Entity {
                 PlayerStats2.slotCleave2Temp = slotCleave;
                 PlayerStats2.slotLifeSteal2Temp = slotLifeSteal;
                 PlayerStats2.slotInstant2Temp = slotInstant;
-
-                PlayerStats2.Slot2 = true;
-
-                PlayerStats2.ItemName2 = weaponName;
-                PlayerStats2.sirName2 = itemName;
-                PlayerStats2.Rareity2 = rareity;
-                PlayerStats2.lockedType2 = itemType;
-                PlayerStats2.mod2_1 = mod1;
-                PlayerStats2.mod2_2 = mod2;
-                PlayerStats2.Stat2_1 = stat1Vaule;
-                PlayerStats2.Stat2_2 = stat2Vaule;
-                PlayerStats2.Stat2_3 = stat3Vaule;
             }
             else if (slotNumber == 3)
             {
@@ -1568,18 +1508,6 @@ public class ItemBase : Entity {
                 PlayerStats2.slotCleave3Temp = slotCleave;
                 PlayerStats2.slotLifeSteal3Temp = slotLifeSteal;
                 PlayerStats2.slotInstant3Temp = slotInstant;
-
-                PlayerStats2.Slot3 = true;
-
-                PlayerStats2.ItemName3 = weaponName;
-                PlayerStats2.sirName3 = itemName;
-                PlayerStats2.Rareity3 = rareity;
-                PlayerStats2.lockedType3 = itemType;
-                PlayerStats2.mod3_1 = mod1;
-                PlayerStats2.mod3_2 = mod2;
-                PlayerStats2.Stat3_1 = stat1Vaule;
-                PlayerStats2.Stat3_2 = stat2Vaule;
-                PlayerStats2.Stat3_3 = stat3Vaule;
 
             }
             else if (slotNumber == 4)
@@ -2121,6 +2049,7 @@ public class ItemBase : Entity {
         {
             slotRunSpeed = stat1Vaule;
             stat1Name = "RunSpeed";
+            weaponName = "Boots";
         }
 
         if (itemType == 5)
@@ -2751,7 +2680,7 @@ public class ItemBase : Entity {
         
         if (stateCofre == 0)
         { 
-            if(numPlayer==infoSingleton.PLAYER_1)
+            if(_numPlayer==infoSingleton.PLAYER_1)
             {
                 infoSingleton.showPanel_P1 = true;
             }
@@ -2834,6 +2763,11 @@ public class ItemBase : Entity {
                     infoSingleton.showPanel_P2 = false;
                 }
                 InventorySlots();
+                // The paper doll shows the new look (and records it as unlocked).
+                foreach (string piece in new string[] { "helmet", "boots", "chest", "shield", "weapon" })
+                {
+                    GameObject.Find(piece + "_P" + numPlayer).GetComponent<ElementPlayerGUI>().changeItem();
+                }
                 // State 2 takes neither the preview nor the buy branch, so the chest can no longer
                 // be used. It also no longer matches 1, so changeSprite shows the closed sprite
                 // for its rarity.
@@ -2870,6 +2804,32 @@ public class ItemBase : Entity {
         stateCofre = 0;
       
         changeSprite();
+    }
+
+    /// <summary>
+    /// Walking onto a closed chest opens the preview for that player.
+    /// </summary>
+    private void OnTriggerEnter2D(Collider2D other)
+    {
+        if (other.gameObject.tag == "Player" && stateCofre == 0)
+        {
+            showItemBase(other.gameObject.GetComponent<PlayerController>().numPLayer);
+        }
+    }
+
+    /// <summary>
+    /// The action key of the player whose preview is open takes (or buys) the item.
+    /// </summary>
+    private void OnTriggerStay2D(Collider2D other)
+    {
+        if (other.gameObject.tag == "Player" && stateCofre == 1)
+        {
+            int player = other.gameObject.GetComponent<PlayerController>().numPLayer;
+            if (player == numPlayer && (player == infoSingleton.PLAYER_1 ? Controlers.getkeyDownAction_P1 : Controlers.getkeyDownAction_P2))
+            {
+                showItemBase(player);
+            }
+        }
     }
 
     /// <summary>

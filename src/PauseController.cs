@@ -69,6 +69,7 @@ public class PauseController : MonoBehaviour {
 						changeState (false);
 						infoSingleton.stateInGame = infoSingleton.STATE_PLAY;
 					} else {
+						infoSingleton.stateInGame = infoSingleton.STATE_PLAY;
 						Application.LoadLevel ("MainMenu");
 					}
 				}

@@ -30,6 +30,8 @@ public class PickupAura : MonoBehaviour {
 				infoSingleton.playerHasAura_P2 = true;
 				infoSingleton.playerAuraType_P2 = typeAura;
 			}
+			// Off the list: on a boss level the door (Door) waits for it to be taken
+			infoSingleton.listEnemies.Remove(gameObject);
 			Destroy(gameObject);
 		}
 	}

@@ -100,8 +100,14 @@ public class LifeShield : MonoBehaviour {
         }
     }
 
+    /// <summary>
+    /// The player's guard shows the bar at full alpha (a full shield then fades out again in Update)
+    /// and hides it when the guard ends; a shield below its maximum stays shown by Update.
+    /// </summary>
     public void isVisible(bool visible)
     {
-   
+        GetComponent<SpriteRenderer>().enabled = visible;
+        life.GetComponent<SpriteRenderer>().enabled = visible;
+        GetComponent<SpriteRenderer>().color = new Color(GetComponent<SpriteRenderer>().color.r, GetComponent<SpriteRenderer>().color.g, GetComponent<SpriteRenderer>().color.b, 1);
     }
 }

@@ -70,7 +70,11 @@ namespace UnityEngine
 			invokes.Clear();
 			destroys.Clear();
 			PhysicsWorld.Reset();
+			// A level the old scene asked for is dropped with it
+			pendingLevel = null;
 			SceneName = name;
+			// A scene the driver loads starts with nothing asked for; one the game asked for stays asked (OneFrame)
+			RequestedScene = null;
 			levelStartFrame = Frame;
 			SetTime();
 			BeginDefer();
@@ -123,6 +127,7 @@ namespace UnityEngine
 				string level = pendingLevel;
 				pendingLevel = null;
 				LoadScene(level);
+				RequestedScene = level;
 			}
 		}
 

@@ -78,7 +78,7 @@ namespace UnityEngine
 		const float TouchDistance = 0.01f;
 		const float BlockDepth = 0.001f;
 
-		// A collider's world shape for this step (rotation ignored): a box (center, half size) or a circle.
+		// A collider's world shape for this step (rotation turns only its center): a box (center, half size) or a circle.
 		class Shape
 		{
 			public Collider2D col;
@@ -124,6 +124,9 @@ namespace UnityEngine
 			BoxCollider2D b = s.col as BoxCollider2D;
 			CircleCollider2D ci = s.col as CircleCollider2D;
 			Vector2 off = b != null ? b.center : ci != null ? ci.center : Vector2.zero;
+			// The center turns with the object about z (a door turned over has its box on the other side).
+			float a = t.rotation.eulerAngles.z * Mathf.Deg2Rad;
+			off = new Vector2(off.x * Mathf.Cos(a) - off.y * Mathf.Sin(a), off.x * Mathf.Sin(a) + off.y * Mathf.Cos(a));
 			s.c = new Vector2(p.x + off.x * scale.x, p.y + off.y * scale.y);
 			s.box = b != null;
 			if (b != null)
@@ -145,7 +148,8 @@ namespace UnityEngine
 				}
 
 			// Move the bodies: by their velocity, and by what scripts moved them since the last step.
-			// A dynamic body whose move makes it overlap a solid collider stops where it touches it.
+			// A dynamic body whose move makes it overlap a solid collider stops where it touches it. A move of
+			// more than a unit in one step is a script putting the body somewhere (Door): it stays put there.
 			HashSet<(long, long)> blocked = new HashSet<(long, long)>();
 			Dictionary<Rigidbody2D, Vector3> stood = new Dictionary<Rigidbody2D, Vector3>();
 			foreach (Rigidbody2D body in Engine.Bodies())
@@ -169,7 +173,7 @@ namespace UnityEngine
 						if (!s.col.isTrigger)
 							own.Add(s);
 					}
-				if (body.isKinematic || move == Vector2.zero || own.Count == 0)
+				if (body.isKinematic || move == Vector2.zero || own.Count == 0 || move.magnitude > 1f)
 					continue;
 				// Shapes are measured at target; an offset of (f - 1) * move puts them at start + f * move.
 				List<Shape> near = Near(own, live, move);
