@@ -186,7 +186,7 @@ public class ElementPlayerGUI : MonoBehaviour {
           infoSingleton.shieldDesbloq[infoSingleton.shield_P1-1] = 1;
           break;
         default: //WEAPON
-          // The weapon family comes from PlayerStats.ItemName1 for both players. Within a family,
+          // The weapon family comes from PlayerStats.ItemName1. Within a family,
           // weapon_P1 picks the tier, with 0 as the base weapon. A name that matches none of the
           // six families leaves the sprite as it was and records nothing.
           if(PlayerStats.ItemName1 == "Sword") {
@@ -421,131 +421,129 @@ public class ElementPlayerGUI : MonoBehaviour {
           infoSingleton.shieldDesbloq[infoSingleton.shield_P2-1] = 1;
           break;
         default: //WEAPON
-          // Here the sprite is picked by shield_P2, while the key and Desbloq entry use weapon_P2.
-          // Both must be set for the displayed sprite and the saved unlock to refer to the same
-          // tier.
-          if(PlayerStats.ItemName1 == "Sword") {
-            if(infoSingleton.shield_P2 == 0) {
+          // Player 2's weapon family (PlayerStats2.ItemName1) and tier (weapon_P2).
+          if(PlayerStats2.ItemName1 == "Sword") {
+            if(infoSingleton.weapon_P2 == 0) {
               spriteRenderer.sprite = sprites[1];
-            } else if(infoSingleton.shield_P2 == 1) {
+            } else if(infoSingleton.weapon_P2 == 1) {
               spriteRenderer.sprite = sprites[11];
-            } else if(infoSingleton.shield_P2 == 2) {
+            } else if(infoSingleton.weapon_P2 == 2) {
               spriteRenderer.sprite = sprites[21];
-            } else if(infoSingleton.shield_P2 == 3) {
+            } else if(infoSingleton.weapon_P2 == 3) {
               spriteRenderer.sprite = sprites[31];
-            } else if(infoSingleton.shield_P2 == 4) {
+            } else if(infoSingleton.weapon_P2 == 4) {
               spriteRenderer.sprite = sprites[41];
-            }  else if(infoSingleton.shield_P2 == 5) {
+            }  else if(infoSingleton.weapon_P2 == 5) {
               spriteRenderer.sprite = sprites[57];
-            }  else if(infoSingleton.shield_P2 == 6) {
+            }  else if(infoSingleton.weapon_P2 == 6) {
               spriteRenderer.sprite = sprites[66];
-            } else if(infoSingleton.shield_P2 == 7) {
+            } else if(infoSingleton.weapon_P2 == 7) {
               spriteRenderer.sprite = sprites[77];
             }
             PlayerPrefs.SetInt(("SWORD_" + infoSingleton.weapon_P2), 1);
           if(infoSingleton.weapon_P2 != 0)
             infoSingleton.swordDesbloq[infoSingleton.weapon_P2-1] = 1;
-          } else if(PlayerStats.ItemName1 == "Axe") {
-            if(infoSingleton.shield_P2 == 0) {
+          } else if(PlayerStats2.ItemName1 == "Axe") {
+            if(infoSingleton.weapon_P2 == 0) {
               spriteRenderer.sprite = sprites[0];
-            } else if(infoSingleton.shield_P2 == 1) 
+            } else if(infoSingleton.weapon_P2 == 1) 
                {
               spriteRenderer.sprite = sprites[10];
-            } else if(infoSingleton.shield_P2 == 2) {
+            } else if(infoSingleton.weapon_P2 == 2) {
               spriteRenderer.sprite = sprites[20];
-            } else if(infoSingleton.shield_P2 == 3) {
+            } else if(infoSingleton.weapon_P2 == 3) {
               spriteRenderer.sprite = sprites[30];
-            } else if(infoSingleton.shield_P2 == 4) {
+            } else if(infoSingleton.weapon_P2 == 4) {
               spriteRenderer.sprite = sprites[40];
-            } else if(infoSingleton.shield_P2 == 5) {
+            } else if(infoSingleton.weapon_P2 == 5) {
               spriteRenderer.sprite = sprites[56];
-            }  else if(infoSingleton.shield_P2 == 6) {
+            }  else if(infoSingleton.weapon_P2 == 6) {
               spriteRenderer.sprite = sprites[65];
-            }  else if(infoSingleton.shield_P2 == 7) {
+            }  else if(infoSingleton.weapon_P2 == 7) {
               spriteRenderer.sprite = sprites[78];
             }
             PlayerPrefs.SetInt(("AXE_" + infoSingleton.weapon_P2), 1);
           if(infoSingleton.weapon_P2 != 0)
             infoSingleton.axeDesbloq[infoSingleton.weapon_P2-1] = 1;
-          } else if(PlayerStats.ItemName1 == "Hammer") {
-            if(infoSingleton.shield_P2 == 0) {
+          } else if(PlayerStats2.ItemName1 == "Hammer") {
+            if(infoSingleton.weapon_P2 == 0) {
               spriteRenderer.sprite = sprites[2];
-            } else if(infoSingleton.shield_P2 == 1) {
+            } else if(infoSingleton.weapon_P2 == 1) {
               spriteRenderer.sprite = sprites[12];
-            } else if(infoSingleton.shield_P2 == 2) {
+            } else if(infoSingleton.weapon_P2 == 2) {
               spriteRenderer.sprite = sprites[22];
-            } else if(infoSingleton.shield_P2 == 3) {
+            } else if(infoSingleton.weapon_P2 == 3) {
               spriteRenderer.sprite = sprites[32];
-            } else if(infoSingleton.shield_P2 == 4) {
+            } else if(infoSingleton.weapon_P2 == 4) {
               spriteRenderer.sprite = sprites[42];
-            } else if(infoSingleton.shield_P2 == 5) {
+            } else if(infoSingleton.weapon_P2 == 5) {
               spriteRenderer.sprite = sprites[58];
-            } else if(infoSingleton.shield_P2 == 6) {
+            } else if(infoSingleton.weapon_P2 == 6) {
               spriteRenderer.sprite = sprites[67];
-            }  else if(infoSingleton.shield_P2 == 7) {
+            }  else if(infoSingleton.weapon_P2 == 7) {
               spriteRenderer.sprite = sprites[80];
             }
             PlayerPrefs.SetInt(("HAMMER_" + infoSingleton.weapon_P2), 1);
           if(infoSingleton.weapon_P2 != 0)
             infoSingleton.hammerDesbloq[infoSingleton.weapon_P2-1] = 1;
-          } else if(PlayerStats.ItemName1 == "Blade") {
-            if(infoSingleton.shield_P2 == 0) {
+          } else if(PlayerStats2.ItemName1 == "Blade") {
+            if(infoSingleton.weapon_P2 == 0) {
               spriteRenderer.sprite = sprites[4];
-            } else if(infoSingleton.shield_P2 == 1) {
+            } else if(infoSingleton.weapon_P2 == 1) {
               spriteRenderer.sprite = sprites[14];
-            } else if(infoSingleton.shield_P2 == 2) {
+            } else if(infoSingleton.weapon_P2 == 2) {
               spriteRenderer.sprite = sprites[24];
-            } else if(infoSingleton.shield_P2 == 3) {
+            } else if(infoSingleton.weapon_P2 == 3) {
               spriteRenderer.sprite = sprites[34];
-            } else if(infoSingleton.shield_P2 == 4) {
+            } else if(infoSingleton.weapon_P2 == 4) {
               spriteRenderer.sprite = sprites[44];
-            }  else if(infoSingleton.shield_P2 == 5) {
+            }  else if(infoSingleton.weapon_P2 == 5) {
               spriteRenderer.sprite = sprites[60];
-            }  else if(infoSingleton.shield_P2 == 6) {
+            }  else if(infoSingleton.weapon_P2 == 6) {
               spriteRenderer.sprite = sprites[69];
-            }  else if(infoSingleton.shield_P2 == 7) {
+            }  else if(infoSingleton.weapon_P2 == 7) {
               spriteRenderer.sprite = sprites[82];
             }
             PlayerPrefs.SetInt(("BLADE_" + infoSingleton.weapon_P2), 1);
           if(infoSingleton.weapon_P2 != 0)
             infoSingleton.bladeDesbloq[infoSingleton.weapon_P2-1] = 1;
-          } else if(PlayerStats.ItemName1 == "Spear") {
-            if(infoSingleton.shield_P2 == 0) {
+          } else if(PlayerStats2.ItemName1 == "Spear") {
+            if(infoSingleton.weapon_P2 == 0) {
               spriteRenderer.sprite = sprites[5];
-            } else if(infoSingleton.shield_P2 == 1) {
+            } else if(infoSingleton.weapon_P2 == 1) {
               spriteRenderer.sprite = sprites[15];
-            } else if(infoSingleton.shield_P2 == 2) {
+            } else if(infoSingleton.weapon_P2 == 2) {
               spriteRenderer.sprite = sprites[25];
-            } else if(infoSingleton.shield_P2 == 3) {
+            } else if(infoSingleton.weapon_P2 == 3) {
               spriteRenderer.sprite = sprites[35];
-            } else if(infoSingleton.shield_P2 == 4) {
+            } else if(infoSingleton.weapon_P2 == 4) {
               spriteRenderer.sprite = sprites[45];
-            }  else if(infoSingleton.shield_P2 == 5) {
+            }  else if(infoSingleton.weapon_P2 == 5) {
               spriteRenderer.sprite = sprites[61];
-            }  else if(infoSingleton.shield_P2 == 6) {
+            }  else if(infoSingleton.weapon_P2 == 6) {
               spriteRenderer.sprite = sprites[70];
-            }  else if(infoSingleton.shield_P2 == 7) {
+            }  else if(infoSingleton.weapon_P2 == 7) {
               spriteRenderer.sprite = sprites[83];
             }
             PlayerPrefs.SetInt(("SPEAR_" + infoSingleton.weapon_P2), 1);
           if(infoSingleton.weapon_P2 != 0)
             infoSingleton.spearDesbloq[infoSingleton.weapon_P2-1] = 1;
-          } else if(PlayerStats.ItemName1 == "Dagger") {
-            if(infoSingleton.shield_P2 == 0) {
+          } else if(PlayerStats2.ItemName1 == "Dagger") {
+            if(infoSingleton.weapon_P2 == 0) {
               spriteRenderer.sprite = sprites[3];
-            } else if(infoSingleton.shield_P2 == 1) {
+            } else if(infoSingleton.weapon_P2 == 1) {
               spriteRenderer.sprite = sprites[13];
-            } else if(infoSingleton.shield_P2 == 2) {
+            } else if(infoSingleton.weapon_P2 == 2) {
               spriteRenderer.sprite = sprites[23];
-            } else if(infoSingleton.shield_P2 == 3) {
+            } else if(infoSingleton.weapon_P2 == 3) {
               spriteRenderer.sprite = sprites[33];
-            } else if(infoSingleton.shield_P2 == 4) {
+            } else if(infoSingleton.weapon_P2 == 4) {
               spriteRenderer.sprite = sprites[43];
-            }  else if(infoSingleton.shield_P2 == 5) {
+            }  else if(infoSingleton.weapon_P2 == 5) {
               spriteRenderer.sprite = sprites[59];
-            }  else if(infoSingleton.shield_P2 == 6) {
+            }  else if(infoSingleton.weapon_P2 == 6) {
               spriteRenderer.sprite = sprites[68];
-            }  else if(infoSingleton.shield_P2 == 7) {
+            }  else if(infoSingleton.weapon_P2 == 7) {
               spriteRenderer.sprite = sprites[81];
             }
             PlayerPrefs.SetInt(("DAGGER_" + infoSingleton.weapon_P2), 1);

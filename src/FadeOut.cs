@@ -3,7 +3,7 @@ using System;
 
 /// <summary>
 /// On the main camera: fades the screen to black (DoFadeOut) or back (DoFadeIn) over the time given,
-/// at once when it is 0, then calls the callback when it is not null.
+/// in the next frame when it is 0, then calls the callback when it is not null.
 /// </summary>
 public class FadeOut : MonoBehaviour {
 
@@ -25,9 +25,10 @@ public class FadeOut : MonoBehaviour {
 
 	private void startFade(float to, float time, Action onDone){
 		target = to;
-		speed = time > 0 ? 1 / time : 0;
+		// Door sets its flags after the call: the callback comes in a later Update, even for 0
+		speed = time > 0 ? 1 / time : float.PositiveInfinity;
 		callback = onDone;
-		if(speed == 0 || alpha == to)
+		if(alpha == to)
 			endFade();
 	}
 

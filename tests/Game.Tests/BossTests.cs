@@ -46,9 +46,11 @@ public class BossTests
 		Engine.Run(40, KeyCode.UpArrow);
 	}
 
-	// Struck down as the heroes' hits do, then the doors open; the hero goes up into the room after the boss
+	// Its talk over, struck down as the heroes' hits do, then the doors open; the hero goes up into the room after it
 	static void KillAndGoUp(GameObject hero, GameObject boss)
 	{
+		for (int f = 0; f < 600 && infoSingleton.stateInGame == infoSingleton.STATE_TALK; f++)
+			Engine.Run(1);
 		boss.GetComponent<Life>().Hit(100000, true);
 		Engine.Run(60);
 		WalkUpInto(hero, RoomDoor("nordDoor"));
@@ -125,7 +127,6 @@ public class BossTests
 	public void AfterTheKillTheAuraIsTakenTheGameSavedAtARuinAndTheDoorStartsAnotherTheme()
 	{
 		GameObject hero = BossLevel(1, 1);
-		Engine.Run(10);
 		KillAndGoUp(hero, GameObject.Find("Cursed Wizard"));
 		// The camera has slid one room up, onto the room after the boss's
 		Assert.Equal((Vector2)GameObject.Find("Room_2_1").transform.position, (Vector2)Camera.main.transform.position);
@@ -152,7 +153,6 @@ public class BossTests
 	public void AfterThemesOneToThreeSixThenFourAndItsFinalBossTheRunEnds()
 	{
 		GameObject hero = BossLevel(6, 1, 2, 3, 6);
-		Engine.Run(10);
 		KillAndGoUp(hero, GameObject.Find("Yaldabaoth"));
 		hero.transform.position = GameObject.Find("PickupAura(Clone)").transform.position;
 		Engine.Run(2);
@@ -168,7 +168,6 @@ public class BossTests
 		hero = GameObject.Find("hero");
 		foreach (GameObject head in Engine.Objects().Where(g => g.name == "Demiurge Head").ToArray())
 			head.GetComponent<Life>().Hit(100000, true);
-		Engine.Run(120);
 		KillAndGoUp(hero, GameObject.Find("The Demiurge"));
 		Assert.True(infoSingleton.end);
 

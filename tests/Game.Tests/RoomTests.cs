@@ -24,7 +24,7 @@ public class RoomTests
 	static void Bump(GameObject hero, Door door, Vector3 way)
 	{
 		hero.transform.position = door.transform.position - way * 1.2f;
-		KeyCode key = way.y > 0 ? KeyCode.UpArrow : way.x < 0 ? KeyCode.LeftArrow : KeyCode.RightArrow;
+		KeyCode key = way.y > 0 ? KeyCode.UpArrow : way.y < 0 ? KeyCode.DownArrow : way.x < 0 ? KeyCode.LeftArrow : KeyCode.RightArrow;
 		for (int i = 0; i < 60 && !RoomManager.Instance.Pause; i++)
 			Engine.Run(1, key);
 	}
@@ -104,6 +104,32 @@ public class RoomTests
 	}
 
 	[Fact]
+	public void OnceTheNextRoomIsClearedTheDoorsBetweenNeedNoKey()
+	{
+		LevelTests.StartLevel();
+		GameObject hero = GameObject.Find("hero");
+		Engine.Run(1);
+		TakeTheKey(hero);
+		Vector3 way;
+		Door door = StartDoor(out way);
+		Vector3 camera = Camera.main.transform.position;
+		Bump(hero, door, way);
+		Engine.Run(240);
+		TakeTheKey(hero);
+
+		GestorDoors doors = LevelTests.Named("Room_" + (infoSingleton.maxRol / 2 + (int)way.x) + "_" + (int)way.y).GetComponent<GestorDoors>();
+		Bump(hero, (way.y > 0 ? doors.sudDoor : way.x < 0 ? doors.estDoor : doors.westDoor).GetComponent<Door>(), -way);
+		Engine.Run(240);
+
+		Assert.Equal(camera, Camera.main.transform.position);
+		// and through the open door again
+		Bump(hero, door, way);
+		Engine.Run(240);
+		Assert.Equal(camera + new Vector3(way.x * 14.35f, way.y * 7.5f, 0), Camera.main.transform.position);
+		Assert.Equal(1, hero.GetComponent<PlayerMove>().keys);
+	}
+
+	[Fact]
 	public void ADoorWithoutAKeyStaysShut()
 	{
 		LevelTests.StartLevel();
@@ -124,16 +150,16 @@ public class RoomTests
 	[Fact]
 	public void TheSecretDoorLeadsToTheAlienShopAndItsChestIsPaidWithCoins()
 	{
-		// The start room has the level's secret door when the cell above it has no doors.
-		GameObject hero;
-		int tries = 0;
-		do
+		// Levels until the start room has the level's secret door (the cell above it has no doors).
+		LevelTests.StartLevel();
+		Engine.Run(2);
+		for (int i = 0; i < 400 && !infoSingleton.secretRoomAppear; i++)
 		{
-			LevelTests.StartLevel();
+			Engine.LoadScene("level1");
 			Engine.Run(2);
-			hero = GameObject.Find("hero");
-		} while (!infoSingleton.secretRoomAppear && ++tries < 40);
+		}
 		Assert.True(infoSingleton.secretRoomAppear);
+		GameObject hero = GameObject.Find("hero");
 		TakeTheKey(hero);
 		Vector3 camera = Camera.main.transform.position;
 
