@@ -27,6 +27,9 @@ public static partial class Scenes
 		hero.AddComponent<Life>();
 		hero.AddComponent<PlayerController>().numPLayer = numPlayer;
 		hero.AddComponent<PlayerMove>();
+		// The hero's spotlight: O and P narrow or widen it (infoSingleton.valueLightHero)
+		hero.AddComponent<Light>();
+		hero.AddComponent<LightControl>();
 
 		GameObject spin = new GameObject("spin");
 		spin.transform.parent = hero.transform;

@@ -21,9 +21,5 @@ public static partial class Scenes
 		new GameObject("SetupControlls").AddComponent<SetupControlls>();
 		new GameObject("TestItem").AddComponent<TestItem>();
 		new GameObject("TestTextMesh").AddComponent<TestTextMesh>();
-		// LightControl belongs with the hero's spotlight (valueLightHero); here it sits with a Light of its own.
-		GameObject light = new GameObject("Light");
-		light.AddComponent<Light>();
-		light.AddComponent<LightControl>();
 	}
 }

@@ -18,12 +18,13 @@ public class TestSceneTests
 	}
 
 	[Fact]
-	public void ONarrowsTheSpotAngleByFive()
+	public void OAndPNarrowAndWidenTheHerosSpotlight()
 	{
-		Game.Start("test");
+		LevelTests.StartLevel();
 		float angle = infoSingleton.valueLightHero;
 		Engine.Run(1, KeyCode.O);
-
-		Assert.Equal(angle - 5, GameObject.Find("Light").GetComponent<Light>().spotAngle);
+		Assert.Equal(angle - 5, GameObject.Find("hero").GetComponent<Light>().spotAngle);
+		Engine.Run(1, KeyCode.P);
+		Assert.Equal(angle, GameObject.Find("hero").GetComponent<Light>().spotAngle);
 	}
 }
