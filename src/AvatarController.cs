@@ -6,31 +6,10 @@ using UnityEngine;
 /// shield, axe, blade, dagger, hammer, spear, sword), keeps it in infoSingleton's avatar* values,
 /// which PlayerStats.resetGame gives the next new hero, and shows it on the preview's pieces.
 /// </summary>
-public class AvatarController : MonoBehaviour {
-
-	//Piezas del heroe, hijos con SpriteRenderer
-	public GameObject helmet;
-	public GameObject boots;
-	public GameObject chest;
-	public GameObject shield;
-	public GameObject weapon;
+public class AvatarController : PlayerMenu {
 
 	// Weapon rows of the grid, from row 4.
 	private string[] rowWeapons = {"Axe", "Blade", "Dagger", "Hammer", "Spear", "Sword"};
-
-	// item_01 index per value, as ElementPlayerGUI.changeItem; helmet, boots and chest 0 is nothing worn (-1).
-	private int[] helmetSprites = {-1, 6, 16, 26, 36, 46, 62, 71, 84};
-	private int[] bootsSprites = {-1, 9, 19, 29, 39, 49, 76, 74, 87};
-	private int[] chestSprites = {-1, 7, 17, 27, 37, 47, 63, 72, 85};
-	private int[] shieldSprites = {8, 18, 28, 38, 48, 64, 73, 86};
-	private string[] weaponNames = {"Sword", "Axe", "Hammer", "Dagger", "Blade", "Spear"};
-	private int[][] weaponSprites = {
-		new int[]{1, 11, 21, 31, 41, 57, 66, 77},
-		new int[]{0, 10, 20, 30, 40, 56, 65, 78},
-		new int[]{2, 12, 22, 32, 42, 58, 67, 80},
-		new int[]{3, 13, 23, 33, 43, 59, 68, 81},
-		new int[]{4, 14, 24, 34, 44, 60, 69, 82},
-		new int[]{5, 15, 25, 35, 45, 61, 70, 83}};
 
 	void Start()
 	{
@@ -64,20 +43,6 @@ public class AvatarController : MonoBehaviour {
 
 	private void showAvatar()
 	{
-		showItem(helmet, helmetSprites[infoSingleton.avatarHelmet]);
-		showItem(boots, bootsSprites[infoSingleton.avatarBoots]);
-		showItem(chest, chestSprites[infoSingleton.avatarChest]);
-		showItem(shield, shieldSprites[infoSingleton.avatarShield]);
-		// Any other name (an empty one) is a sword, as in PlayerStats.saveGame.
-		int family = System.Math.Max(0, System.Array.IndexOf(weaponNames, infoSingleton.avatarItemName1));
-		showItem(weapon, weaponSprites[family][infoSingleton.avatarNumWeapon]);
-	}
-
-	private void showItem(GameObject piece, int numSprite)
-	{
-		if(numSprite < 0)
-			piece.GetComponent<SpriteRenderer>().sprite = null;
-		else
-			piece.GetComponent<SpriteRenderer>().sprite = infoSingleton.item_01[numSprite];
+		showGear(infoSingleton.avatarHelmet, infoSingleton.avatarBoots, infoSingleton.avatarChest, infoSingleton.avatarShield, infoSingleton.avatarItemName1, infoSingleton.avatarNumWeapon);
 	}
 }

@@ -32,13 +32,19 @@ public class PlayerMenu : MonoBehaviour {
 
 	public void recoverItems()
 	{
-		showItem(helmet, helmetSprites[infoSingleton.helmet_P1]);
-		showItem(boots, bootsSprites[infoSingleton.boots_P1]);
-		showItem(chest, chestSprites[infoSingleton.chest_P1]);
-		showItem(shield, shieldSprites[infoSingleton.shield_P1]);
+		showGear(infoSingleton.helmet_P1, infoSingleton.boots_P1, infoSingleton.chest_P1, infoSingleton.shield_P1, PlayerStats.ItemName1, infoSingleton.weapon_P1);
+	}
+
+	// Dresses the pieces (also the avatar preview, AvatarController).
+	protected void showGear(int numHelmet, int numBoots, int numChest, int numShield, string itemName, int numWeapon)
+	{
+		showItem(helmet, helmetSprites[numHelmet]);
+		showItem(boots, bootsSprites[numBoots]);
+		showItem(chest, chestSprites[numChest]);
+		showItem(shield, shieldSprites[numShield]);
 		// Any other name (an empty one) is a sword, as in PlayerStats.saveGame.
-		int family = System.Math.Max(0, System.Array.IndexOf(weaponNames, PlayerStats.ItemName1));
-		showItem(weapon, weaponSprites[family][infoSingleton.weapon_P1]);
+		int family = System.Math.Max(0, System.Array.IndexOf(weaponNames, itemName));
+		showItem(weapon, weaponSprites[family][numWeapon]);
 	}
 
 	private void showItem(GameObject piece, int numSprite)
