@@ -27,9 +27,12 @@ public static partial class Scenes
 		hero.AddComponent<Life>();
 		hero.AddComponent<PlayerController>().numPLayer = numPlayer;
 		hero.AddComponent<PlayerMove>();
-		// The hero's spotlight: O and P narrow or widen it (infoSingleton.valueLightHero)
-		hero.AddComponent<Light>();
-		hero.AddComponent<LightControl>();
+		// The one spotlight, on "hero": O and P narrow or widen it (the shared infoSingleton.valueLightHero)
+		if (numPlayer == infoSingleton.PLAYER_1)
+		{
+			hero.AddComponent<Light>();
+			hero.AddComponent<LightControl>();
+		}
 
 		GameObject spin = new GameObject("spin");
 		spin.transform.parent = hero.transform;

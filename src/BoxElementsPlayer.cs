@@ -18,12 +18,11 @@ public class BoxElementsPlayer : MonoBehaviour {
     void Start()
     {
 
-        // In one-player mode the second player's box is destroyed, but Destroy only takes effect
-        // at the end of the frame, so the slot creation below still runs for player 2 in this
-        // call.
+        // In one-player mode the second player's box is destroyed, and no slots are made for it.
         if (numPlayer == infoSingleton.PLAYER_2 && !infoSingleton.twoPlayers)
         {     
             Destroy(this.gameObject);
+            return;
         }
         
 

@@ -42,7 +42,7 @@ public class ElementPlayerGUI : MonoBehaviour {
   /// <summary>
   /// Sets up the piece right after instantiation. numElement picks the piece: 0 helmet, 1 boots, 2
   /// chest, 3 shield, anything else weapon. The suffix keeps the two players' copies distinct, e.g.
-  /// "Helmet", 2 gives "Helmet_P2".
+  /// "Helmet", 2 gives "Helmet_P2". The piece then shows what its player wears (changeItem).
   /// </summary>
   public void initElments(string name, int numElement, Vector2 posFinal,int player) {
     // Renames the GameObject, not a field, so later lookups by name must include the "_P" suffix.
@@ -50,6 +50,7 @@ public class ElementPlayerGUI : MonoBehaviour {
     typeElement = numElement;
     posElement = posFinal;
     numPlayer = player;
+    changeItem();
   }
 
 

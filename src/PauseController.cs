@@ -68,6 +68,7 @@ public class PauseController : MonoBehaviour {
 					if (numOption == 0) {
 						changeState (false);
 						infoSingleton.stateInGame = infoSingleton.STATE_PLAY;
+						RoomManager.Instance.Pause = false;
 					} else {
 						infoSingleton.stateInGame = infoSingleton.STATE_PLAY;
 						Application.LoadLevel ("MainMenu");

@@ -79,6 +79,7 @@ public class PlayerController : MonoBehaviour {
 		}
 		if (infoSingleton.stateInGame == infoSingleton.STATE_PLAY && (p1 ? Controlers.start_P1 : Controlers.start_P2)) {
 			infoSingleton.stateInGame = infoSingleton.STATE_STOP;
+			RoomManager.Instance.Pause = true;
 			GameObject.Find("pause").GetComponent<PauseController>().changeState(true);
 			return;
 		}

@@ -9,7 +9,7 @@ public class RoomManager : MonoBehaviour {
 
 	public static RoomManager Instance;
 
-	// Bullets, enemies and effects stand still while a room changes (Door).
+	// Bullets, enemies and effects stand still while a room changes (Door) or the game is paused (PauseController).
 	public bool Pause;
 
 	// The players' cell: x column, y row from the bottom, as in the room names "Room_x_y"

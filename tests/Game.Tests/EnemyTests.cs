@@ -53,7 +53,8 @@ public class EnemyTests : System.IDisposable
 		infoSingleton.twoPlayers = infoSingleton.isDead_P1 = false;
 		infoSingleton.isDead_P2 = true;
 		infoSingleton.listEnemies.Clear();
-		PlayerStats.Defend = PlayerStats.Armor = PlayerStats.Crit = PlayerStats.Proc = PlayerStats.Instant = PlayerStats.Cleave = 0;
+		PlayerStats.Defend = PlayerStats2.Defend = -1; // no dodge (Bullet rolls 0..199 against Defend)
+		PlayerStats.Armor = PlayerStats.Crit = PlayerStats.Proc = PlayerStats.Instant = PlayerStats.Cleave = 0;
 		PlayerStats.isGuard = false;
 		hero = GameObject.Find("hero");
 		MoveHero(Vector3.zero);

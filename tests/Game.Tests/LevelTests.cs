@@ -83,6 +83,9 @@ public class LevelTests
 		Assert.Contains(screen, l => l.Contains("text=\"Damage\""));
 		Transform doll = GameObject.Find("BD_paper_doll_P1").transform;
 		Assert.Equal(5, Engine.Objects().Count(g => g.transform.parent == doll));
+		// The doll shows what the hero wears from the start: always a weapon and a shield; no doll for player 2
+		Assert.All(new[] { "weapon_P1", "shield_P1" }, p => Assert.NotNull(GameObject.Find(p).GetComponent<SpriteRenderer>().sprite));
+		Assert.Null(GameObject.Find("weapon_P2"));
 		Assert.Null(GameObject.Find("character_info_P2"));
 		Assert.Null(GameObject.Find("purse"));
 	}

@@ -19,6 +19,15 @@ public class PlayerTests
 
 	static GameObject Hero() { return LevelTests.Named("hero"); }
 
+	// An ordinary (not big, not boss) enemy's blow on the hero
+	static void Blow(GameObject enemy)
+	{
+		GameObject melee = Object.Instantiate(Resources.Load("prefabs/Mele"), Hero().transform.position, Quaternion.identity) as GameObject;
+		melee.name = "melee";
+		melee.GetComponent<Bullet>().addSprite("melee", infoSingleton.BULLET_ENEMY);
+		melee.GetComponent<Bullet>().enemie = enemy;
+	}
+
 	[Fact]
 	public void TheHeroWalksWithTheKeysStopsAtTheWallAndLeavesBloodyFootprints()
 	{
@@ -92,7 +101,6 @@ public class PlayerTests
 	public void GuardingSpendsShieldPointsNotLifeAndABrokenShieldStuns()
 	{
 		Start();
-		// An ordinary (not big, not boss) enemy's blow
 		GameObject enemy = new GameObject("foe");
 		enemy.AddComponent<BadGuy>();
 		PlayerStats.Defend = -1;
@@ -101,10 +109,7 @@ public class PlayerTests
 		int before = life.life, full = PlayerStats.maxLifeShield;
 		for (int hit = 1; hit <= full; hit++)
 		{
-			GameObject melee = Object.Instantiate(Resources.Load("prefabs/Mele"), Hero().transform.position, Quaternion.identity) as GameObject;
-			melee.name = "melee";
-			melee.GetComponent<Bullet>().addSprite("melee", infoSingleton.BULLET_ENEMY);
-			melee.GetComponent<Bullet>().enemie = enemy;
+			Blow(enemy);
 			Engine.Run(3, KeyCode.S);
 			if (hit < full)
 				Assert.Equal(full - hit, PlayerStats.actualLifeShield);
@@ -138,9 +143,21 @@ public class PlayerTests
 		float x = Hero().transform.position.x;
 		Engine.Run(30, KeyCode.RightArrow);
 		Assert.Equal(x, Hero().transform.position.x);
+		// Blows that reach the hero while paused do no harm; after Continue they do again
+		GameObject enemy = new GameObject("foe");
+		enemy.AddComponent<BadGuy>();
+		PlayerStats.Defend = -1;
+		Life life = Hero().GetComponent<Life>();
+		int before = life.life;
+		Blow(enemy);
+		Engine.Run(60);
+		Assert.Equal(before, life.life);
 		Engine.Run(1, KeyCode.A);
 		Assert.Equal(infoSingleton.STATE_PLAY, infoSingleton.stateInGame);
 		Assert.DoesNotContain(Engine.ScreenLines(), l => l.Contains("\"Back Menu\""));
+		Blow(enemy);
+		Engine.Run(3);
+		Assert.True(life.life < before);
 
 		Engine.Run(1, KeyCode.F);
 		Engine.Run(1, KeyCode.DownArrow);
