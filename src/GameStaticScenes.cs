@@ -69,8 +69,7 @@ public class GameStaticScenes : MonoBehaviour {
         {
 
             Debug.Log("Text " + key);
-            // The bound stops one short, so slot 499 is never searched.
-            for (int i = 0; i < TEXTS.Length - 1; i++)
+            for (int i = 0; i < TEXTS.Length; i++)
             {
                 if(TEXTS[i] != null && TEXTS[i].searchKey(key)){
                      return TEXTS[i].returnText();
@@ -138,9 +137,9 @@ public class GameStaticScenes : MonoBehaviour {
     /// </summary>
     public bool CGRectIntersectsRect(Rect objA, Rect objB)
     {
-        // Rect is a struct passed by value, so these calls do not change objA or objB here.
-        FlipNegative(objA);
-        FlipNegative(objB);
+        // Rect is a struct, so it is passed by reference to be normalized here.
+        FlipNegative(ref objA);
+        FlipNegative(ref objB);
 
         bool a = objA.xMin < objB.xMax;
         bool b = objA.xMax > objB.xMin;
@@ -149,7 +148,7 @@ public class GameStaticScenes : MonoBehaviour {
         return a && b && c && d;
     }
 
-    public void FlipNegative(Rect r)
+    public void FlipNegative(ref Rect r)
     {
         if (r.width < 0)
         {

@@ -36,10 +36,10 @@ public class ItemBase : Entity {
     private bool tintswitch;
 
     /// <summary>
-    /// Static, so every chest shares one slot number. AddedItems and AddedItemsTemp use whatever
-    /// value the most recent update() or initItemBase call on any chest stored here.
+    /// This chest's slot number, set by initItemBase and by update() from the weapon name; read by
+    /// AddedItems and AddedItemsTemp.
     /// </summary>
-    private static float slotNumber;
+    private float slotNumber;
     private bool addItem;
     private bool removeItem;
     private float slot;
@@ -123,8 +123,7 @@ public class ItemBase : Entity {
     }
 
     /// <summary>
-    /// Static like slotNumber, so the last initItemBase call decides the bought flag for every
-    /// chest.
+    /// Static, so the last initItemBase call decides the bought flag for every chest.
     /// </summary>
     private static bool bought = true;
 
@@ -211,7 +210,6 @@ public class ItemBase : Entity {
         y = _y;
         bought = _bought;
 
-        // Also written to the shared static slot number.
         slotNumber = _LockedSlot;
         LockedType1 = _LockedType1;
         LockedMod1 = _LockedMod1;
@@ -600,7 +598,7 @@ public class ItemBase : Entity {
     }
 
     /// <summary>
-    /// Per-interaction refresh, called from showItemBase rather than by Unity. It sets the shared
+    /// Per-interaction refresh, called from showItemBase rather than by Unity. It sets the chest's
     /// slot number from the weapon name, then handles pickup and tint timing.
     /// </summary>
     public void update()
@@ -2726,11 +2724,11 @@ public class ItemBase : Entity {
             if (costeTreasure > 0)
             {
                 // && binds tighter than ||, so each player is checked against their own coin
-                // count.
-                if (_numPlayer == infoSingleton.PLAYER_1 && infoSingleton.numCoins_P1 >= costeTreasure ||
-                    _numPlayer == infoSingleton.PLAYER_2 && infoSingleton.numCoins_P2 >= costeTreasure)
+                // count. The player whose preview is open pays, as AddedItems equips that player.
+                if (numPlayer == infoSingleton.PLAYER_1 && infoSingleton.numCoins_P1 >= costeTreasure ||
+                    numPlayer == infoSingleton.PLAYER_2 && infoSingleton.numCoins_P2 >= costeTreasure)
                 {
-                    if (_numPlayer == infoSingleton.PLAYER_1)
+                    if (numPlayer == infoSingleton.PLAYER_1)
                     {
                         infoSingleton.numCoins_P1 -= costeTreasure;
                     }

@@ -767,12 +767,13 @@ public class PlayerStats : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Sets one p-value from the selected rune number. Earlier rune values are never cleared, so
-	/// switching runes leaves the old bonus in place. Numbers with no case, such as 4 and 20,
-	/// change nothing.
+	/// Sets one p-value from the selected rune number, after clearing the values only runes set,
+	/// so switching runes leaves no old bonus in place. Numbers with no case, such as 4 and 20,
+	/// add nothing.
 	/// </summary>
 	private static void addRune()
 	{
+		pDefend = pCrit = pProc = pChop = pPotion = pLifeSteal = pCritDamage = pArmor = pCleave = 0f;
 		switch ((int)infoSingleton.numRuneSelected)
 		{
 		case 0:
@@ -1310,6 +1311,7 @@ public class PlayerStats : MonoBehaviour
 		PlayerPrefs.SetInt(infoSingleton.saveSlot + " dungeonLvl", 0);
 		PlayerPrefs.SetInt(infoSingleton.saveSlot + " badguyLevel", 0);
 		PlayerPrefs.SetInt(infoSingleton.saveSlot + " dungeonCount", 0);
+		infoSingleton.dungeonLvl = infoSingleton.badguyLevel = infoSingleton.dungeonCount = 0;
 		PlayerPrefs.SetInt(infoSingleton.saveSlot + " LEVEL_1", 0);
 		PlayerPrefs.SetInt(infoSingleton.saveSlot + " LEVEL_2", 0);
 		PlayerPrefs.SetInt(infoSingleton.saveSlot + " LEVEL_3", 0);
@@ -1564,7 +1566,6 @@ public class PlayerStats : MonoBehaviour
 	{
 		if (PlayerPrefs.HasKey(infoSingleton.saveSlot + " COINS_P1"))
 		{
-			// LEVEL_5 is not read back here although resetGame writes it.
 			if (PlayerPrefs.GetInt(infoSingleton.saveSlot + " LEVEL_1") == 0)
 			{
 				infoSingleton.LEVEL_1 = false;
@@ -1596,6 +1597,14 @@ public class PlayerStats : MonoBehaviour
 			else
 			{
 				infoSingleton.LEVEL_4 = true;
+			}
+			if (PlayerPrefs.GetInt(infoSingleton.saveSlot + " LEVEL_5") == 0)
+			{
+				infoSingleton.LEVEL_5 = false;
+			}
+			else
+			{
+				infoSingleton.LEVEL_5 = true;
 			}
 			if (PlayerPrefs.GetInt(infoSingleton.saveSlot + " LEVEL_6") == 0)
 			{

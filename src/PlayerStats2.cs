@@ -545,12 +545,13 @@ public class PlayerStats2 : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Each rune sets exactly one p* field and resets no others. A value left by an earlier rune
-	/// stays until something else overwrites it. Runes 4 and 20, and numbers outside 0..25, change
+	/// Each rune sets exactly one p* field, after the fields only runes set are cleared, so no
+	/// value left by an earlier rune stays. Runes 4 and 20, and numbers outside 0..25, add
 	/// nothing.
 	/// </summary>
 	static void addRune ()
 	{
+		pDefend = pCrit = pProc = pChop = pPotion = pLifeSteal = pCritDamage = pArmor = pCleave = 0;
 		switch (infoSingleton.numRuneSelected) {
 		case 0:
 			pStr = 10;
@@ -1071,6 +1072,7 @@ public class PlayerStats2 : MonoBehaviour
 		PlayerPrefs.SetInt (infoSingleton.saveSlot + " dungeonLvl", 0);
 		PlayerPrefs.SetInt (infoSingleton.saveSlot + " badguyLevel", 0);
 		PlayerPrefs.SetInt (infoSingleton.saveSlot + " dungeonCount", 0);
+		infoSingleton.dungeonLvl = infoSingleton.badguyLevel = infoSingleton.dungeonCount = 0;
 		
 		// Zeroed level flags read back as locked in recoverGame, which treats 0 as false and
 		// anything else as true.
@@ -1353,6 +1355,11 @@ public class PlayerStats2 : MonoBehaviour
 				infoSingleton.LEVEL_4 = false;
 			} else {
 				infoSingleton.LEVEL_4 = true;
+			}
+			if (PlayerPrefs.GetInt (infoSingleton.saveSlot + " LEVEL_5") == 0) {
+				infoSingleton.LEVEL_5 = false;
+			} else {
+				infoSingleton.LEVEL_5 = true;
 			}
 
 			if (PlayerPrefs.GetInt (infoSingleton.saveSlot + " LEVEL_6") == 0) {

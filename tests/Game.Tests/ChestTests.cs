@@ -159,6 +159,13 @@ public class ChestTests
 
 		Assert.Equal("+" + PlayerStats.pStr, Row("Damage", 1));
 		Assert.Equal("" + (PlayerStats.pStr + 2), Row("Damage"));
+		// A dexterity point raises Critical, and crit damage follows it in the same recompute.
+		GameObject dexterity = Object.Instantiate(Resources.Load("prefabs/Elements/PickupStat"), start + new Vector3(-2.5f, 0, 0), new Quaternion(0, 0, 0, 0)) as GameObject;
+		dexterity.GetComponent<PickupStat>().initStates(2);
+		Engine.Run(2);
+		WalkTo(-2.5f);
+		Assert.Equal(1f, PlayerStats.Critical);
+		Assert.Equal((1f + PlayerStats.pCritDamage) * 3f, PlayerStats.CritDamage);
 		Assert.Equal("" + PlayerStats.Armor, Row("Armor"));
 		Assert.Equal(PlayerStats.Crit + "%", Row("Critic"));
 		Assert.Equal("" + PlayerStats.RunSpeed, Row("Run Speed"));
@@ -181,6 +188,25 @@ public class ChestTests
 
 		Assert.Equal(3f, infoSingleton.itemSet);
 		Assert.Equal(PlayerStats.pProc + 25, PlayerStats.Proc);
+	}
+
+	[Fact]
+	public void AChestDroppedDuringAPreviewLeavesTheTakenItemItsOwnSlot()
+	{
+		Start();
+		float armor = PlayerStats.Armor;
+		ItemBase boots = Chest(2.5f);
+		boots.initItemBaseChange(5, 0, 0, 6, 0, 0, 0, 0, 0, 0, 0, 0, 0, "Boots", "", 3, 3, 1, 1, 6, 0, 0, -1);
+		Engine.Run(2);
+		WalkTo(2.5f);
+
+		// Another chest drops elsewhere (as from a slain enemy) before the boots are taken.
+		Chest(-3).initItemBase(0, 0, 222, false, 0f, string.Empty, 0f, 0f, 0f, 0f, 0f, 0f, 0f, true);
+		Engine.Run(2);
+		Take();
+		Assert.True(boots == null);
+		Assert.Equal("Boots", PlayerStats.ItemName5);
+		Assert.Equal(armor + 6, PlayerStats.Armor);
 	}
 
 	[Fact]

@@ -18,6 +18,7 @@ public class SlotTests
 		Assert.Equal(infoSingleton.avatarItemName1, PlayerPrefs.GetString("2 P1_ItemName1"));
 		infoSingleton.numCoins_P1 = 12;
 		PlayerStats.saveGame();
+		PlayerPrefs.SetInt("2 LEVEL_5", 1);
 
 		Engine.LoadScene("MainMenu");
 		Engine.Run(200);
@@ -26,6 +27,7 @@ public class SlotTests
 		Menu.Press(KeyCode.A, KeyCode.RightArrow, KeyCode.A);
 		Assert.Equal(2, infoSingleton.saveSlot);
 		Assert.Equal(12, PlayerStats.Coins);
+		Assert.True(infoSingleton.LEVEL_5);
 		Assert.False(infoSingleton.twoPlayers);
 	}
 
@@ -33,9 +35,14 @@ public class SlotTests
 	public void ContinueGivesBothPlayersTheirOwnSaveAndADeadSlotStartsAfresh()
 	{
 		Game.Start("MainMenu");
+		// Slot 1 holds an old game; the new two-player game in it starts both heroes afresh.
+		PlayerPrefs.SetInt("1 COINS_P1", 50);
+		PlayerPrefs.SetInt("1 COINS_P2", 40);
 		Engine.Run(2);
 		Menu.Press(KeyCode.DownArrow, KeyCode.A, KeyCode.DownArrow, KeyCode.A, KeyCode.A, KeyCode.A);
 		Assert.Equal("FALSE", PlayerPrefs.GetString("1_isDead"));
+		Assert.Equal(0, PlayerStats.Coins);
+		Assert.Equal(0, PlayerStats2.Coins);
 		infoSingleton.numCoins_P1 = 5;
 		PlayerStats.saveGame();
 		infoSingleton.numCoins_P2 = 7;
@@ -82,6 +89,36 @@ public class SlotTests
 		Assert.Equal(3, infoSingleton.numRuneSelected);
 		PlayerStats.Stats();
 		Assert.Equal(10f, PlayerStats.Proc);
+
+		// A new game with rune 8 (Crit +15): rune 3's Proc bonus is gone.
+		PlayerPrefs.SetInt("RUNE_8", 1);
+		Engine.LoadScene("MainMenu");
+		Engine.Run(2);
+		Menu.Press(KeyCode.DownArrow, KeyCode.A, KeyCode.A, KeyCode.A, KeyCode.A);
+		Menu.Press(KeyCode.RightArrow, KeyCode.RightArrow, KeyCode.A);
+		Assert.Equal(8, infoSingleton.numRuneSelected);
+		PlayerStats.Stats();
+		Assert.Equal(0f, PlayerStats.Proc);
+		Assert.Equal(18f, PlayerStats.Crit);
+	}
+
+	[Fact]
+	public void ADeadHeroLeavesItsSlotWithoutDungeonProgress()
+	{
+		Game.Start("MainMenu");
+		Engine.Run(2);
+		Menu.Press(KeyCode.DownArrow, KeyCode.A, KeyCode.A, KeyCode.A, KeyCode.A);
+		infoSingleton.dungeonLvl = 3;
+		infoSingleton.badguyLevel = 2;
+		infoSingleton.dungeonCount = 4;
+		PlayerStats.saveGame();
+
+		GameObject.Find("hero").GetComponent<Life>().life = 0;
+		Engine.Run(2);
+		Assert.Equal("TRUE", PlayerPrefs.GetString("1_isDead"));
+		Assert.Equal(0, PlayerPrefs.GetInt("1 dungeonLvl"));
+		Assert.Equal(0, PlayerPrefs.GetInt("1 badguyLevel"));
+		Assert.Equal(0, PlayerPrefs.GetInt("1 dungeonCount"));
 	}
 
 	[Fact]
