@@ -129,6 +129,7 @@ public class BadGuy : MonoBehaviour {
 		                                transform.position, 
 		                                new Quaternion(0,0,0,0)) as GameObject;
 		_stunSpritemap.SetActive(false);
+		infoSingleton.listElementsRoom.Add(_stunSpritemap);
 		
 		_stunDuration = 100;
 		
@@ -384,12 +385,12 @@ public class BadGuy : MonoBehaviour {
 			}
 	
 		
-		// Lower on screen draws on top. At y = -2.5 the order is 2500. At y = 1.2 it is 10000000 -
-		// 1200.
+		// Lower on screen draws on top. At y = -2.5 the order is 250. At y = 1.2 it is -120; the
+		// rooms' heights stay well inside the 16-bit range of sorting orders.
 		if(transform.position.y < 0){
-			GetComponent<SpriteRenderer>().sortingOrder = (int)(transform.position.y * -1000);
+			GetComponent<SpriteRenderer>().sortingOrder = (int)(transform.position.y * -100);
 		}else{
-			GetComponent<SpriteRenderer>().sortingOrder = 10000000 + (int)(transform.position.y * -1000);
+			GetComponent<SpriteRenderer>().sortingOrder = (int)(transform.position.y * -100);
 		}
 		
 		

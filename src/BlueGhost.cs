@@ -169,12 +169,12 @@ public class BlueGhost : BadGuy
 			
 		}
 		
-		// The sprite's y times -1100 sets its draw order; y = 1.0 gives 10000000 - 1100 = 9998900,
-		// so lower sprites draw in front.
+		// The sprite's y times -110 sets its draw order; y = 1.0 gives -110, so lower sprites draw
+		// in front, within the 16-bit range of sorting orders.
 		if(transform.position.y < 0){
-			GetComponent<SpriteRenderer>().sortingOrder = (int)(transform.position.y * -1100);
+			GetComponent<SpriteRenderer>().sortingOrder = (int)(transform.position.y * -110);
 		}else{
-			GetComponent<SpriteRenderer>().sortingOrder = 10000000+(int)(transform.position.y * -1100);
+			GetComponent<SpriteRenderer>().sortingOrder = (int)(transform.position.y * -110);
 		}
 		GetComponent<SpriteRenderer>().sortingLayerName = "Enemy_Up";
 	}

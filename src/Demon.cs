@@ -226,13 +226,13 @@ public class Demon : BadGuy
 		
 		follow = true;
 		if(isCollissionPlayer == false && _isAttacking == false && _isStunned == false){
-			// index comes from the current animation, which can be longer than walk, so a larger
-			// index would go out of range here. Frames 0 and 1 are the walk pauses, so movement
-			// happens only on the stride frames.
+			// index comes from the current animation, which can be longer than walk (a finished
+			// hit holds its index), so it is wrapped to walk first. Frames 0 and 1 are the walk
+			// pauses, so movement happens only on the stride frames.
+			index = index % walk.Length;
 			if(walk[(int)index] != 0 && walk[(int)index] != 1){
-				// Walks toward the hero object, while facing and the attack choice use the pos of
-				// player number ai.
-				transform.position = Vector3.MoveTowards(transform.position, player.transform.position, 0.01f);
+				// Walks toward the pos of player number ai, the one it faces and attacks.
+				transform.position = Vector3.MoveTowards(transform.position, pos, 0.01f);
 			}
 			stateEnemy = ENEMY_WALK;
 		}

@@ -385,4 +385,9 @@ public class Demon_Knight : BadGuy {
 			isCollissionPlayer =false;
 		}
 	}
+	void OnTriggerExit2D(UnityEngine.Collider2D coll){
+		if(coll.gameObject.tag == "Player" ){
+			isCollissionPlayer =false;
+		}
+	}
 }

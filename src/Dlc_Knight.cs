@@ -468,8 +468,12 @@ public class Dlc_Knight : BadGuy {
 	/// OnCollisionExit2D
 	///
 	void OnCollisionExit2D(UnityEngine.Collision2D coll){
-		// Only collision exits clear the contact flag. A trigger contact with the player stays
-		// set.
+		// A collision exit or a trigger exit with a player clears the contact flag.
+		if(coll.gameObject.tag == "Player" ){
+			isCollissionPlayer =false;
+		}
+	}
+	void OnTriggerExit2D(UnityEngine.Collider2D coll){
 		if(coll.gameObject.tag == "Player" ){
 			isCollissionPlayer =false;
 		}

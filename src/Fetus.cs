@@ -216,7 +216,7 @@ public class Fetus : BadGuy
 					// Steps are taken only on frames whose sprite differs from 1, so the walk
 					// moves in bursts.
 					if(play[(int)index] != ENEMY_HIT && !isCollissionPlayer && !_isStunned){
-						transform.position =  Vector3.MoveTowards(transform.position ,player.transform.position ,moveSpeed * 2);
+						transform.position =  Vector3.MoveTowards(transform.position ,aj ,moveSpeed * 2);
 					}
 				break;
 			case ENEMY_STILL: /// ANIMACION PARADO VIVO
@@ -289,9 +289,16 @@ public class Fetus : BadGuy
 	
 	
 	/// <summary>
-	/// Only the collision exit clears contact; a trigger exit leaves isCollissionPlayer set.
+	/// A collision exit or a trigger exit with a player clears contact.
 	/// </summary>
 	void OnCollisionExit2D(Collision2D coll){
+		if(coll.gameObject.tag == "Player"){
+			isCollissionPlayer = false;
+			_isAttacking = false;
+		}
+	}
+	
+	void OnTriggerExit2D(Collider2D coll){
 		if(coll.gameObject.tag == "Player"){
 			isCollissionPlayer = false;
 			_isAttacking = false;

@@ -254,6 +254,7 @@ public class Fiend2 : BadGuy
 			
 		} else if (stillCounter > 150) {
 			stillCounter = 0;
+			actualDistance = 0;
 			isMoving = true;
 			
 		} else {
@@ -337,6 +338,12 @@ public class Fiend2 : BadGuy
 	
 	
 	void OnCollisionExit2D(Collision2D coll){
+		if(coll.gameObject.tag == "Player"){
+			isCollissionPlayer = false;
+		}
+	}
+	
+	void OnTriggerExit2D(Collider2D coll){
 		if(coll.gameObject.tag == "Player"){
 			isCollissionPlayer = false;
 		}

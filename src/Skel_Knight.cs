@@ -491,6 +491,15 @@ public class Skel_Knight : BadGuy
             isCollissionPlayer =false;
         }
     }
+
+    void OnTriggerExit2D(Collider2D coll)
+    {
+        if (coll.gameObject.tag == "Player")
+        {
+            
+            isCollissionPlayer =false;
+        }
+    }
 	
 	
 	

@@ -363,6 +363,15 @@ public class Slime : BadGuy {
             isCollissionPlayer =false;
         }
     }
+
+    void OnTriggerExit2D(Collider2D coll)
+    {
+        if (coll.gameObject.tag == "Player")
+        {
+            
+            isCollissionPlayer =false;
+        }
+    }
 	
 	
 	

@@ -540,6 +540,15 @@ public class Snake : BadGuy {
             isCollissionPlayer =false;
         }
     }
+
+    void OnTriggerExit2D(Collider2D coll)
+    {
+        if (coll.gameObject.tag == "Player")
+        {
+            
+            isCollissionPlayer =false;
+        }
+    }
 	
 	
 	

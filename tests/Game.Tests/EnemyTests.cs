@@ -242,4 +242,47 @@ public class EnemyTests : System.IDisposable
 		Engine.Run(2);
 		Assert.True(infoSingleton.numCoins_P1 > purse);
 	}
+
+	// Lower on screen draws on top, across height zero and up in the rooms (from y 15.5 up), within the
+	// 16-bit range of sorting orders.
+	[Fact]
+	public void EnemiesLowerOnScreenDrawOnTop()
+	{
+		Start();
+		MoveHero(new Vector3(0, 60, 0));
+		float[] heights = { -0.3f, 0.3f, 20f, 40f };
+		GameObject[] knights = heights.Select(y => Spawn("prefabs/Enemies/Kinight")).ToArray();
+		Engine.Run(1);
+		for (int i = 0; i < knights.Length; i++)
+			knights[i].transform.position = new Vector3(2 * i - 3, heights[i], 0);
+		Engine.Run(1);
+
+		int[] orders = knights.Select(k => k.GetComponent<SpriteRenderer>().sortingOrder).ToArray();
+		for (int i = 1; i < orders.Length; i++)
+			Assert.True(orders[i] < orders[i - 1]);
+		Assert.All(orders, o => Assert.InRange(o, short.MinValue, short.MaxValue));
+	}
+
+	// In a two-player game whose first player is dead, the enemy faces, strikes and walks toward player 2.
+	[Theory]
+	[InlineData("prefabs/Enemies/Demon")]
+	[InlineData("prefabs/Enemies/Fetus")]
+	public void AnEnemyWalksTowardThePlayerItTargets(string path)
+	{
+		Start();
+		infoSingleton.twoPlayers = infoSingleton.isDead_P1 = true;
+		infoSingleton.isDead_P2 = false;
+		GameObject enemy = Spawn(path);
+		Engine.Run(1);
+		enemy.transform.position = new Vector3(0, -1, 0);
+		MoveHero(new Vector3(-4, -1, 0));
+		GameObject hero2 = Object.Instantiate(hero, new Vector3(4, -1, 0), new Quaternion(0, 0, 0, 0)) as GameObject;
+		hero2.name = "hero2";
+		hero2.GetComponent<PlayerController>().numPLayer = infoSingleton.PLAYER_2;
+
+		Engine.Run(500);
+
+		Assert.True(Distance(enemy, hero2) < 3.5f);
+		Assert.True(Distance(enemy, hero) > 4.5f);
+	}
 }
