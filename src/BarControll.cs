@@ -41,15 +41,15 @@ public class BarControll : MonoBehaviour {
 
 		if (typeBar == infoSingleton.BAR_LIFE) {
 			if (numPlayer == infoSingleton.PLAYER_1) {
-				// Frame = life * frames / MaxHealth - 1, clamped at 0. Example: 10 frames and 55
-				// of 100 health gives 4. Full health gives the last frame.
-				int pos = (int)Mathf.Min (infoSingleton.lifeActual * sprites.Length / PlayerStats.MaxHealth) - 1;
+				// Frame = life * frames / MaxHealth - 1, clamped to 0 and the last frame. Example: 10
+				// frames and 55 of 100 health gives 4. Full health gives the last frame.
+				int pos = (int)Mathf.Min (infoSingleton.lifeActual * sprites.Length / PlayerStats.MaxHealth, sprites.Length) - 1;
 				if(pos < 0) {
 					pos = 0;
 				}
 				spriteRenderer.sprite = sprites[pos];
 			} else {
-				int pos = (int)Mathf.Min (infoSingleton.lifeActual_P2 * sprites.Length / PlayerStats2.MaxHealth) - 1;
+				int pos = (int)Mathf.Min (infoSingleton.lifeActual_P2 * sprites.Length / PlayerStats2.MaxHealth, sprites.Length) - 1;
 				if(pos < 0) {
 					pos = 0;
 				}
@@ -57,14 +57,14 @@ public class BarControll : MonoBehaviour {
 			}
 		} else {
 			if (numPlayer == infoSingleton.PLAYER_1) {
-				// The power bar fills at 30 crowns.
-				int pos = (int)Mathf.Min (PlayerStats.Crown * sprites.Length / 30f) - 1;
+				// The power bar fills at 30 crowns; more crowns keep it full.
+				int pos = (int)Mathf.Min (PlayerStats.Crown * sprites.Length / 30f, sprites.Length) - 1;
 				if(pos < 0) {
 					pos = 0;
 				}
 				spriteRenderer.sprite = sprites[pos];
 			} else {
-				int pos = (int)Mathf.Min (PlayerStats2.Crown * sprites.Length / 30f) - 1;
+				int pos = (int)Mathf.Min (PlayerStats2.Crown * sprites.Length / 30f, sprites.Length) - 1;
 				if(pos < 0) {
 					pos = 0;
 				}

@@ -260,11 +260,11 @@ public class Bullet : MonoBehaviour {
 			break;
 			
 			case STATE_DEAD:
-			// A sword never leaves IDLE through a hit (DoCollision skips that for swords), so
-			// nothing is drawn here; it only dies via its idle-loop check or timeToLive.
+			// A sword never leaves IDLE through a hit (DoCollision skips that for swords); it only
+			// gets here through timeToLive and has no dead frames, so it goes at once.
 			if (name == "sword")
 			{
-				
+				Destroy(gameObject);
 			}
             else if (name == "arrow")
             {
@@ -398,24 +398,24 @@ public class Bullet : MonoBehaviour {
                                 else if (infoSingleton.dificulty - ((PlayerStats.Armor / 3)) > 5 + infoSingleton.dungeonLvl / 5)
                                 {
                                     int damage = (int)(infoSingleton.dificulty - (PlayerStats.Armor / 3));
-                                    if (enemie.GetComponent<BadGuy>()._Big)
+                                    if (enemie != null && enemie.GetComponent<BadGuy>()._Big)
                                     {
                                         damage = (int)(damage * 1.5f);
                                     }
-                                    else if (enemie.GetComponent<BadGuy>()._isBoss)
+                                    else if (enemie != null && enemie.GetComponent<BadGuy>()._isBoss)
                                     {
                                         damage = (int)(damage * 3.5f);
                                     }
                                     health.Hit(damage, false, string.Empty);
                                 }
-                                else if (enemie != null)
+                                else
                                 {
                                     int d = 5 + infoSingleton.dungeonLvl / 5;
-                                    if (enemie.GetComponent<BadGuy>()._Big)
+                                    if (enemie != null && enemie.GetComponent<BadGuy>()._Big)
                                     {
                                         d = (int)(d * 1.5f);
                                     }
-                                    else if (enemie.GetComponent<BadGuy>()._isBoss)
+                                    else if (enemie != null && enemie.GetComponent<BadGuy>()._isBoss)
                                     {
                                         d = (int)(d * 3.5f);
                                     }
@@ -431,11 +431,11 @@ public class Bullet : MonoBehaviour {
                                 {
                                     AudioSource.PlayClipAtPoint(infoSingleton.BLOCKSND, Camera.main.transform.position);
 
-                                    if (enemie.GetComponent<BadGuy>()._Big)
+                                    if (enemie != null && enemie.GetComponent<BadGuy>()._Big)
                                     {
                                         PlayerStats2.actualLifeShield -= 2;
                                     }
-                                    else if (enemie.GetComponent<BadGuy>()._isBoss)
+                                    else if (enemie != null && enemie.GetComponent<BadGuy>()._isBoss)
                                     {
                                         PlayerStats2.actualLifeShield -= 5;
                                     }
@@ -447,9 +447,11 @@ public class Bullet : MonoBehaviour {
                                 else if (infoSingleton.dificulty - ((PlayerStats2.Armor / 3)) > 5 + infoSingleton.dungeonLvl / 5)
                                 {
                                     int damage = (int)(infoSingleton.dificulty - (PlayerStats2.Armor / 3));
-                                    // Player 2's path scales only boss hits; big enemies deal base
-                                    // damage to this player.
-                                    if (enemie.GetComponent<BadGuy>()._isBoss)
+                                    if (enemie != null && enemie.GetComponent<BadGuy>()._Big)
+                                    {
+                                        damage = (int)(damage * 1.5f);
+                                    }
+                                    else if (enemie != null && enemie.GetComponent<BadGuy>()._isBoss)
                                     {
                                         damage = (int)(damage * 3.5f);
                                     }
@@ -458,7 +460,11 @@ public class Bullet : MonoBehaviour {
                                 else
                                 {
                                     int d = 5 + infoSingleton.dungeonLvl / 5;
-                                    if (enemie.GetComponent<BadGuy>()._isBoss)
+                                    if (enemie != null && enemie.GetComponent<BadGuy>()._Big)
+                                    {
+                                        d = (int)(d * 1.5f);
+                                    }
+                                    else if (enemie != null && enemie.GetComponent<BadGuy>()._isBoss)
                                     {
                                         d = (int)(d * 3.5f);
                                     }

@@ -199,9 +199,13 @@ public class FireBolt : MonoBehaviour
 				spriteRenderer.sprite = sprites [numSpriteActual];
 				break;
 			case ANIM_CHAOS_DEAD:
-				index = index % chaos_dead.Length;
-				numSpriteActual = chaos_dead [(int)index];
-				spriteRenderer.sprite = sprites [numSpriteActual];
+				if(index > chaos_dead.Length){
+					Destroy(this.gameObject);
+				}else{
+					index = index % chaos_dead.Length;
+					numSpriteActual = chaos_dead [(int)index];
+					spriteRenderer.sprite = sprites [numSpriteActual];
+				}
 				break;
 			case ANIM_PLAY_0:
 				index = index % play_0.Length;

@@ -104,6 +104,7 @@ public class IceBolt : MonoBehaviour
 		index += Time.deltaTime * framesPerSecond;
 		
 		switch (stateIceBolt) {
+			case ANIM_PLAY_CHAOS:
 			case ANIM_PLAY_1:
 				index = index % playAnim.Length;
 				numSpriteActual = playAnim [(int)index];

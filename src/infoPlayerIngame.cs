@@ -54,8 +54,10 @@ public class InfoPlayerIngame : MonoBehaviour {
     // Use this for initialization
     void Start () {
         // Player 2's panel removes itself in single-player games. The return keeps it from
-        // spawning text objects on an object that is being destroyed.
+        // spawning text objects on an object that is being destroyed; disabled, it runs no
+        // Update on its texts in the frame before the Destroy takes effect.
         if (numPlayer == infoSingleton.PLAYER_2 && !infoSingleton.twoPlayers) {
+            enabled = false;
             Destroy(gameObject);
             return;
         }

@@ -88,5 +88,10 @@ public class LevelTests
 		Assert.Null(GameObject.Find("weapon_P2"));
 		Assert.Null(GameObject.Find("character_info_P2"));
 		Assert.Null(GameObject.Find("purse"));
+		// The power bar fills at 30 crowns and stays full above
+		PlayerStats.Crown = 45;
+		Engine.Run(1);
+		Assert.Equal(infoSingleton.magicBar[9], Named("manaBar").GetComponent<SpriteRenderer>().sprite);
+		PlayerStats.Crown = 12;
 	}
 }

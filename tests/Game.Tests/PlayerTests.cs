@@ -55,7 +55,7 @@ public class PlayerTests
 	}
 
 	[Fact]
-	public void TheSwordHitLowersTheEnemysLife()
+	public void TheSwordHitLowersTheEnemysLifeAndASwingWhoseTimeRunsOutGoes()
 	{
 		Start();
 		Engine.Run(1, KeyCode.RightArrow);
@@ -70,6 +70,14 @@ public class PlayerTests
 		Assert.Equal("sword", Engine.Objects().Last(g => g.GetComponent<Bullet>() != null).name);
 		Engine.Run(5);
 		Assert.True(life.life < before);
+
+		// A swing given a time to live shorter than its frames is removed when that time ends
+		Engine.Run(30);
+		Engine.Run(1, KeyCode.A);
+		GameObject sword = Engine.Objects().Last(g => g.name == "sword");
+		sword.GetComponent<Bullet>().timeToLive = 0;
+		Engine.Run(10);
+		Assert.DoesNotContain(sword, Engine.Objects());
 	}
 
 	[Fact]
@@ -95,6 +103,47 @@ public class PlayerTests
 		Engine.Run(60);
 		Assert.False(Hero().GetComponent<PlayerController>().isChargedSuper);
 		Assert.True(Hero().GetComponent<SpriteRenderer>().enabled);
+	}
+
+	[Fact]
+	public void ChaosGemsOnTheirLastHitPlayTheirEndAndGo()
+	{
+		Start();
+		infoSingleton.playerHasAura_P1 = true;
+		infoSingleton.playerAuraType_P1 = infoSingleton.chaos;
+		Engine.Run(1, KeyCode.D);
+		Engine.Run(1);
+		FireBolt[] gems = Engine.Objects().Select(g => g.GetComponent<FireBolt>()).Where(f => f != null).ToArray();
+		Assert.Equal(3, gems.Length);
+		// Each has one hit left; a foe around the hero takes it
+		foreach (FireBolt gem in gems)
+			gem.health = 1;
+		GameObject foe = new GameObject("foe");
+		foe.tag = "Enemy";
+		foe.transform.position = Hero().transform.position;
+		foe.AddComponent<BoxCollider2D>().size = new Vector2(3, 3);
+		foe.GetComponent<BoxCollider2D>().isTrigger = true;
+		foe.AddComponent<Life>().life = 1000;
+		Engine.Run(30);
+		Assert.True(foe.GetComponent<Life>().life < 1000);
+		Assert.DoesNotContain(Engine.Objects(), g => g.GetComponent<FireBolt>() != null);
+	}
+
+	[Theory]
+	[InlineData(30, 30)]
+	[InlineData(0, 5)]
+	public void ABlowWhoseEnemyIsGoneStillHurtsTheHero(int dificulty, int loss)
+	{
+		Start();
+		PlayerStats.Defend = -1;
+		PlayerStats.Armor = 0;
+		infoSingleton.dificulty = dificulty;
+		Life life = Hero().GetComponent<Life>();
+		int before = life.life;
+		Blow(null);
+		Engine.Run(3);
+		Assert.Equal(before - loss, life.life);
+		infoSingleton.dificulty = 0;
 	}
 
 	[Fact]
