@@ -267,8 +267,11 @@ public class Boss05 : BadGuy
 
     void stopJump()
     {
-        stateEnemy = ANIM_STILL;
-        Invoke("prepareAttack", Random.Range(3f, 6f));
+        if (!_isDead)
+        {
+            stateEnemy = ANIM_STILL;
+            Invoke("prepareAttack", Random.Range(3f, 6f));
+        }
     }
 
     public void shoot()

@@ -26,11 +26,11 @@ public class BossFire : MonoBehaviour {
 
 	void Start () 
 	{
-		// The sprite sheet set here replaces the one chosen in initBossFire if Start runs after
-		// it.
+		// The fire sheet is only the default: the sheet chosen in initBossFire is kept.
 		spriteRenderer 				= renderer as SpriteRenderer;
 
-		sprites						= infoSingleton.fireBoss;
+		if (sprites == null)
+			sprites					= infoSingleton.fireBoss;
 	}
 
 	/// <summary>

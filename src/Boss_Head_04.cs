@@ -122,10 +122,10 @@ public class Boss_Head_04 : BadGuy
 			break;
 
 		case ANIM_LOWER:			
-			// Moves to the death frames once index passes 3 (dead.Length - 1), so only the first
-			// four of the eight lowerAnim frames are shown.
-			if(index > dead.Length-1){
+			// Moves to the death frames, from their first, once all eight lowerAnim frames are shown.
+			if(index >= lowerAnim.Length){
 				stateEnemy = ANIM_DEAD;
+				index = 0;
 				break;
 			}
 			index = index % lowerAnim.Length;			

@@ -24,15 +24,13 @@ public class Carck : MonoBehaviour {
 	{
 		//Index calcul
 		index += Time.deltaTime * framesPerSecond;
-		// At 0.3 frames per second each frame lasts about 3.3 seconds.
-		index = index % play.Length;
-		spriteRenderer.sprite = sprites[play[(int)index]];
-
-		// The wrap above keeps index below 3, so this only triggers once index passes 2 and
-		// reaches the third frame, about 6.7 seconds in.
-		if (index > play.Length - 1)
+		// At 0.3 frames per second each frame lasts about 3.3 seconds; the crack goes once the
+		// third frame has been shown, about 10 seconds in.
+		if (index >= play.Length)
 		{
 			Destroy(gameObject);
+			return;
 		}
+		spriteRenderer.sprite = sprites[play[(int)index]];
 	}
 }

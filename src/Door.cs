@@ -285,13 +285,13 @@ public class Door : MonoBehaviour {
 		
 		PlayerMove stplayerMove = (PlayerMove)other.gameObject.GetComponent("PlayerMove");
 
-		//Open the zombi door if you are in the boss level
-		if(infoSingleton.isLevelBoss || infoSingleton.isSecretRoom){
-			stplayerMove.keys = 1;
+		//Open the zombi door if you are in the boss level or a secret room: it needs no key and takes none
+		bool zombiDoor = infoSingleton.isLevelBoss || infoSingleton.isSecretRoom;
+		if(zombiDoor){
 			open = false;
 		}
 
-		if(!open && stplayerMove.keys > 0) {//if door closed and we have at least 1 key
+		if(!open && (stplayerMove.keys > 0 || zombiDoor)) {//if door closed and we have at least 1 key, or it is a zombi door
 			
 			if(!isSecretDoor){
 				// A door whose yesDoor object is inactive ignores the player even with a key.
@@ -301,8 +301,10 @@ public class Door : MonoBehaviour {
 					// Records who opened the door so changePosition can gather the other player
 					// next to them.
 					infoSingleton.posDoorOpen = this.gameObject.transform.position;
-					stplayerMove.keys--;
-					infoSingleton.numKey--;
+					if(!zombiDoor){
+						stplayerMove.keys--;
+						infoSingleton.numKey--;
+					}
 					infoSingleton.dungeonCount++;
 					SetOpen(true);
 					other.gameObject.GetComponent<PlayerController>().disableBlood();

@@ -115,6 +115,8 @@ public class GeneratorDungeon : MonoBehaviour
 				numVueltas++;	
 				//reseteamos las habitaciones
 				resetRooms();		
+				//La habitación de inicio se declara como existente
+				listRooms[(infoSingleton.maxRol * ((infoSingleton.maxCol)-1) + (infoSingleton.maxRol)/2)].roomCreated = true;
 				//Calcular las paredes en la medida de lo posible
 				//Como es el principio, aparecerá en el centro de esa fila
 				pathfinding((infoSingleton.maxRol)/2,(infoSingleton.maxCol)-1);
@@ -512,6 +514,7 @@ public class GeneratorDungeon : MonoBehaviour
 			//El destino "arriba" se declara como existente
 			listRooms[(infoSingleton.maxRol * (actualColumna - 1) + actualFila)].roomCreated = true;
 			//La puerta actual va hacía "arriba"
+			listRooms[(infoSingleton.maxRol * (actualColumna - 1) + actualFila)].sudDoor = true;
 			listRooms[(infoSingleton.maxRol * actualColumna + actualFila)].nordDoor = true;
 			//Ya tenemos declarada una habitación más
 			numRooms ++;

@@ -44,6 +44,7 @@ public class GestorRoom : MonoBehaviour {
 						// "suciedad_"+Random.Range(1,8) asks for names 1 to 7; a missing name
 						// makes searchTile return null and the slot shows no sprite.
 						suciendadElement.listSuciedad[randSuciedad].GetComponent<SpriteRenderer>().sprite     = searchTile(infoSingleton.tileLevel1, "suciedad_"+Random.Range(1,8));
+						suciendadElement.listSuciedad[randSuciedad].GetComponent<SpriteRenderer>().sortingOrder = 1;
 					}
 					else if (suciedad < 64 && randSuciedad < suciendadElement.listSuciedad.Count - 35) {
 						// Debris is drawn on the "Hero" layer at order 3 so it sorts with
@@ -60,10 +61,6 @@ public class GestorRoom : MonoBehaviour {
 						suciendadElement.listSuciedad[randSuciedad].GetComponent<SpriteRenderer>().sprite     = searchTile(infoSingleton.tileLevel1, "rotura_"+Random.Range(1,4));
 						suciendadElement.listSuciedad[randSuciedad].GetComponent<SpriteRenderer>().sortingOrder = 1;
 					}
-
-					// This runs after every branch, so a debris piece ends up at order 1 on the
-					// "Hero" layer, not order 3.
-					suciendadElement.listSuciedad[randSuciedad].GetComponent<SpriteRenderer>().sortingOrder = 1;
 				}
 			}
 		}	
@@ -107,6 +104,7 @@ public class GestorRoom : MonoBehaviour {
 					if (suciedad<30) 
 					{
 						suciendadElement.listSuciedad[randSuciedad].GetComponent<SpriteRenderer>().sprite     = searchTile(infoSingleton.tileLevel3, "suciedad_"+Random.Range(1,8));
+						suciendadElement.listSuciedad[randSuciedad].GetComponent<SpriteRenderer>().sortingOrder = 1;
 					}
 					else if (suciedad < 64 && randSuciedad < suciendadElement.listSuciedad.Count - 35) {
 						suciendadElement.listSuciedad[randSuciedad].GetComponent<SpriteRenderer>().sprite     = searchTile(infoSingleton.debris, "debris_"+Random.Range(0,3));
@@ -120,8 +118,6 @@ public class GestorRoom : MonoBehaviour {
 						suciendadElement.listSuciedad[randSuciedad].GetComponent<SpriteRenderer>().sprite     = searchTile(infoSingleton.tileLevel3, "rotura_2");
 						suciendadElement.listSuciedad[randSuciedad].GetComponent<SpriteRenderer>().sortingOrder = 1;
 					}
-
-					suciendadElement.listSuciedad[randSuciedad].GetComponent<SpriteRenderer>().sortingOrder = 1;
 				}
 			}
 		}
@@ -137,6 +133,7 @@ public class GestorRoom : MonoBehaviour {
 					if (suciedad<30) 
 					{
 						suciendadElement.listSuciedad[randSuciedad].GetComponent<SpriteRenderer>().sprite     = searchTile(infoSingleton.tileLevel4, "suciedad_"+Random.Range(1,8));
+						suciendadElement.listSuciedad[randSuciedad].GetComponent<SpriteRenderer>().sortingOrder = 1;
 					}
 					else if (suciedad < 64 && randSuciedad < suciendadElement.listSuciedad.Count - 35) {
 						suciendadElement.listSuciedad[randSuciedad].GetComponent<SpriteRenderer>().sprite     = searchTile(infoSingleton.debris, "debris_"+Random.Range(0,3));
@@ -149,8 +146,6 @@ public class GestorRoom : MonoBehaviour {
 						suciendadElement.listSuciedad[randSuciedad].GetComponent<SpriteRenderer>().sprite     = searchTile(infoSingleton.tileLevel4, "rotura_"+Random.Range(1,4));
 						suciendadElement.listSuciedad[randSuciedad].GetComponent<SpriteRenderer>().sortingOrder = 1;
 					}
-
-					suciendadElement.listSuciedad[randSuciedad].GetComponent<SpriteRenderer>().sortingOrder = 1;
 				}
 			}
 		}	
@@ -168,6 +163,7 @@ public class GestorRoom : MonoBehaviour {
 						// Dirt in this theme keeps the slot's existing sprite and only gets a
 						// random rotation of 0 to 360 degrees in steps of 90.
 						suciendadElement.listSuciedad[randSuciedad].transform.rotation = Quaternion.AngleAxis(Random.Range(0,5)*90, Vector3.forward);
+						suciendadElement.listSuciedad[randSuciedad].GetComponent<SpriteRenderer>().sortingOrder = 1;
 					}
 					else if (suciedad < 64 && randSuciedad < suciendadElement.listSuciedad.Count - 35) {
 						suciendadElement.listSuciedad[randSuciedad].GetComponent<SpriteRenderer>().sprite     = searchTile(infoSingleton.debris, "debris_"+Random.Range(0,3));
@@ -180,8 +176,6 @@ public class GestorRoom : MonoBehaviour {
 						suciendadElement.listSuciedad[randSuciedad].GetComponent<SpriteRenderer>().sprite     = searchTile(infoSingleton.tileLevel6, "rotura_"+Random.Range(1,4));
 						suciendadElement.listSuciedad[randSuciedad].GetComponent<SpriteRenderer>().sortingOrder = 1;
 					}
-
-					suciendadElement.listSuciedad[randSuciedad].GetComponent<SpriteRenderer>().sortingOrder = 1;
 
 				}
 			}

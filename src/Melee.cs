@@ -51,14 +51,12 @@ public class Melee : Entity {
 			_numframes = 1;
 		
 			
-				// Only the local speed changes here; _speed was already set above.
+				// On the first theme a boss hit gets speed 3, whatever was passed.
 				if(infoSingleton.badguyGroups == 1)
-					speed = 3;
+					_speed = 3;
 				
 		}else
 		{
-			initialX = _X;
-			initialY = _Y;
 			visible = false;
 			
 			// 45 degree (360/8) sectors: below 45 right, 45–134 up, 135–224 left, 225–314 down,
@@ -96,6 +94,8 @@ public class Melee : Entity {
 				visible = true;
 				_Y -= 2;
 			}
+			initialX = _X;
+			initialY = _Y;
 			
 		}
 	}

@@ -128,8 +128,9 @@ public class BossTests
 	{
 		GameObject hero = BossLevel(1, 1);
 		KillAndGoUp(hero, GameObject.Find("Cursed Wizard"));
-		// The camera has slid one room up, onto the room after the boss's
+		// The camera has slid one room up, onto the room after the boss's, which has its door back down
 		Assert.Equal((Vector2)GameObject.Find("Room_2_1").transform.position, (Vector2)Camera.main.transform.position);
+		Assert.True(RoomDoor("sudDoor").GetComponent<Door>().yesDoor.activeSelf);
 
 		GameObject aura = GameObject.Find("PickupAura(Clone)");
 		hero.transform.position = aura.transform.position;
@@ -147,6 +148,56 @@ public class BossTests
 		Assert.Equal(1, PlayerPrefs.GetInt("1 LEVEL_" + infoSingleton.badguyGroups));
 		Assert.NotNull(GameObject.Find("Room_" + infoSingleton.maxRol / 2 + "_0"));
 		Assert.Null(GameObject.Find("Cursed Wizard"));
+	}
+
+	// The fight goes on, the hero unhurt, until the check holds
+	static void FightUntil(GameObject hero, System.Func<bool> done)
+	{
+		hero.GetComponent<Life>().invulnerable = true;
+		for (int f = 0; f < 6000 && !done(); f++)
+			Engine.Run(1);
+		Assert.True(done());
+	}
+
+	[Fact]
+	public void TheWizardsLightningLeavesACrackThatShowsItsThreeFramesBeforeItGoes()
+	{
+		GameObject hero = BossLevel(1, 1);
+		FightUntil(hero, () => GameObject.Find("crack(Clone)") != null);
+		GameObject crack = GameObject.Find("crack(Clone)");
+		var shown = new System.Collections.Generic.List<Sprite>();
+		for (int f = 0; f < 900 && crack != null; f++)
+		{
+			shown.Add(crack.GetComponent<SpriteRenderer>().sprite);
+			Engine.Run(1);
+		}
+		Assert.True(crack == null);
+		Assert.Contains(infoSingleton.crackAnim[2], shown);
+	}
+
+	[Fact]
+	public void TheSoulCollectorKilledLateInItsChargeDiesOnce()
+	{
+		for (int attempt = 0; ; attempt++)
+		{
+			Assert.True(attempt < 6);
+			GameObject hero = BossLevel(5);
+			GameObject boss = GameObject.Find("Soul Collector");
+			// The 5 s charge drops fire behind it from its start; the boss is struck down 4 s in
+			FightUntil(hero, () => GameObject.Find("BossFire(Clone)") != null);
+			Engine.Run(240);
+			boss.GetComponent<Life>().Hit(1000000, true);
+			Engine.Run(30);
+			// A tenth of deaths tear the body apart at once: no body left to check, fight again
+			if (boss == null)
+				continue;
+			int kills = infoSingleton.numKill;
+			// past the charge's end, before the body goes
+			Engine.Run(60);
+			Assert.True(boss != null);
+			Assert.Equal(kills, infoSingleton.numKill);
+			return;
+		}
 	}
 
 	[Fact]

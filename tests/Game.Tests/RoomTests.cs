@@ -187,5 +187,13 @@ public class RoomTests
 		Engine.Run(1, KeyCode.A);
 		Engine.Run(1);
 		Assert.Equal(5, infoSingleton.numCoins_P1);
+
+		// Out through the shop's door, the hero holding two keys: it takes none and gives none
+		hero.GetComponent<PlayerMove>().keys = 2;
+		Bump(hero, GameObject.Find("SecretRoom").GetComponent<Door>(), new Vector3(0, -1, 0));
+		Engine.Run(240);
+		Assert.False(infoSingleton.isSecretRoom);
+		Assert.Equal(camera, Camera.main.transform.position);
+		Assert.Equal(2, hero.GetComponent<PlayerMove>().keys);
 	}
 }
