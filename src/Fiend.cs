@@ -160,8 +160,8 @@ public class Fiend : BadGuy
 			if(follow)
 				fighting();
 
-		}else{			
-			// Zeroed for good; this Fiend never moves again even when the stun ends.
+		}else if(_isDead){			
+			// Zeroed for good once dead; a stun only pauses fighting.
 			moveSpeed = 0f;
 		}
 			

@@ -282,6 +282,8 @@ public class Ghost : BadGuy {
 	
 	//LAnza el ataque
 	private void shootBall() {
+		// A ghost killed since prepareFire does not shoot.
+		if(_isDead){ return; }
 		AudioSource.PlayClipAtPoint(infoSingleton.p_Attack, Camera.main.transform.position);
 		Vector3 vectorToTarget = (aj  - transform.position).normalized ;
 		

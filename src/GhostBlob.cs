@@ -212,12 +212,29 @@ public class GhostBlob : BadGuy {
 			index = index % down.Length; 
 			numSpriteActual = down[(int)index] ; 
 			spriteRenderer.sprite = sprites[numSpriteActual];
+			// Idle poses keep fighting (after a stun) or count the rest in movement.
+			if (follow)
+			{
+				fighting();
+			}
+			else if (!isMoving)
+			{
+				movement();
+			}
 			break;
 			
 		case ANIM_UP: 
 			index = index % up.Length; 
 			numSpriteActual = up[(int)index] ; 
 			spriteRenderer.sprite = sprites[numSpriteActual];  
+			if (follow)
+			{
+				fighting();
+			}
+			else if (!isMoving)
+			{
+				movement();
+			}
 			break;
 			
 		case ANIM_WALK_DOWN: 

@@ -167,9 +167,8 @@ public class Knight : BadGuy{
 				index = 0;
 				isAnimFinish = false;
                 _isDead = true;
-                // Cancelling removes any scheduled "attacking" calls so a dead knight does not
-                // act.
-                CancelInvoke("attacking");
+                // Cancelling removes a scheduled strike so a dead knight does not act.
+                CancelInvoke("performAttack");
 				GetComponent<BoxCollider2D>().enabled = false;
                 shadow.SetActive(false);
             }
@@ -272,6 +271,10 @@ public class Knight : BadGuy{
 			spriteRenderer.sprite = sprites[numSpriteActual];
 			break;
 		case ENEMY_DOWN_HIT:
+			if(index > downhit.Length){
+				stateEnemy = ENEMY_DOWN;
+				break;
+			}
 			index = index % downhit.Length;
 			numSpriteActual = downhit[(int)index];
 			spriteRenderer.sprite = sprites[numSpriteActual];

@@ -171,7 +171,7 @@ public class Necro : BadGuy {
 
     private void invokeEnemy() {
         // Only about 10% of charges summon a minion; the rest fire a bolt at a newly chosen
-        // player.
+        // player. A necro killed or stunned during the charge does neither.
         if (!_isDead && !_isStunned && Random.Range(0, 100) < 10) {
             GameObject minion = Instantiate(Resources.Load("prefabs/Enemies/SkelMinion"), new Vector3(transform.position.x, transform.position.y + 1f, transform.position.z), new Quaternion(0, 0, 0, 0)) as GameObject;
             minion.GetComponent<SkelMinion>().skelMinionInit(false);
@@ -185,7 +185,7 @@ public class Necro : BadGuy {
             } else {
                 minion.transform.position = new Vector3(transform.position.x, transform.position.y - 1f, transform.position.z);
             }
-        } else {
+        } else if (!_isDead && !_isStunned) {
             ai = infoSingleton.numPlayerAttack();
             if (ai == infoSingleton.PLAYER_1) {
                 posPlayer = infoSingleton.posPlayer1;

@@ -157,8 +157,8 @@ public class Shooter : BadGuy
         }
         if (!_isDead && !_isStunned)
         {
-            // Vanish wins over appear when both flags are set; alive() runs only when neither
-            // stealth animation is playing.
+            // Vanish wins over appear when both flags are set; alive() runs only when the shooter
+            // is not vanished and no appear animation is playing.
             if (vanish && !stealhComplete)
             {
                 if (stateEnemy != ANIM_VANISH)
@@ -187,12 +187,13 @@ public class Shooter : BadGuy
                 }
                 shadow.SetActive(false);
             }
-            else
+            else if (!vanish)
             {
                 alive();
             }
-            // hide() is skipped mid-shot, so a nearby player will not interrupt the fire pose.
-            if (!_isAttacking)
+            // hide() is skipped mid-shot, so a nearby player will not interrupt the fire pose; a
+            // vanished shooter has no fire pose and always gets it.
+            if (!_isAttacking || vanish)
             {
                 hide();
             }
@@ -310,10 +311,10 @@ public class Shooter : BadGuy
 
     public void hide()
     {
-        if (vanishActied && stealhComplete)
+        if (vanishActied && vanish && stealhComplete)
         {
-            // Being hidden counts the same as being in range, so a vanished shooter will reappear
-            // even with no player near.
+            // Only a vanished shooter reappears. Being hidden counts the same as being in range, so
+            // it reappears even with no player near.
             if (Vector3.Distance(transform.position, posPlayer) <= 2f || stateEnemy == ANIM_VANISH)
             {
                 if (stateEnemy != ANIM_APPEAR)
@@ -337,7 +338,8 @@ public class Shooter : BadGuy
             transform.position = new Vector3(Random.Range(originalPos.x - 5, originalPos.x + 5), Random.Range(originalPos.y - 1, originalPos.y + 1), transform.position.z);
 
             // telreset schedules itself again, so besides teleports after a vanish it also jumps
-            // every 5 to 10 seconds while visible.
+            // every 5 to 10 seconds while visible; the cancel keeps it to one chain.
+            CancelInvoke("telreset");
             Invoke("telreset", Random.Range(5.0f, 10.0f));
         }
     }

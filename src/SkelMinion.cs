@@ -200,9 +200,8 @@ public class SkelMinion : BadGuy
 			{
 			case ANIM_DEAD:
 				UnityEngine.Debug.Log(numSpriteActual+" - "+deadGhost.Length );					
-				// Ghost death ends when the last shown frame index equals deadGhost.Length; with
-				// deadGhost = {4} that is numSpriteActual 4 against a length of 1.
-				if( numSpriteActual == deadGhost.Length){        				
+				// Ghost death ends once index passes the death frames, as the non-ghost death does.
+				if( index > deadGhost.Length){        				
 					if(infoSingleton.badguyGroups == 5) 
 					{
 						Debug.Log("llum foc destruccio");

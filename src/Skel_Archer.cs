@@ -133,6 +133,8 @@ public class Skel_Archer : BadGuy
 				index = 0;
 				isAnimFinish = false;
 				_isDead = true;
+				// Cancelling the pending attacking call keeps it from overwriting the dead state.
+				CancelInvoke("attacking");
 				GetComponent<BoxCollider2D>().enabled = false;
 				shadow.SetActive(false);
 			}
@@ -328,7 +330,7 @@ public class Skel_Archer : BadGuy
 				fixedMov.movElement = new Vector3(v3.x,v3.y,0);
 				fixedMov2.movElement = new Vector3(v3.x+2,v3.y,0);
 				fixedMov3.movElement = new Vector3(v3.x-2,v3.y,0);			
-				// offset is not reset in this branch, so it keeps the 0 set from dir earlier.
+				offset = 0;
 				obj.transform.rotation = Quaternion.AngleAxis(offset, Vector3.forward);
 				obj2.transform.rotation = Quaternion.AngleAxis(offset-35, Vector3.forward);
 				obj3.transform.rotation = Quaternion.AngleAxis(offset+35, Vector3.forward);

@@ -242,4 +242,168 @@ public class EnemyTests : System.IDisposable
 		Engine.Run(2);
 		Assert.True(infoSingleton.numCoins_P1 > purse);
 	}
+
+	[Fact]
+	public void AGhostBlobRestsThenWalksOnAndFightsOnAfterAStun()
+	{
+		Start();
+		infoSingleton.miniChance = 110; // a small blob
+		GameObject blob = Spawn("prefabs/Enemies/GhostBlob");
+		Engine.Run(1);
+		blob.transform.position = Vector3.zero;
+		MoveHero(new Vector3(6, 3.5f, 0));
+
+		// The first 200-step walk is over by then; after its rest the blob walks again.
+		Engine.Run(800);
+		Vector3 resting = blob.transform.position;
+		Engine.Run(400);
+		Assert.True(Vector3.Distance(resting, blob.transform.position) > 0.3f);
+
+		// Stunned beside the hero, it strikes him again once the stun is over.
+		MoveHero(blob.transform.position + new Vector3(0.6f, 0, 0));
+		Engine.Run(30);
+		blob.GetComponent<BadGuy>().isCollissionSpecial = true;
+		Engine.Run(240);
+		int life = hero.GetComponent<Life>().life;
+		Engine.Run(120);
+		Assert.True(hero.GetComponent<Life>().life < life);
+	}
+
+	[Fact]
+	public void NecrosKilledWhileChargingFireNothing()
+	{
+		Start();
+		// Two, as one kill in ten is a gib that takes the body (and its pending charge) at once.
+		GameObject[] necros = { Spawn("prefabs/Enemies/Necro"), Spawn("prefabs/Enemies/Necro") };
+		Engine.Run(1);
+		MoveHero(new Vector3(0, 3, 0));
+		Sprite[] charge = { infoSingleton.necro_01[2], infoSingleton.necro_01[3] };
+		bool fired = false;
+		for (int i = 0; i < 480; i++)
+		{
+			Engine.Run(1);
+			fired |= GameObject.Find("fire") != null || GameObject.Find("SkeletonMinion") != null;
+			foreach (GameObject n in necros)
+				if (n != null && !n.GetComponent<BadGuy>().enemyDead() && charge.Contains(n.GetComponent<SpriteRenderer>().sprite))
+					n.GetComponent<Life>().Hit(1000, true);
+		}
+		Assert.All(necros, n => Assert.True(n == null || n.GetComponent<BadGuy>().enemyDead()));
+		Assert.False(fired);
+	}
+
+	[Fact]
+	public void AShooterVanishesTeleportsAndAppearsOnceWithOneTeleportChain()
+	{
+		Start();
+		Shooter shooter = Spawn("prefabs/Enemies/Shooter").GetComponent<Shooter>();
+		Engine.Run(1);
+		MoveHero(new Vector3(0, 4, 0));
+
+		// The first vanish (4.5 to 7 s) hides the shadow; the shooter appears again with it.
+		int frames = 0;
+		while (shooter.shadow.activeSelf && frames++ < 480)
+			Engine.Run(1);
+		Assert.False(shooter.shadow.activeSelf);
+		frames = 0;
+		while (!shooter.shadow.activeSelf && frames++ < 90)
+			Engine.Run(1);
+		Assert.True(shooter.shadow.activeSelf);
+
+		// A hero next to the shooter, now visible, does not make it appear again and again.
+		MoveHero(shooter.transform.position + new Vector3(1, 0, 0));
+		for (int i = 0; i < 60; i++)
+		{
+			Engine.Run(1);
+			Assert.True(shooter.shadow.activeSelf);
+		}
+
+		// Over 90 s it teleports once per vanish (3 to 8 s apart) and now and then while visible
+		// (5 to 10 s after its last jump): some 15 to 25 times, not ever more often.
+		int teleports = 0;
+		Vector3 at = shooter.transform.position;
+		for (int i = 0; i < 5400; i++)
+		{
+			Engine.Run(1);
+			if (Vector3.Distance(at, shooter.transform.position) > 0.2f)
+				teleports++;
+			at = shooter.transform.position;
+		}
+		Assert.InRange(teleports, 1, 40);
+	}
+
+	[Fact]
+	public void GhostMinionsOfGroupFiveGoWhenKilled()
+	{
+		Start();
+		infoSingleton.badguyGroups = 5;
+		GameObject ghost = Spawn("prefabs/Enemies/GhostMother");
+		Engine.Run(1);
+		ghost.GetComponent<Life>().Hit(1000, true);
+		Engine.Run(2);
+		GameObject[] minions = infoSingleton.listEnemies.Where(e => e != null && e.name == "SkeletonMinion").ToArray();
+		foreach (GameObject m in minions)
+			m.GetComponent<Life>().Hit(1000, true);
+		Engine.Run(30);
+		infoSingleton.badguyGroups = 1;
+
+		Assert.Equal(2, minions.Length);
+		Assert.All(minions, m => Assert.True(m == null));
+	}
+
+	[Fact]
+	public void SkeletonArchersKilledBetweenVolleysCountOnce()
+	{
+		Start();
+		GameObject[] archers = Enumerable.Range(0, 5).Select(i => Spawn("prefabs/Enemies/SkelArcher")).ToArray();
+		Engine.Run(1);
+		MoveHero(new Vector3(0, 3, 0));
+		// First volleys are out by 3 s; the next draws come 1 to 3 s later.
+		Engine.Run(183);
+		int kills = infoSingleton.numKill;
+		foreach (GameObject a in archers)
+			a.GetComponent<Life>().Hit(1000, true);
+		Engine.Run(240);
+
+		Assert.Equal(kills + 5, infoSingleton.numKill);
+		Assert.All(archers, a => Assert.True(a == null || a.GetComponent<BadGuy>().enemyDead()));
+	}
+
+	[Fact]
+	public void AFiendWalksAgainAfterAStun()
+	{
+		Start();
+		GameObject fiend = Spawn("prefabs/Enemies/Fiend");
+		Engine.Run(1);
+		fiend.GetComponent<BadGuy>().isCollissionSpecial = true;
+		Engine.Run(200); // the stun lasts 1 to 3 s
+		MoveHero(fiend.transform.position + new Vector3(3, 0, 0));
+		float far = Distance(fiend, hero);
+
+		Engine.Run(900);
+
+		Assert.True(Distance(fiend, hero) < far - 1);
+	}
+
+	[Fact]
+	public void AKnightStrikingDownStandsAgainBetweenStrikes()
+	{
+		Start();
+		GameObject knight = Spawn("prefabs/Enemies/Kinight");
+		Engine.Run(1);
+		MoveHero(knight.transform.position - new Vector3(0, 0.6f, 0));
+		SpriteRenderer body = knight.GetComponent<SpriteRenderer>();
+		Sprite strike = infoSingleton.knight_01[12];
+
+		int frames = 0;
+		while (body.sprite != strike && frames++ < 120)
+			Engine.Run(1);
+		Assert.Equal(strike, body.sprite);
+		// The strike is over within 12 frames; the next comes some 50 frames after this one.
+		Engine.Run(12);
+		for (int i = 0; i < 25; i++)
+		{
+			Engine.Run(1);
+			Assert.NotEqual(strike, body.sprite);
+		}
+	}
 }
