@@ -96,7 +96,7 @@ public class LifeShield : MonoBehaviour {
             // A full shield fades by 0.007 alpha per frame, so starting from 1 it takes about 143
             // frames. The inner bar takes its alpha from the outer sprite, so both fade together.
             GetComponent<SpriteRenderer>().color = new Color(GetComponent<SpriteRenderer>().color.r, GetComponent<SpriteRenderer>().color.g, GetComponent<SpriteRenderer>().color.b, GetComponent<SpriteRenderer>().color.a - .007f);
-            life.GetComponent<SpriteRenderer>().color = new Color(life.GetComponent<SpriteRenderer>().color.r, life.GetComponent<SpriteRenderer>().color.g, life.GetComponent<SpriteRenderer>().color.b, GetComponent<SpriteRenderer>().color.a - .007f);
+            life.GetComponent<SpriteRenderer>().color = new Color(life.GetComponent<SpriteRenderer>().color.r, life.GetComponent<SpriteRenderer>().color.g, life.GetComponent<SpriteRenderer>().color.b, GetComponent<SpriteRenderer>().color.a);
         }
     }
 
