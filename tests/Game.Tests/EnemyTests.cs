@@ -272,6 +272,7 @@ public class EnemyTests : System.IDisposable
 		Start();
 		infoSingleton.twoPlayers = infoSingleton.isDead_P1 = true;
 		infoSingleton.isDead_P2 = false;
+		MoveHero(new Vector3(0, 30, 0)); // away from where the enemy scatters itself, so it touches no one
 		GameObject enemy = Spawn(path);
 		Engine.Run(1);
 		enemy.transform.position = new Vector3(0, -1, 0);
