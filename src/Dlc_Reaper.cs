@@ -112,7 +112,7 @@ public class Dlc_Reaper : BadGuy  {
 		//Tamaño del enemigo y ataque a jugador
 		if(_Big){
 			sprites = infoSingleton.dlc_reaper_boss;
-			shadow.transform.position = new Vector3(transform.position.x, transform.position.y - 0.7f, transform.position.z);
+			shadow.transform.position = new Vector3(transform.position.x, transform.position.y - 0.7f, transform.position.y);
 			shadow.transform.localScale = new Vector3(3f, 2f, 0);
 			
 			GetComponent<BoxCollider2D> ().size = new Vector2 (0.8f, 1f);

@@ -111,7 +111,7 @@ public class Evil_Spirit : BadGuy {
 				}
 				if(_Big){
 						sprites = infoSingleton.evil_spirit_02;
-						shadow.transform.position = new Vector3(transform.position.x,transform.position.y-0.6f,transform.position.z);
+						shadow.transform.position = new Vector3(transform.position.x,transform.position.y-0.6f,transform.position.y);
 						shadow.transform.localScale = new Vector3(5,2,0);
 						GetComponent<BoxCollider2D>().size = new Vector2(1,1.2f);
 			    		GetComponent<BoxCollider2D>().center = new Vector2(0f,0.1f);

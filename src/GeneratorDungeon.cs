@@ -115,8 +115,6 @@ public class GeneratorDungeon : MonoBehaviour
 				numVueltas++;	
 				//reseteamos las habitaciones
 				resetRooms();		
-				//La habitación de inicio se declara como existente
-				listRooms[(infoSingleton.maxRol * ((infoSingleton.maxCol)-1) + (infoSingleton.maxRol)/2)].roomCreated = true;
 				//Calcular las paredes en la medida de lo posible
 				//Como es el principio, aparecerá en el centro de esa fila
 				pathfinding((infoSingleton.maxRol)/2,(infoSingleton.maxCol)-1);
