@@ -194,6 +194,8 @@ public class EnemyTests : System.IDisposable
 		int kills = infoSingleton.numKill, score = infoSingleton.addscore;
 		GameObject knight = Spawn("prefabs/Enemies/Kinight");
 		Engine.Run(1);
+		// Clear of the wall: a hero put into it is stopped on his short walk to the heart
+		knight.transform.position = new Vector3(0, -1, 0);
 		MoveHero(knight.transform.position - new Vector3(0.8f, 0, 0));
 		GameObject bar = knight.GetComponent<BadGuy>().barLifeInfo;
 		float width = bar.transform.localScale.x;
@@ -227,15 +229,20 @@ public class EnemyTests : System.IDisposable
 		Assert.True(big == null);
 		Assert.Equal(chests + 1, Engine.Objects().Count(o => o.GetComponent<ItemBase>() != null));
 
-		// About one kill in eleven leaves coins, some 100 frames later.
+		// About one kill in eleven leaves coins, some 100 frames later. A hundred kills may still leave
+		// none (about one time in 4000), so up to five rounds.
 		infoSingleton.miniChance = 100;
-		for (int i = 0; i < 100; i++)
-			Spawn("prefabs/Enemies/Kinight");
-		Engine.Run(1);
-		foreach (GameObject e in infoSingleton.listEnemies.Where(e => e != null).ToArray())
-			e.GetComponent<Life>().Hit(1000, true);
-		Engine.Run(110);
-		GameObject coins = GameObject.Find("Coins(Clone)");
+		GameObject coins = null;
+		for (int round = 0; round < 5 && coins == null; round++)
+		{
+			for (int i = 0; i < 100; i++)
+				Spawn("prefabs/Enemies/Kinight");
+			Engine.Run(1);
+			foreach (GameObject e in infoSingleton.listEnemies.Where(e => e != null).ToArray())
+				e.GetComponent<Life>().Hit(1000, true);
+			Engine.Run(110);
+			coins = GameObject.Find("Coins(Clone)");
+		}
 		Assert.NotNull(coins);
 		int purse = infoSingleton.numCoins_P1;
 		MoveHero(coins.transform.position);
