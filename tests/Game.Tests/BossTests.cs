@@ -111,8 +111,9 @@ public class BossTests
 			Engine.Run(1);
 		Assert.True(hero.GetComponent<Life>().life < life);
 
-		// Healed (as a heart does), the hero strikes from its left
+		// Healed (as a heart does), the hero strikes from its left, unhurt: a jump of the boss could kill it meanwhile
 		hero.GetComponent<Life>().life = life;
+		hero.GetComponent<Life>().invulnerable = true;
 		hero.transform.position = boss.transform.position + new Vector3(-0.8f, 0, 0);
 		for (int i = 0; i < 3; i++)
 		{
@@ -151,10 +152,10 @@ public class BossTests
 	}
 
 	// The fight goes on, the hero unhurt, until the check holds
-	static void FightUntil(GameObject hero, System.Func<bool> done)
+	static void FightUntil(GameObject hero, System.Func<bool> done, int frames = 6000)
 	{
 		hero.GetComponent<Life>().invulnerable = true;
-		for (int f = 0; f < 6000 && !done(); f++)
+		for (int f = 0; f < frames && !done(); f++)
 			Engine.Run(1);
 		Assert.True(done());
 	}
@@ -183,8 +184,9 @@ public class BossTests
 			Assert.True(attempt < 6);
 			GameObject hero = BossLevel(5);
 			GameObject boss = GameObject.Find("Soul Collector");
-			// The 5 s charge drops fire behind it from its start; the boss is struck down 4 s in
-			FightUntil(hero, () => GameObject.Find("BossFire(Clone)") != null);
+			// The 5 s charge drops fire behind it from its start; the boss is struck down 4 s in.
+			// Only three attacks in ten are a charge, so it may take a long fight to see one.
+			FightUntil(hero, () => GameObject.Find("BossFire(Clone)") != null, 24000);
 			Engine.Run(240);
 			boss.GetComponent<Life>().Hit(1000000, true);
 			Engine.Run(30);
