@@ -175,6 +175,11 @@ public class EnemyTests : System.IDisposable
 		gestor.addRats(Vector3.zero);
 		Assert.InRange(infoSingleton.listEnemies.Count, 1, 15);
 		Assert.All(infoSingleton.listEnemies, e => Assert.NotNull(e.GetComponent<Fiend>()));
+		// Each rat scatters itself in Start; scattered, rats can jam against each other short of the
+		// hero, so they wait in one row to his right instead, the first 0.2 from him.
+		Engine.Run(1);
+		for (int i = 0; i < infoSingleton.listEnemies.Count; i++)
+			infoSingleton.listEnemies[i].transform.position = new Vector3(0.7f + 0.6f * i, 0, 0);
 		GameObject ghost = Spawn("prefabs/Enemies/Ghost");
 		ghost.transform.position = new Vector3(-4, -3, 0);
 		ghost.GetComponent<BlueGhost>().addDirection(new Vector2(-0.005f, -0.005f));
