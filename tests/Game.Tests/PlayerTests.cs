@@ -19,10 +19,10 @@ public class PlayerTests
 
 	static GameObject Hero() { return LevelTests.Named("hero"); }
 
-	// An ordinary (not big, not boss) enemy's blow on the hero
-	static void Blow(GameObject enemy)
+	// An ordinary (not big, not boss) enemy's blow on the hero, or on the one given
+	internal static void Blow(GameObject enemy, GameObject hero = null)
 	{
-		GameObject melee = Object.Instantiate(Resources.Load("prefabs/Mele"), Hero().transform.position, Quaternion.identity) as GameObject;
+		GameObject melee = Object.Instantiate(Resources.Load("prefabs/Mele"), (hero ?? Hero()).transform.position, Quaternion.identity) as GameObject;
 		melee.name = "melee";
 		melee.GetComponent<Bullet>().addSprite("melee", infoSingleton.BULLET_ENEMY);
 		melee.GetComponent<Bullet>().enemie = enemy;
