@@ -716,46 +716,46 @@ public class PlayerStats : MonoBehaviour
 		// values stay whole.
 		if (infoSingleton.itemSet == 1f)
 		{
-			Crit = (float)SetBonus + Mathf.Round(3f + (slotCrit1 + slotCrit2 + slotCrit3 + slotCrit4 + slotCrit5 + slotCrit6) + pCrit);
-			RunSpeed = (float)SetBonus2 + Mathf.Round(132f + (slotRunSpeed1 + slotRunSpeed2 + slotRunSpeed3 + slotRunSpeed4 + slotRunSpeed5 + slotRunSpeed6 + pRunSpeed));
+			Crit = SetBonus + Mathf.Round(3f + (slotCrit1 + slotCrit2 + slotCrit3 + slotCrit4 + slotCrit5 + slotCrit6) + pCrit);
+			RunSpeed = SetBonus2 + Mathf.Round(132f + (slotRunSpeed1 + slotRunSpeed2 + slotRunSpeed3 + slotRunSpeed4 + slotRunSpeed5 + slotRunSpeed6 + pRunSpeed));
 			// Set 1 raises the crit damage factor from 3 to 4.
 			CritDamage = (Critical + pCritDamage) * 4f;
 		}
 		if (infoSingleton.itemSet == 2f)
 		{
-			Defend = (float)SetBonus + Mathf.Round(3f + (slotDefend1 + slotDefend2 + slotDefend3 + slotDefend4 + slotDefend5 + slotDefend6) + pDefend);
-			MaxHealth = (float)SetBonus2 + 100f + Mathf.Round(pVit + pStr * 0.6f);
+			Defend = SetBonus + Mathf.Round(3f + (slotDefend1 + slotDefend2 + slotDefend3 + slotDefend4 + slotDefend5 + slotDefend6) + pDefend);
+			MaxHealth = SetBonus2 + 100f + Mathf.Round(pVit + pStr * 0.6f);
 		}
 		if (infoSingleton.itemSet == 3f)
 		{
-			Proc = (float)SetBonus + Mathf.Round(slotProc1 + slotProc2 + slotProc3 + slotProc4 + slotProc5 + slotProc6 + pProc);
-			AuraDamage = (float)SetBonus2 + (Damage + Critical + Armor) / 3f;
+			Proc = SetBonus + Mathf.Round(slotProc1 + slotProc2 + slotProc3 + slotProc4 + slotProc5 + slotProc6 + pProc);
+			AuraDamage = SetBonus2 + (Damage + Critical + Armor) / 3f;
 		}
 		if (infoSingleton.itemSet == 4f)
 		{
-			LifeSteal = (float)SetBonus2 + Mathf.Round(slotLifeSteal1 + slotLifeSteal2 + slotLifeSteal3 + slotLifeSteal4 + slotLifeSteal5 + slotLifeSteal6 + pLifeSteal);
-			Instant = (float)SetBonus + Mathf.Round(slotInstant1 + slotInstant2 + slotInstant3 + slotInstant4 + slotInstant5 + slotInstant6 + pInstant);
+			LifeSteal = SetBonus2 + Mathf.Round(slotLifeSteal1 + slotLifeSteal2 + slotLifeSteal3 + slotLifeSteal4 + slotLifeSteal5 + slotLifeSteal6 + pLifeSteal);
+			Instant = SetBonus + Mathf.Round(slotInstant1 + slotInstant2 + slotInstant3 + slotInstant4 + slotInstant5 + slotInstant6 + pInstant);
 		}
 		if (infoSingleton.itemSet == 5f)
 		{
-			Critical = (float)SetBonus + Mathf.Round(pDex + slotCritical1 + slotCritical2 + slotCritical3 + slotCritical4 + slotCritical5 + slotCritical6);
-			Cleave = (float)SetBonus2 + Mathf.Round(slotCleave1 + slotCleave2 + slotCleave3 + slotCleave4 + slotCleave5 + slotCleave6 + pCleave);
+			Critical = SetBonus + Mathf.Round(pDex + slotCritical1 + slotCritical2 + slotCritical3 + slotCritical4 + slotCritical5 + slotCritical6);
+			Cleave = SetBonus2 + Mathf.Round(slotCleave1 + slotCleave2 + slotCleave3 + slotCleave4 + slotCleave5 + slotCleave6 + pCleave);
 		}
 		if (infoSingleton.itemSet == 6f)
 		{
-			Damage = (float)SetBonus + Mathf.Round(pStr + slotDamage1 + slotDamage2 + slotDamage3 + slotDamage4 + slotDamage5 + slotDamage6);
-			Critical = (float)SetBonus2 + Mathf.Round(pDex + slotCritical1 + slotCritical2 + slotCritical3 + slotCritical4 + slotCritical5 + slotCritical6);
+			Damage = SetBonus + Mathf.Round(pStr + slotDamage1 + slotDamage2 + slotDamage3 + slotDamage4 + slotDamage5 + slotDamage6);
+			Critical = SetBonus2 + Mathf.Round(pDex + slotCritical1 + slotCritical2 + slotCritical3 + slotCritical4 + slotCritical5 + slotCritical6);
 		}
 		if (infoSingleton.itemSet == 7f)
 		{
-			Chop = (float)SetBonus + Mathf.Round(slotChop1 + slotChop2 + slotChop3 + slotChop4 + slotChop5 + slotChop6 + pChop);
-			Potion = (float)SetBonus2 + Mathf.Round(slotPotion1 + slotPotion2 + slotPotion3 + slotPotion4 + slotPotion5 + slotPotion6 + pPotion);
+			Chop = SetBonus + Mathf.Round(slotChop1 + slotChop2 + slotChop3 + slotChop4 + slotChop5 + slotChop6 + pChop);
+			Potion = SetBonus2 + Mathf.Round(slotPotion1 + slotPotion2 + slotPotion3 + slotPotion4 + slotPotion5 + slotPotion6 + pPotion);
 		}
 		// Set 9 adds SetBonus2 to both Instant and RunSpeed; SetBonus is not used by this set.
 		if (infoSingleton.itemSet == 9f)
 		{
-			Instant = (float)SetBonus2 + Mathf.Round(slotInstant1 + slotInstant2 + slotInstant3 + slotInstant4 + slotInstant5 + slotInstant6 + pInstant);
-			RunSpeed = (float)SetBonus2 + Mathf.Round(132f + (slotRunSpeed1 + slotRunSpeed2 + slotRunSpeed3 + slotRunSpeed4 + slotRunSpeed5 + slotRunSpeed6 + pRunSpeed));
+			Instant = SetBonus2 + Mathf.Round(slotInstant1 + slotInstant2 + slotInstant3 + slotInstant4 + slotInstant5 + slotInstant6 + pInstant);
+			RunSpeed = SetBonus2 + Mathf.Round(132f + (slotRunSpeed1 + slotRunSpeed2 + slotRunSpeed3 + slotRunSpeed4 + slotRunSpeed5 + slotRunSpeed6 + pRunSpeed));
 		}
 		// After the set blocks, so it reads this call's Critical.
 		if (infoSingleton.itemSet != 1f)
@@ -982,45 +982,45 @@ public class PlayerStats : MonoBehaviour
 		}
 		if (infoSingleton.itemSet == 1f)
 		{
-			CritTemp = (float)SetBonus + Mathf.Round(3f + (slotCrit1Temp + slotCrit2Temp + slotCrit3Temp + slotCrit4Temp + slotCrit5Temp + slotCrit6Temp + pCrit));
-			RunSpeedTemp = (float)SetBonus2 + Mathf.Round(132f + (slotRunSpeed1Temp + slotRunSpeed2Temp + slotRunSpeed3Temp + slotRunSpeed4Temp + slotRunSpeed5Temp + slotRunSpeed6Temp + pRunSpeed));
+			CritTemp = SetBonus + Mathf.Round(3f + (slotCrit1Temp + slotCrit2Temp + slotCrit3Temp + slotCrit4Temp + slotCrit5Temp + slotCrit6Temp + pCrit));
+			RunSpeedTemp = SetBonus2 + Mathf.Round(132f + (slotRunSpeed1Temp + slotRunSpeed2Temp + slotRunSpeed3Temp + slotRunSpeed4Temp + slotRunSpeed5Temp + slotRunSpeed6Temp + pRunSpeed));
 			// Uses CriticalTemp from the previous preview, since it is recomputed only afterwards.
 			CritDamageTemp = CriticalTemp * 4f;
 		}
 		if (infoSingleton.itemSet == 2f)
 		{
-			DefendTemp = (float)SetBonus + Mathf.Round(3f + (slotDefend1Temp + slotDefend2Temp + slotDefend3Temp + slotDefend4Temp + slotDefend5Temp + slotDefend6Temp + pDefend));
-			MaxHealthTemp = (float)SetBonus2 + 100f + Mathf.Round(pVit + pStr * 0.6f);
+			DefendTemp = SetBonus + Mathf.Round(3f + (slotDefend1Temp + slotDefend2Temp + slotDefend3Temp + slotDefend4Temp + slotDefend5Temp + slotDefend6Temp + pDefend));
+			MaxHealthTemp = SetBonus2 + 100f + Mathf.Round(pVit + pStr * 0.6f);
 		}
 		if (infoSingleton.itemSet == 3f)
 		{
-			ProcTemp = (float)SetBonus + Mathf.Round(slotProc1Temp + slotProc2Temp + slotProc3Temp + slotProc4Temp + slotProc5Temp + slotProc6Temp + pProc);
-			AuraDamageTemp = (float)SetBonus2 + (DamageTemp + CriticalTemp + ArmorTemp) / 3f;
+			ProcTemp = SetBonus + Mathf.Round(slotProc1Temp + slotProc2Temp + slotProc3Temp + slotProc4Temp + slotProc5Temp + slotProc6Temp + pProc);
+			AuraDamageTemp = SetBonus2 + (DamageTemp + CriticalTemp + ArmorTemp) / 3f;
 		}
 		if (infoSingleton.itemSet == 4f)
 		{
-			LifeStealTemp = (float)SetBonus2 + Mathf.Round(slotLifeSteal1Temp + slotLifeSteal2Temp + slotLifeSteal3Temp + slotLifeSteal4Temp + slotLifeSteal5Temp + slotLifeSteal6Temp + pLifeSteal);
-			InstantTemp = (float)SetBonus + Mathf.Round(slotInstant1Temp + slotInstant2Temp + slotInstant3Temp + slotInstant4Temp + slotInstant5Temp + slotInstant6Temp + pInstant);
+			LifeStealTemp = SetBonus2 + Mathf.Round(slotLifeSteal1Temp + slotLifeSteal2Temp + slotLifeSteal3Temp + slotLifeSteal4Temp + slotLifeSteal5Temp + slotLifeSteal6Temp + pLifeSteal);
+			InstantTemp = SetBonus + Mathf.Round(slotInstant1Temp + slotInstant2Temp + slotInstant3Temp + slotInstant4Temp + slotInstant5Temp + slotInstant6Temp + pInstant);
 		}
 		if (infoSingleton.itemSet == 5f)
 		{
-			CriticalTemp = (float)SetBonus + Mathf.Round(pDex + slotCritical1Temp + slotCritical2Temp + slotCritical3Temp + slotCritical4Temp + slotCritical5Temp + slotCritical6Temp);
-			CleaveTemp = (float)SetBonus2 + Mathf.Round(slotCleave1Temp + slotCleave2Temp + slotCleave3Temp + slotCleave4Temp + slotCleave5Temp + slotCleave6Temp + pCleave);
+			CriticalTemp = SetBonus + Mathf.Round(pDex + slotCritical1Temp + slotCritical2Temp + slotCritical3Temp + slotCritical4Temp + slotCritical5Temp + slotCritical6Temp);
+			CleaveTemp = SetBonus2 + Mathf.Round(slotCleave1Temp + slotCleave2Temp + slotCleave3Temp + slotCleave4Temp + slotCleave5Temp + slotCleave6Temp + pCleave);
 		}
 		if (infoSingleton.itemSet == 6f)
 		{
-			DamageTemp = (float)SetBonus + Mathf.Round(pStr + slotDamage1Temp + slotDamage2Temp + slotDamage3Temp + slotDamage4Temp + slotDamage5Temp + slotDamage6Temp);
-			CriticalTemp = (float)SetBonus2 + Mathf.Round(pDex + slotCritical1Temp + slotCritical2Temp + slotCritical3Temp + slotCritical4Temp + slotCritical5Temp + slotCritical6Temp);
+			DamageTemp = SetBonus + Mathf.Round(pStr + slotDamage1Temp + slotDamage2Temp + slotDamage3Temp + slotDamage4Temp + slotDamage5Temp + slotDamage6Temp);
+			CriticalTemp = SetBonus2 + Mathf.Round(pDex + slotCritical1Temp + slotCritical2Temp + slotCritical3Temp + slotCritical4Temp + slotCritical5Temp + slotCritical6Temp);
 		}
 		if (infoSingleton.itemSet == 7f)
 		{
-			ChopTemp = (float)SetBonus + Mathf.Round(slotChop1Temp + slotChop2Temp + slotChop3Temp + slotChop4Temp + slotChop5Temp + slotChop6Temp + pChop);
-			PotionTemp = (float)SetBonus2 + Mathf.Round(slotPotion1Temp + slotPotion2Temp + slotPotion3Temp + slotPotion4Temp + slotPotion5Temp + slotPotion6Temp + pPotion);
+			ChopTemp = SetBonus + Mathf.Round(slotChop1Temp + slotChop2Temp + slotChop3Temp + slotChop4Temp + slotChop5Temp + slotChop6Temp + pChop);
+			PotionTemp = SetBonus2 + Mathf.Round(slotPotion1Temp + slotPotion2Temp + slotPotion3Temp + slotPotion4Temp + slotPotion5Temp + slotPotion6Temp + pPotion);
 		}
 		if (infoSingleton.itemSet == 9f)
 		{
-			InstantTemp = (float)SetBonus2 + Mathf.Round(slotInstant1Temp + slotInstant2Temp + slotInstant3Temp + slotInstant4Temp + slotInstant5Temp + slotInstant6Temp + pInstant);
-			RunSpeedTemp = (float)SetBonus2 + Mathf.Round(132f + (slotRunSpeed1Temp + slotRunSpeed2Temp + slotRunSpeed3Temp + slotRunSpeed4Temp + slotRunSpeed5Temp + slotRunSpeed6Temp + pRunSpeed));
+			InstantTemp = SetBonus2 + Mathf.Round(slotInstant1Temp + slotInstant2Temp + slotInstant3Temp + slotInstant4Temp + slotInstant5Temp + slotInstant6Temp + pInstant);
+			RunSpeedTemp = SetBonus2 + Mathf.Round(132f + (slotRunSpeed1Temp + slotRunSpeed2Temp + slotRunSpeed3Temp + slotRunSpeed4Temp + slotRunSpeed5Temp + slotRunSpeed6Temp + pRunSpeed));
 		}
 	}
 
