@@ -774,7 +774,7 @@ public class PlayerStats : MonoBehaviour
 	private static void addRune()
 	{
 		pDefend = pCrit = pProc = pChop = pPotion = pLifeSteal = pCritDamage = pArmor = pCleave = 0f;
-		switch ((int)infoSingleton.numRuneSelected)
+		switch (infoSingleton.numRuneSelected)
 		{
 		case 0:
 			pStr = 10f;
@@ -1321,7 +1321,7 @@ public class PlayerStats : MonoBehaviour
 		// Marks the slot as dead; this key is not read back in recoverGame.
 		PlayerPrefs.SetString(infoSingleton.saveSlot + "_isDead", "TRUE");
 		PlayerPrefs.SetString(infoSingleton.saveSlot + "_AURA_P1", "FALSE");
-		PlayerPrefs.SetInt(infoSingleton.saveSlot + "_AURA_TYPE_P1", (int)infoSingleton.playerAuraType_P1);
+		PlayerPrefs.SetInt(infoSingleton.saveSlot + "_AURA_TYPE_P1", infoSingleton.playerAuraType_P1);
 		saveGame();
 	}
 
@@ -1541,12 +1541,12 @@ public class PlayerStats : MonoBehaviour
 		if (infoSingleton.playerHasAura_P1)
 		{
 			PlayerPrefs.SetString(infoSingleton.saveSlot + "_AURA_P1", "TRUE");
-			PlayerPrefs.SetInt(infoSingleton.saveSlot + "_AURA_TYPE_P1", (int)infoSingleton.playerAuraType_P1);
+			PlayerPrefs.SetInt(infoSingleton.saveSlot + "_AURA_TYPE_P1", infoSingleton.playerAuraType_P1);
 		}
 		else
 		{
 			PlayerPrefs.SetString(infoSingleton.saveSlot + "_AURA_P1", "FALSE");
-			PlayerPrefs.SetInt(infoSingleton.saveSlot + "_AURA_TYPE_P1", (int)infoSingleton.playerAuraType_P1);
+			PlayerPrefs.SetInt(infoSingleton.saveSlot + "_AURA_TYPE_P1", infoSingleton.playerAuraType_P1);
 		}
 		// Refreshes the in-game info panel if present; when the object is absent, nothing is
 		// refreshed.
