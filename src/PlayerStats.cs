@@ -1550,10 +1550,10 @@ public class PlayerStats : MonoBehaviour
 		}
 		// Refreshes the in-game info panel if present; when the object is absent, nothing is
 		// refreshed.
-		GameObject gameObject = GameObject.Find("character_info_P1");
-		if (gameObject != null)
+		GameObject infoPanel = GameObject.Find("character_info_P1");
+		if (infoPanel != null)
 		{
-			gameObject.GetComponent<InfoPlayerIngame>().changeValues();
+			infoPanel.GetComponent<InfoPlayerIngame>().changeValues();
 		}
 		PlayerPrefs.Save();
 	}
