@@ -369,10 +369,10 @@ public class infoSingleton {
 	/// </summary>
 	public static KeyCode backKey(string numKey)
 	{
-		int num;
-		if (int.TryParse(numKey, out num))
+		int code;
+		if (int.TryParse(numKey, out code))
 		{
-			return (KeyCode)num;
+			return (KeyCode)code;
 		}
 		return KeyCode.None;
 	}
