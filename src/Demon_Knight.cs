@@ -1,3 +1,5 @@
+using UnityEngine;
+
 public class Demon_Knight : BadGuy {
 
 	private const int ENEMY_UP = 0;
@@ -14,7 +16,7 @@ public class Demon_Knight : BadGuy {
 	private bool follow;
 	private bool isMoving = false;
 
-	public UnityEngine.Vector2 start;
+	public Vector2 start;
 	public bool attackplayer = false;
 	public int stillCounter = 0;
 	
@@ -25,20 +27,20 @@ public class Demon_Knight : BadGuy {
 	private int numSpriteActual;
 	private float x;
 	private float y;
-	public UnityEngine.Sprite[] sprites;
-	private UnityEngine.SpriteRenderer spriteRenderer;
+	public Sprite[] sprites;
+	private SpriteRenderer spriteRenderer;
 	private bool animFinish = false;
-	public UnityEngine.GameObject shadow;
+	public GameObject shadow;
 	public float sprint = 0.4f;
 	
-	private UnityEngine.GameObject player;
-	private UnityEngine.Vector3 posPlayer;
+	private GameObject player;
+	private Vector3 posPlayer;
 	private float index = 0f;
 	private int actualDistance = 0;
 	private int maxDistance = 400;
 
 	// Enemy States	
-	public UnityEngine.Vector2 moveEnemey = UnityEngine.Vector2.zero;
+	public Vector2 moveEnemey = Vector2.zero;
 	
 	// Animations
 	private int[] dead = new int[]{8,9,10};
@@ -56,13 +58,13 @@ public class Demon_Knight : BadGuy {
 	// INIT
 	///////////////////////////////////////////////////////////
 	private void Start () {
-		spriteRenderer = renderer as UnityEngine.SpriteRenderer;	
+		spriteRenderer = renderer as SpriteRenderer;	
 		initDemon_Knight(1,1);
 		initBadGuy(0,0);
 		_maxBloodPuddleScale = 0.001f;
-		player = UnityEngine.GameObject.Find("hero");
+		player = GameObject.Find("hero");
 			
-		barLifeInfo = UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("prefabs/Elements/EnemyLife"), this.transform.position, new UnityEngine.Quaternion(0,0,0,0)) as UnityEngine.GameObject;		
+		barLifeInfo = Object.Instantiate(Resources.Load("prefabs/Elements/EnemyLife"), this.transform.position, new Quaternion(0,0,0,0)) as GameObject;		
 		if(_Big)		
 			barLifeInfo.GetComponent<EnemyLife>().initLife(this.gameObject,0.95f);	
 		else
@@ -82,24 +84,24 @@ public class Demon_Knight : BadGuy {
 		// The spawn point is scattered around where the object was placed. The float Random.Range
 		// includes both ends, so x lands within -5..+6 and y within -4..+1. For example, from (10,
 		// 3) the enemy lands somewhere between (5..16, -1..4).
-		this.transform.position = new UnityEngine.Vector3(
-			UnityEngine.Random.Range(this.transform.position.x - 5,this.transform.position.x + 6),
-			UnityEngine.Random.Range(this.transform.position.y - 4 ,this.transform.position.y + 1),
+		this.transform.position = new Vector3(
+			Random.Range(this.transform.position.x - 5,this.transform.position.x + 6),
+			Random.Range(this.transform.position.y - 4 ,this.transform.position.y + 1),
 			this.transform.position.z
 			);
 			
 		// Range(0,100) gives 0..99, so a draw above miniChance spawns the large variant. A
 		// miniChance of 80 gives a 19% chance. On the "BOSS" map the large variant is always used.
-		if(UnityEngine.Random.Range(0,100) > infoSingleton.miniChance || infoSingleton.MapName=="BOSS"){
+		if(Random.Range(0,100) > infoSingleton.miniChance || infoSingleton.MapName=="BOSS"){
 			this._Big = true;
 		}
 		if(_Big){
 			sprites = infoSingleton.demonKnight_02;
 			// The large variant needs a wider shadow and a taller collider that is shifted upward,
 			// so that hits line up with the bigger sprites.
-			shadow.transform.localScale = new UnityEngine.Vector3(4,1,1);
-			GetComponent<UnityEngine.BoxCollider2D>().size = new UnityEngine.Vector2(0.7f,1.6f);
-			GetComponent<UnityEngine.BoxCollider2D>().center  = new UnityEngine.Vector2(0f,0.9f);
+			shadow.transform.localScale = new Vector3(4,1,1);
+			GetComponent<BoxCollider2D>().size = new Vector2(0.7f,1.6f);
+			GetComponent<BoxCollider2D>().center  = new Vector2(0f,0.9f);
 		}else{
 			sprites = infoSingleton.demonKnight_01;
 		}
@@ -114,7 +116,7 @@ public class Demon_Knight : BadGuy {
 	private void changeDirection () {
 		// ponemos aleatorio y si no hay obstaculo ponemos.
 		// 0 = up, 1 = right, 2 = down, 3 = left
-		facing = UnityEngine.Random.Range(0,4);
+		facing = Random.Range(0,4);
 		
 		// Instead of using the Entity component, the movement is just a direction here
 		switch (facing) {
@@ -154,7 +156,7 @@ public class Demon_Knight : BadGuy {
 				_isDead = true;
 				// Turning off the collider stops any further collision or trigger callbacks
 				// against the corpse.
-				this.GetComponent<UnityEngine.BoxCollider2D>().enabled = false;
+				this.GetComponent<BoxCollider2D>().enabled = false;
 				shadow.SetActive(false);
 			}
 		}
@@ -166,7 +168,7 @@ public class Demon_Knight : BadGuy {
 			// Within 1 unit of the player, or while touching the player, the enemy switches into
 			// fighting(). follow is only cleared again inside fighting(), once the player is 4 or
 			// more units away.
-			if(UnityEngine.Vector3.Distance(this.transform.position, posPlayer) < 1 || isCollissionPlayer){
+			if(Vector3.Distance(this.transform.position, posPlayer) < 1 || isCollissionPlayer){
 				follow = true;
 			}else{
 				_isAttacking = false;
@@ -175,7 +177,7 @@ public class Demon_Knight : BadGuy {
 		
 		// index advances in animation frames: 10 fps times deltaTime. At 60 fps that is about
 		// 0.167 per frame, so each sprite shows for about 6 frames.
-		index += framesPerSecond * UnityEngine.Time.deltaTime;
+		index += framesPerSecond * Time.deltaTime;
 			
 		switch (stateEnemy) {
 		
@@ -246,10 +248,10 @@ public class Demon_Knight : BadGuy {
 		if(isMoving){
 			// Update according to direction
 			switch (facing) {
-				case 0: this.transform.position = new UnityEngine.Vector3(this.transform.position.x,this.transform.position.y + moveSpeed,this.transform.position.z);break;
-				case 2: this.transform.position = new UnityEngine.Vector3(this.transform.position.x,this.transform.position.y - moveSpeed,this.transform.position.z);break;
-				case 1: this.transform.position = new UnityEngine.Vector3(this.transform.position.x + moveSpeed,this.transform.position.y,this.transform.position.z);break;
-				case 3: this.transform.position = new UnityEngine.Vector3(this.transform.position.x - moveSpeed,this.transform.position.y,this.transform.position.z);break;
+				case 0: this.transform.position = new Vector3(this.transform.position.x,this.transform.position.y + moveSpeed,this.transform.position.z);break;
+				case 2: this.transform.position = new Vector3(this.transform.position.x,this.transform.position.y - moveSpeed,this.transform.position.z);break;
+				case 1: this.transform.position = new Vector3(this.transform.position.x + moveSpeed,this.transform.position.y,this.transform.position.z);break;
+				case 3: this.transform.position = new Vector3(this.transform.position.x - moveSpeed,this.transform.position.y,this.transform.position.z);break;
 			}
 			
 			// Update the distance moved
@@ -287,10 +289,10 @@ public class Demon_Knight : BadGuy {
 		// The enemy chases only while it is not touching the player and is farther than
 		// minDistanciaAttack (1.2) away. Beyond 4 units it gives up, leaves follow mode and picks
 		// a new wander direction.
-		if(!isCollissionPlayer && UnityEngine.Vector3.Distance(this.transform.position, posPlayer)>minDistanciaAttack){
+		if(!isCollissionPlayer && Vector3.Distance(this.transform.position, posPlayer)>minDistanciaAttack){
 		
-			if(UnityEngine.Vector3.Distance(this.transform.position, posPlayer) < 4){
-					this.transform.position = UnityEngine.Vector3.MoveTowards(this.transform.position,posPlayer,moveSpeed * 1.5f);
+			if(Vector3.Distance(this.transform.position, posPlayer) < 4){
+					this.transform.position = Vector3.MoveTowards(this.transform.position,posPlayer,moveSpeed * 1.5f);
 				
 					searchOrientation(1.0f);
 			}else{
@@ -355,15 +357,15 @@ public class Demon_Knight : BadGuy {
 	///
 	/// OnCollisionEnter
 	///
-	void OnCollisionEnter2D(UnityEngine.Collision2D other){
+	void OnCollisionEnter2D(Collision2D other){
 		DoCollision(other.gameObject);
 	}
-	void OnTriggerEnter2D(UnityEngine.Collider2D other){
+	void OnTriggerEnter2D(Collider2D other){
 		DoCollision(other.gameObject);
 	}
 
-	void DoCollision(UnityEngine.GameObject other){
-		UnityEngine.Debug.Log(other.gameObject.tag + " - " + other.gameObject.name);
+	void DoCollision(GameObject other){
+		Debug.Log(other.gameObject.tag + " - " + other.gameObject.name);
 		// Layer 9 turns the enemy in a new random direction. This also resets actualDistance.
 		if( other.layer == 9){
 			changeDirection();
@@ -380,12 +382,12 @@ public class Demon_Knight : BadGuy {
 	///
 	/// OnCollisionExit2D
 	///
-	void OnCollisionExit2D(UnityEngine.Collision2D coll){
+	void OnCollisionExit2D(Collision2D coll){
 		if(coll.gameObject.tag == "Player" ){
 			isCollissionPlayer =false;
 		}
 	}
-	void OnTriggerExit2D(UnityEngine.Collider2D coll){
+	void OnTriggerExit2D(Collider2D coll){
 		if(coll.gameObject.tag == "Player" ){
 			isCollissionPlayer =false;
 		}
