@@ -1,3 +1,5 @@
+using UnityEngine;
+
 public class Dlc_Knight : BadGuy {
 	
 	///
@@ -23,8 +25,8 @@ public class Dlc_Knight : BadGuy {
 
 	
 
-	public UnityEngine.Sprite[] sprites;
-	private UnityEngine.SpriteRenderer spriteRenderer;
+	public Sprite[] sprites;
+	private SpriteRenderer spriteRenderer;
 	private float index = 0f;
 	private int numSpriteActual;
 	///
@@ -33,10 +35,10 @@ public class Dlc_Knight : BadGuy {
 	
 
 	private int directionEnemey;
-	public UnityEngine.GameObject shadow;
+	public GameObject shadow;
 	private bool follow = false;
 	
-	private UnityEngine.Vector2 start;
+	private Vector2 start;
 	private bool attackplayer = false;
 	private int stillCounter = 0;
 	private float framesPerSecond = 8f;
@@ -70,19 +72,19 @@ public class Dlc_Knight : BadGuy {
 	
 	int stateEnemy = ANIM_WALK_DOWN;
 	float distanceMinAttack = 1.2f;
-	UnityEngine.Vector3 aj;
+	Vector3 aj;
 	
 	// INIT
 	
 	void Start () {
 		// Start runs the spawn setup first: initSlave may set _Big and picks the shadow, collider
 		// and reach, then the life bar below reads _Big to choose its size.
-		spriteRenderer = renderer as UnityEngine.SpriteRenderer;
+		spriteRenderer = renderer as SpriteRenderer;
 		direction_enemy = ANIM_RIGHT;
 		initSlave();
 		initBadGuy(0,0);
 			
-		barLifeInfo = UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("prefabs/Elements/EnemyLife"), this.transform.position, new UnityEngine.Quaternion(0,0,0,0)) as UnityEngine.GameObject;
+		barLifeInfo = Object.Instantiate(Resources.Load("prefabs/Elements/EnemyLife"), this.transform.position, new Quaternion(0,0,0,0)) as GameObject;
 		if(_Big)		
 			barLifeInfo.GetComponent<EnemyLife>().initLife(this.gameObject,0.85f);	
 		else
@@ -101,24 +103,24 @@ public class Dlc_Knight : BadGuy {
 		
 		name = "Slave";
 		typeEnemyBlood= 0;
-		this.transform.position = new UnityEngine.Vector3(
-			UnityEngine.Random.Range(this.transform.position.x - 5,this.transform.position.x + 6),
-			UnityEngine.Random.Range(this.transform.position.y - 4 ,this.transform.position.y + 1),
+		this.transform.position = new Vector3(
+			Random.Range(this.transform.position.x - 5,this.transform.position.x + 6),
+			Random.Range(this.transform.position.y - 4 ,this.transform.position.y + 1),
 			this.transform.position.z
 			);
 		_tank = true;
 		// Range(0,100) gives 0..99, so a draw above miniChance spawns the large variant. On the
 		// "BOSS" map the large variant is always used.
-		if(UnityEngine.Random.Range(0,100) > infoSingleton.miniChance|| infoSingleton.MapName=="BOSS"){
+		if(Random.Range(0,100) > infoSingleton.miniChance|| infoSingleton.MapName=="BOSS"){
 			this._Big = true;
 		}
 		if(_Big){
 			sprites = infoSingleton.dlc_knight_boss;
 			// The shadow's z is given the enemy's y value, not its z.
-			shadow.transform.position = new UnityEngine.Vector3(this.transform.position.x,this.transform.position.y+0.1f,this.transform.position.y);
-			shadow.transform.localScale = new UnityEngine.Vector3(3f,2f,0f);
-			GetComponent<UnityEngine.BoxCollider2D>().size = new UnityEngine.Vector2(1.1f,1.2f);
-			GetComponent<UnityEngine.BoxCollider2D>().center  = new UnityEngine.Vector2(0f,0.7f);
+			shadow.transform.position = new Vector3(this.transform.position.x,this.transform.position.y+0.1f,this.transform.position.y);
+			shadow.transform.localScale = new Vector3(3f,2f,0f);
+			GetComponent<BoxCollider2D>().size = new Vector2(1.1f,1.2f);
+			GetComponent<BoxCollider2D>().center  = new Vector2(0f,0.7f);
 			// The large variant starts its attack from farther away: 2.5 instead of 1.2.
 			distanceMinAttack = 2.5f;
 		}else{
@@ -133,7 +135,7 @@ public class Dlc_Knight : BadGuy {
 	private void changeDirection () {
 		// ponemos aleatorio y si no hay obstaculo ponemos.
 		// 0 = up, 1 = right, 2 = down, 3 = left
-		facing = UnityEngine.Random.Range(0,4);
+		facing = Random.Range(0,4);
 		
 		// Instead of using the Entity component, the movement is just a direction here
 		switch (facing) {
@@ -166,7 +168,7 @@ public class Dlc_Knight : BadGuy {
 				index = 0;
 				isAnimFinish = false;
 				_isDead = true;
-				GetComponent<UnityEngine.BoxCollider2D>().enabled = false;
+				GetComponent<BoxCollider2D>().enabled = false;
 				shadow.SetActive(false);
 			}
 		}
@@ -185,7 +187,7 @@ public class Dlc_Knight : BadGuy {
 			// Within 1 unit of the targeted player, or while touching a player, the enemy switches
 			// into fighting(). follow is only cleared again inside fighting(), once the player is
 			// 4 or more units away.
-			if(UnityEngine.Vector3.Distance(this.transform.position, aj)<1 || isCollissionPlayer){
+			if(Vector3.Distance(this.transform.position, aj)<1 || isCollissionPlayer){
 				follow =true;
 			}else{
 				_isAttacking = false;
@@ -193,7 +195,7 @@ public class Dlc_Knight : BadGuy {
 		}
 		
 		// At 8 fps a three-frame walk cycle lasts about 0.375 s.
-		index += framesPerSecond * UnityEngine.Time.deltaTime;
+		index += framesPerSecond * Time.deltaTime;
 
 		
 		switch (stateEnemy) {
@@ -308,10 +310,10 @@ public class Dlc_Knight : BadGuy {
 		if(isMoving){
 			// Update according to direction
 			switch (facing) {
-				case 0: this.transform.position = new UnityEngine.Vector3(this.transform.position.x,this.transform.position.y + moveSpeed,this.transform.position.z);break;
-				case 2: this.transform.position = new UnityEngine.Vector3(this.transform.position.x,this.transform.position.y - moveSpeed,this.transform.position.z);break;
-				case 1: this.transform.position = new UnityEngine.Vector3(this.transform.position.x + moveSpeed,this.transform.position.y,this.transform.position.z);break;
-				case 3: this.transform.position = new UnityEngine.Vector3(this.transform.position.x - moveSpeed,this.transform.position.y,this.transform.position.z);break;
+				case 0: this.transform.position = new Vector3(this.transform.position.x,this.transform.position.y + moveSpeed,this.transform.position.z);break;
+				case 2: this.transform.position = new Vector3(this.transform.position.x,this.transform.position.y - moveSpeed,this.transform.position.z);break;
+				case 1: this.transform.position = new Vector3(this.transform.position.x + moveSpeed,this.transform.position.y,this.transform.position.z);break;
+				case 3: this.transform.position = new Vector3(this.transform.position.x - moveSpeed,this.transform.position.y,this.transform.position.z);break;
 			}
 			
 			// Update the distance moved
@@ -353,14 +355,14 @@ public class Dlc_Knight : BadGuy {
 		}else{
 			aj = infoSingleton.posPlayer2;
 		}
-		if(!isCollissionPlayer && UnityEngine.Vector3.Distance(this.transform.position, aj)>distanceMinAttack){
+		if(!isCollissionPlayer && Vector3.Distance(this.transform.position, aj)>distanceMinAttack){
 		
-			if(UnityEngine.Vector3.Distance(this.transform.position, aj) < 4){
-					this.transform.position = UnityEngine.Vector3.MoveTowards(this.transform.position,aj,moveSpeed * 1.5f);
+			if(Vector3.Distance(this.transform.position, aj) < 4){
+					this.transform.position = Vector3.MoveTowards(this.transform.position,aj,moveSpeed * 1.5f);
 				// Close in, the tolerance band is narrow, so the enemy faces up or down unless the
 				// player is almost level with it. Farther out, a band of 1.0 favours facing left
 				// or right.
-				if(UnityEngine.Vector3.Distance(this.transform.position, aj) < 1){
+				if(Vector3.Distance(this.transform.position, aj) < 1){
 					if(_Big)
 						searchOrientation(0.4f);
 					else
@@ -441,14 +443,14 @@ public class Dlc_Knight : BadGuy {
 	///
 	/// OnCollisionEnter
 	///
-	void OnCollisionEnter2D(UnityEngine.Collision2D other){
+	void OnCollisionEnter2D(Collision2D other){
 		DoCollision(other.gameObject);
 	}
-	void OnTriggerEnter2D(UnityEngine.Collider2D other){
+	void OnTriggerEnter2D(Collider2D other){
 		DoCollision(other.gameObject);
 	}
 
-	void DoCollision(UnityEngine.GameObject other){
+	void DoCollision(GameObject other){
 		// Layer 9 turns the enemy in a new random direction. This also resets actualDistance.
 		if( other.layer == 9){
 			changeDirection();
@@ -467,13 +469,13 @@ public class Dlc_Knight : BadGuy {
 	///
 	/// OnCollisionExit2D
 	///
-	void OnCollisionExit2D(UnityEngine.Collision2D coll){
+	void OnCollisionExit2D(Collision2D coll){
 		// A collision exit or a trigger exit with a player clears the contact flag.
 		if(coll.gameObject.tag == "Player" ){
 			isCollissionPlayer =false;
 		}
 	}
-	void OnTriggerExit2D(UnityEngine.Collider2D coll){
+	void OnTriggerExit2D(Collider2D coll){
 		if(coll.gameObject.tag == "Player" ){
 			isCollissionPlayer =false;
 		}
