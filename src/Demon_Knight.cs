@@ -21,7 +21,7 @@ public class Demon_Knight : BadGuy {
 	public int stillCounter = 0;
 	
 	// Animations Vars
-	private int stateEnemy = 1;
+	private int stateEnemy = ENEMY_DOWN;
 	private float moveSpeed = 0.005f;
 	private float minDistanciaAttack = 1.2f;
 	private int numSpriteActual;

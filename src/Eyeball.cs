@@ -38,7 +38,7 @@ public class Eyeball : BadGuy {
 	int[] loadUp = { 2  };
 	int[] loadDown = { 3  };
 	private float framesPerSecond = 8;
-	private int stateEnemy = 1;
+	private int stateEnemy = ENEMY_DOWN;
 	private int directionEnemey = DIRECTION_O;
 	// Direction
 	const int DIRECTION_E = 0;

@@ -51,7 +51,7 @@ public class Fetus : BadGuy
 
 	GameObject player;
 
-	private int directionEnemey = 1;
+	private int directionEnemey = DIRECTION_O;
 	private Vector3 aj;
 	#endregion
 

@@ -56,7 +56,7 @@ public class Fiend : BadGuy
 	GameObject player;
 	private float distanceMinAttack = 0.8f;
 
-	private int directionEnemey = 1;
+	private int directionEnemey = DIRECTION_O;
 	private Vector3 aj;
 
 	

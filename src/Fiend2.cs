@@ -59,7 +59,7 @@ public class Fiend2 : BadGuy
 	public GameObject shadow;
 	GameObject player;
 
-	private int directionEnemey = 1;
+	private int directionEnemey = DIRECTION_O;
 	private Vector3 aj;
 
 	

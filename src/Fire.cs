@@ -17,7 +17,7 @@ public class Fire : MonoBehaviour {
 
 	private int 	numSpriteActual 	= 0;
 	public 	float 					angle 			= 0;
-	private int 	stateAnim 		= 0;
+	private int 	stateAnim 		= ANIM_PLAY;
 
 	public float 					speed 			= 3;
 

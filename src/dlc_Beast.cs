@@ -90,7 +90,7 @@ public class dlc_Beast : BadGuy  {
 	/// Starts as ANIM_WALK_DOWN, but changeDirection at the end of initDlcBeast overwrites it
 	/// before the first frame.
 	/// </summary>
-	private int stateEnemy = 5; //Empieza andando hacia abajo.
+	private int stateEnemy = ANIM_WALK_DOWN; //Empieza andando hacia abajo.
 	private float distanceMinAttack = 1.2f;
 	private Vector3 player;
 	
