@@ -26,7 +26,7 @@ public class Explosion : MonoBehaviour {
 		// The sound plays at the camera, so its volume does not depend on where the explosion is.
 		AudioSource.PlayClipAtPoint(infoSingleton.EXPLODESND, Camera.main.transform.position);
 
-		gameObject.transform.parent = UnityEngine.GameObject.Find("Elements").transform;
+		gameObject.transform.parent = GameObject.Find("Elements").transform;
 	}
 	
 	// Update is called once per frame

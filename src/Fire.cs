@@ -28,7 +28,7 @@ public class Fire : MonoBehaviour {
 
 		sprites						= infoSingleton.fireDead;
 
-		gameObject.transform.parent = UnityEngine.GameObject.Find("Elements").transform;
+		gameObject.transform.parent = GameObject.Find("Elements").transform;
 
 		// Registered in listElementsRoom; destroying it leaves a null entry that users of the list
 		// must tolerate.
