@@ -195,7 +195,7 @@ public class Archer : BadGuy {
 			AudioSource.PlayClipAtPoint(SFXSword, Camera.main.transform.position);
 			// A zero direction, with the target exactly on the archer, leaves the angle at 0 and
 			// so shoots to the right.
-			Vector3 dirr = ((Vector3)aj - this.transform.position).normalized;
+			Vector3 dirr = (aj - this.transform.position).normalized;
 			float angleEuler = 0;
 			if(_Big){
 				GameObject bull1 = Instantiate(arrow,new Vector2 (this.transform.position.x ,this.transform.position.y + 0.5f),new Quaternion(0, 0, 0, 0)) as GameObject;

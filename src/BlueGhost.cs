@@ -37,8 +37,8 @@ public class BlueGhost : BadGuy
 
 		_health = 1;
 
-		GetComponent<Life> ().life = (int)1;
-		GetComponent<Life> ().lifeMax = (int)1;
+		GetComponent<Life> ().life = 1;
+		GetComponent<Life> ().lifeMax = 1;
 
 	}
 

@@ -261,7 +261,7 @@ public class Eyeball : BadGuy {
 					
 			AudioSource.PlayClipAtPoint(SFXSword,Camera.main.transform.position); // Play it
 					
-			Vector3 worldDirection = ((Vector3)pos_aux - transform.position).normalized;                                              
+			Vector3 worldDirection = (pos_aux - transform.position).normalized;                                              
 			float z = 0f;             
 			// Atan2 is skipped when the player is exactly on the eye, leaving the angle at 0.
 			if(worldDirection != Vector3.zero)

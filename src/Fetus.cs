@@ -116,7 +116,7 @@ public class Fetus : BadGuy
 		name = "Fetus";
 		follow = true;
 		// The int overload of Random.Range excludes the max, so facing is 0 to 3.
-		facing = (int)Random.Range(0, 4);
+		facing = Random.Range(0, 4);
 		start = new Vector2(_x, _y);
 
 	}
