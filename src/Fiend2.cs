@@ -71,7 +71,7 @@ public class Fiend2 : BadGuy
 		spriteRenderer=renderer as SpriteRenderer;                
 		// Placed at the origin-relative start (0, 0); position is scattered from the current
 		// transform.
-		initSkellKnight(0, 0);		
+		initFiend2(0, 0);		
 		initBadGuy();
 
 
@@ -98,7 +98,7 @@ public class Fiend2 : BadGuy
 	}
 	
 	
-	public void initSkellKnight (int _x, int _y)
+	public void initFiend2 (int _x, int _y)
 	{
 		typeEnemyBlood = 3;
 		_tank = true;
