@@ -267,25 +267,25 @@ public class Eyeball : BadGuy {
 			if(worldDirection != Vector3.zero)
 				z = Mathf.Atan2((worldDirection).y, (worldDirection).x) * Mathf.Rad2Deg;
 			
-			GameObject AnEnemy = Instantiate(fireball, 									transform.position, 			new Quaternion(0,0,0,0)) as GameObject;
-			AnEnemy.GetComponent<Bullet>().enemie = gameObject;
-			AnEnemy.transform.localScale = new Vector3(2,2,1);
-			AnEnemy.GetComponent<Bullet>().addSprite("fire",infoSingleton.BULLET_ENEMY);
-			AnEnemy.name = "fire";
+			GameObject shot = Instantiate(fireball, 									transform.position, 			new Quaternion(0,0,0,0)) as GameObject;
+			shot.GetComponent<Bullet>().enemie = gameObject;
+			shot.transform.localScale = new Vector3(2,2,1);
+			shot.GetComponent<Bullet>().addSprite("fire",infoSingleton.BULLET_ENEMY);
+			shot.name = "fire";
 
 			if(transform.position.y < pos_aux.y)
-				AnEnemy.GetComponent<SpriteRenderer>().sortingOrder = 0;
+				shot.GetComponent<SpriteRenderer>().sortingOrder = 0;
 			else{
 				// Below the player the fireball gets a very high order so it draws on top.
-				AnEnemy.GetComponent<SpriteRenderer>().sortingOrder = 10000000;
+				shot.GetComponent<SpriteRenderer>().sortingOrder = 10000000;
 			
 				if(_Big)
-					AnEnemy.transform.position = new Vector3(transform.position.x-  (0)  ,transform.position.y  + 0.1f,0);
+					shot.transform.position = new Vector3(transform.position.x-  (0)  ,transform.position.y  + 0.1f,0);
 						else
-					AnEnemy.transform.position = new Vector3(transform.position.x  + 0.1f  ,transform.position.y  -0.1f,0);
+					shot.transform.position = new Vector3(transform.position.x  + 0.1f  ,transform.position.y  -0.1f,0);
 		}
 
-			Bullet tempBullet = AnEnemy.GetComponent("Bullet") as Bullet;
+			Bullet tempBullet = shot.GetComponent("Bullet") as Bullet;
 		
 			tempBullet.enemie = gameObject;
 			
@@ -315,7 +315,7 @@ public class Eyeball : BadGuy {
 			// The extra 90 degrees lines the fireball sprite up with the direction it flies.
 			z += 90;
 		
-			AnEnemy.transform.rotation = Quaternion.AngleAxis(z, Vector3.forward);
+			shot.transform.rotation = Quaternion.AngleAxis(z, Vector3.forward);
 			Vector3 AngleNew = Vector3.RotateTowards(transform.forward, pos_aux, 0.25f, 0.0f);
 			
 			if(stateEnemy == ENEMY_LOAD_UP)
