@@ -110,8 +110,6 @@ public class BadGuy : MonoBehaviour {
 	/// </summary>
 	public void initBadGuy(int X = 0, int Y = 0){
 		
-		int a =X;
-		int b =Y;
 		type ="enemy";
 		
 		

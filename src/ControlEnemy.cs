@@ -27,8 +27,6 @@ public class ControlEnemy : MonoBehaviour
 	
 	void Update()
 	{	 
-		// i is not read by the code shown here.
-		int i = (int)(Time.timeSinceLevelLoad * framesPerSecond);
 		// Drawn in front when lower on screen than the player, and behind when higher.
 		if(transform.position.y < infoSingleton.posPlayer.y){
 			GetComponent<SpriteRenderer>().sortingOrder = 9;

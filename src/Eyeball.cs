@@ -316,7 +316,6 @@ public class Eyeball : BadGuy {
 			z += 90;
 		
 			shot.transform.rotation = Quaternion.AngleAxis(z, Vector3.forward);
-			Vector3 AngleNew = Vector3.RotateTowards(transform.forward, pos_aux, 0.25f, 0.0f);
 			
 			if(stateEnemy == ENEMY_LOAD_UP)
 				stateEnemy = ENEMY_UP;

@@ -32,7 +32,6 @@ public class ShooterEnemy : MonoBehaviour {
             // dropped each shot.
             count = 0f;
             GameObject go = Instantiate(bullet, transform.position, transform.rotation) as GameObject;
-            FixedMove fm = go.GetComponent("FixedMove") as FixedMove;
             GameMain gMain = Camera.main.GetComponent("GameMain") as GameMain;
             AudioSource.PlayClipAtPoint(gMain.SFXDestroy, Camera.main.transform.position);
 
