@@ -93,7 +93,7 @@ public class BadGuy : MonoBehaviour {
 	int numExplosions;
 
 	protected int ai;
-	protected Vector2 pp;
+	protected Vector2 targetPos;
 
 	
 	// Use this for initialization
@@ -519,9 +519,9 @@ public class BadGuy : MonoBehaviour {
 		
 		if(!_isDead){
 			if(ai == infoSingleton.PLAYER_1){
-				pp = infoSingleton.posPlayer1;
+				targetPos = infoSingleton.posPlayer1;
 			}else{
-				pp = infoSingleton.posPlayer2;
+				targetPos = infoSingleton.posPlayer2;
 			}
 			
 				GameObject tempBullet = null;
@@ -565,7 +565,7 @@ public class BadGuy : MonoBehaviour {
 
 			
 			
-			Vector3 dirTest = (new Vector3(pp.x,pp.y,0) - transform.position).normalized;
+			Vector3 dirTest = (new Vector3(targetPos.x,targetPos.y,0) - transform.position).normalized;
 			
 			
 			float angTest = 0.0f;
@@ -578,7 +578,7 @@ public class BadGuy : MonoBehaviour {
 			
 			// When the target is higher on screen, the hit draws behind. Otherwise it draws in
 			// front, and small enemies launch from their feet.
-			if(transform.position.y < pp.y){
+			if(transform.position.y < targetPos.y){
 				tempBullet.GetComponent<SpriteRenderer>().sortingOrder = 0;
 			}else{
 				tempBullet.GetComponent<SpriteRenderer>().sortingOrder = 10;
@@ -599,7 +599,7 @@ public class BadGuy : MonoBehaviour {
 			
 			_bullet.enemie = gameObject;
 			
-				Vector3 tempMovElement = new Vector3(pp.x - transform.position.x, pp.y - transform.position.y, 0);
+				Vector3 tempMovElement = new Vector3(targetPos.x - transform.position.x, targetPos.y - transform.position.y, 0);
 				
 			
 			// Horizontal offsets beyond 1 unit either way become ±5. Offsets within ±1 are kept. A
