@@ -151,7 +151,7 @@ public class Demon : BadGuy
 				_isAttacking = false;
 			}
 		} else {
-			// A dead or stunned demon gets moveSpeed 0; nothing shown here sets it back.
+			// A dead or stunned demon gets moveSpeed 0; nothing sets it back.
 			moveSpeed = 0f;
 		}
 
