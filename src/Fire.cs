@@ -17,7 +17,7 @@ public class Fire : MonoBehaviour {
 
 	private int 	numSpriteActual 	= 0;
 	public 	float 					angle 			= 0;
-	private int 	stateAnim 		= 0;
+	private int 	stateAnim 		= ANIM_PLAY;
 
 	public float 					speed 			= 3;
 
@@ -28,7 +28,7 @@ public class Fire : MonoBehaviour {
 
 		sprites						= infoSingleton.fireDead;
 
-		gameObject.transform.parent = UnityEngine.GameObject.Find("Elements").transform;
+		gameObject.transform.parent = GameObject.Find("Elements").transform;
 
 		// Registered in listElementsRoom; destroying it leaves a null entry that users of the list
 		// must tolerate.
