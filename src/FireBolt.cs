@@ -302,18 +302,18 @@ public class FireBolt : MonoBehaviour
 					health = 0f;
 					stateFireBolt = ANIM_DEAD_2;	
 					hitstopper = true;
-					GameObject gameObject = Object.Instantiate(Resources.Load("prefabs/Efectos&Elmentos/IceBolt"), new Vector3(base.transform.position.x, base.transform.position.y - 1f, base.transform.position.z), new Quaternion(0f, 0f, 0f, 0f)) as GameObject;
-					gameObject.GetComponent<IceBolt>().iceBoltInit(new Vector2(0f, -0.05f), false, numPlayer);
-					gameObject.transform.parent = GameObject.Find("Efects").transform;
-					GameObject gameObject2 = Object.Instantiate(Resources.Load("prefabs/Efectos&Elmentos/IceBolt"), new Vector3(base.transform.position.x, base.transform.position.y + 1f, base.transform.position.z), new Quaternion(0f, 0f, 0f, 0f)) as GameObject;
-					gameObject2.GetComponent<IceBolt>().iceBoltInit(new Vector2(0f, 0.051f), false, numPlayer);
-					gameObject2.transform.parent = GameObject.Find("Efects").transform;
-					GameObject gameObject3 = Object.Instantiate(Resources.Load("prefabs/Efectos&Elmentos/IceBolt"), new Vector3(base.transform.position.x - 1f, base.transform.position.y, base.transform.position.z), new Quaternion(0f, 0f, 0f, 0f)) as GameObject;
-					gameObject3.GetComponent<IceBolt>().iceBoltInit(new Vector2(-0.05f, 0f), false, numPlayer);
-					gameObject3.transform.parent = GameObject.Find("Efects").transform;
-					GameObject gameObject4 = Object.Instantiate(Resources.Load("prefabs/Efectos&Elmentos/IceBolt"), new Vector3(base.transform.position.x + 1f, base.transform.position.y, base.transform.position.z), new Quaternion(0f, 0f, 0f, 0f)) as GameObject;
-					gameObject4.GetComponent<IceBolt>().iceBoltInit(new Vector2(0.05f, 0f), false, numPlayer);
-					gameObject4.transform.parent = GameObject.Find("Efects").transform;
+					GameObject boltDown = Object.Instantiate(Resources.Load("prefabs/Efectos&Elmentos/IceBolt"), new Vector3(base.transform.position.x, base.transform.position.y - 1f, base.transform.position.z), new Quaternion(0f, 0f, 0f, 0f)) as GameObject;
+					boltDown.GetComponent<IceBolt>().iceBoltInit(new Vector2(0f, -0.05f), false, numPlayer);
+					boltDown.transform.parent = GameObject.Find("Efects").transform;
+					GameObject boltUp = Object.Instantiate(Resources.Load("prefabs/Efectos&Elmentos/IceBolt"), new Vector3(base.transform.position.x, base.transform.position.y + 1f, base.transform.position.z), new Quaternion(0f, 0f, 0f, 0f)) as GameObject;
+					boltUp.GetComponent<IceBolt>().iceBoltInit(new Vector2(0f, 0.051f), false, numPlayer);
+					boltUp.transform.parent = GameObject.Find("Efects").transform;
+					GameObject boltLeft = Object.Instantiate(Resources.Load("prefabs/Efectos&Elmentos/IceBolt"), new Vector3(base.transform.position.x - 1f, base.transform.position.y, base.transform.position.z), new Quaternion(0f, 0f, 0f, 0f)) as GameObject;
+					boltLeft.GetComponent<IceBolt>().iceBoltInit(new Vector2(-0.05f, 0f), false, numPlayer);
+					boltLeft.transform.parent = GameObject.Find("Efects").transform;
+					GameObject boltRight = Object.Instantiate(Resources.Load("prefabs/Efectos&Elmentos/IceBolt"), new Vector3(base.transform.position.x + 1f, base.transform.position.y, base.transform.position.z), new Quaternion(0f, 0f, 0f, 0f)) as GameObject;
+					boltRight.GetComponent<IceBolt>().iceBoltInit(new Vector2(0.05f, 0f), false, numPlayer);
+					boltRight.transform.parent = GameObject.Find("Efects").transform;
 				}
 			} else {
 				return;
