@@ -74,17 +74,17 @@ public class LightningBolt : MonoBehaviour
 		timer--;
 		if (timer < 0 && !death) {
 			if (dir == 0) {
-				GameObject gameObject = Object.Instantiate(Resources.Load("prefabs/Efectos&Elmentos/lightBolt"), new Vector3(base.transform.position.x + Random.Range(-0.5f, 0.5f), base.transform.position.y + 1f, base.transform.position.z), new Quaternion(0f, 0f, 0f, 0f)) as GameObject;
-				gameObject.GetComponent<LightningBolt>().lightningBoltInit(Random.Range(-30, 0), dir, numPlayer);
+				GameObject nextBolt = Object.Instantiate(Resources.Load("prefabs/Efectos&Elmentos/lightBolt"), new Vector3(base.transform.position.x + Random.Range(-0.5f, 0.5f), base.transform.position.y + 1f, base.transform.position.z), new Quaternion(0f, 0f, 0f, 0f)) as GameObject;
+				nextBolt.GetComponent<LightningBolt>().lightningBoltInit(Random.Range(-30, 0), dir, numPlayer);
 			} else if (dir == 1) {
-				GameObject gameObject2 = Object.Instantiate(Resources.Load("prefabs/Efectos&Elmentos/lightBolt"), new Vector3(base.transform.position.x + Random.Range(1f, 1.3f), base.transform.position.y + Random.Range(-0.5f, 0.5f), base.transform.position.z), new Quaternion(0f, 0f, 0f, 0f)) as GameObject;
-				gameObject2.GetComponent<LightningBolt>().lightningBoltInit(Random.Range(60, 120), dir, numPlayer);
+				GameObject nextBolt = Object.Instantiate(Resources.Load("prefabs/Efectos&Elmentos/lightBolt"), new Vector3(base.transform.position.x + Random.Range(1f, 1.3f), base.transform.position.y + Random.Range(-0.5f, 0.5f), base.transform.position.z), new Quaternion(0f, 0f, 0f, 0f)) as GameObject;
+				nextBolt.GetComponent<LightningBolt>().lightningBoltInit(Random.Range(60, 120), dir, numPlayer);
 			} else if (dir == 2) {
-				GameObject gameObject3 = Object.Instantiate(Resources.Load("prefabs/Efectos&Elmentos/lightBolt"), new Vector3(base.transform.position.x + Random.Range(-0.5f, 0.5f), base.transform.position.y - 1f, base.transform.position.z), new Quaternion(0f, 0f, 0f, 0f)) as GameObject;
-				gameObject3.GetComponent<LightningBolt>().lightningBoltInit(Random.Range(0, 30), 2, numPlayer);
+				GameObject nextBolt = Object.Instantiate(Resources.Load("prefabs/Efectos&Elmentos/lightBolt"), new Vector3(base.transform.position.x + Random.Range(-0.5f, 0.5f), base.transform.position.y - 1f, base.transform.position.z), new Quaternion(0f, 0f, 0f, 0f)) as GameObject;
+				nextBolt.GetComponent<LightningBolt>().lightningBoltInit(Random.Range(0, 30), 2, numPlayer);
 			} else {
-				GameObject gameObject4 = Object.Instantiate(Resources.Load("prefabs/Efectos&Elmentos/lightBolt"), new Vector3(base.transform.position.x + Random.Range(-1f, -1.3f), base.transform.position.y + Random.Range(-0.5f, 0.5f), base.transform.position.z), new Quaternion(0f, 0f, 0f, 0f)) as GameObject;
-				gameObject4.GetComponent<LightningBolt>().lightningBoltInit(Random.Range(60, 120), dir, numPlayer);
+				GameObject nextBolt = Object.Instantiate(Resources.Load("prefabs/Efectos&Elmentos/lightBolt"), new Vector3(base.transform.position.x + Random.Range(-1f, -1.3f), base.transform.position.y + Random.Range(-0.5f, 0.5f), base.transform.position.z), new Quaternion(0f, 0f, 0f, 0f)) as GameObject;
+				nextBolt.GetComponent<LightningBolt>().lightningBoltInit(Random.Range(60, 120), dir, numPlayer);
 			}
 			death = true;
 		}
