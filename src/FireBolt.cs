@@ -272,7 +272,7 @@ public class FireBolt : MonoBehaviour
 			return;
 		}
 		
-		Life life1 = other.GetComponent("Life") as Life;
+		Life life = other.GetComponent("Life") as Life;
 			
 			if (other.tag == "Enemy") {
 				// health starts at 2, so the first enemy hit halves the scale and the second
@@ -319,7 +319,7 @@ public class FireBolt : MonoBehaviour
 				return;
 			}
 			
-			if (life1 == null) {
+			if (life == null) {
 				if (destroyOnHitWall) {
 					if(stateFireBolt == ANIM_CHAOS){
 						stateFireBolt = ANIM_CHAOS_DEAD;
@@ -334,17 +334,16 @@ public class FireBolt : MonoBehaviour
 				}
 			} else {
 				
-				Life life = other.gameObject.GetComponent("Life") as Life;
 				Debug.Log(PlayerStats.AuraDamage + " - " + PlayerStats2.AuraDamage);
 				if(life.life > 0){
 					if (numPlayer == infoSingleton.PLAYER_1) {
-						life1.Hit((int)PlayerStats.AuraDamage, true);
+						life.Hit((int)PlayerStats.AuraDamage, true);
 					} else {
-						life1.Hit((int)PlayerStats2.AuraDamage, true);
+						life.Hit((int)PlayerStats2.AuraDamage, true);
 					}	
 					// enemyProc is called only on the hit that takes the enemy from alive to zero
 					// or below.
-					if(life1.life <= 0){
+					if(life.life <= 0){
 						other.GetComponent<BadGuy>().enemyProc(numPlayer);
 					}
 				}

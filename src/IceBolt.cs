@@ -182,7 +182,7 @@ public class IceBolt : MonoBehaviour
 			return;
 		}
 		
-		Life life1 = other.GetComponent("Life") as Life;
+		Life life = other.GetComponent("Life") as Life;
 		
 		if (other.tag == "Enemy") {
 			Debug.Log("my aura " + playerAuraType);
@@ -200,17 +200,16 @@ public class IceBolt : MonoBehaviour
 			
 			index = 0f;
 			
-			Life life = other.gameObject.GetComponent("Life") as Life;
 			// Damage uses the aura damage of the player who owns the bolt; an enemy already at
 			// zero life takes no hit.
 			if(life.life > 0){
 				if (numPlayer == infoSingleton.PLAYER_1) {
-					life1.Hit((int)PlayerStats.AuraDamage, true);
+					life.Hit((int)PlayerStats.AuraDamage, true);
 				} else {
-					life1.Hit((int)PlayerStats2.AuraDamage, true);
+					life.Hit((int)PlayerStats2.AuraDamage, true);
 				}
 				
-				if(life1.life <= 0){
+				if(life.life <= 0){
 					other.GetComponent<BadGuy>().enemyProc(numPlayer);
 				}
 			}

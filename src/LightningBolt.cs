@@ -142,9 +142,8 @@ public class LightningBolt : MonoBehaviour
 				Destroy(this.gameObject);
 			}
 		} else {
-			Life life2 = other.gameObject.GetComponent("Life") as Life;
 			// An enemy that is already at zero life removes the segment without dealing damage.
-			if(life2.life > 0){
+			if(life.life > 0){
 				if (numPlayer == infoSingleton.PLAYER_1) {
 					life.Hit((int)PlayerStats.AuraDamage, true);
 				} else {
