@@ -219,8 +219,8 @@ public class FireBolt : MonoBehaviour
 					Destroy(this.gameObject);
 				}else{
 					index = index % dead_0.Length;
-					int fda0	= dead_0 [(int)index];
-					spriteRenderer.sprite = sprites [fda0];
+					int deadSprite = dead_0 [(int)index];
+					spriteRenderer.sprite = sprites [deadSprite];
 				}
 				break;
 			case ANIM_PLAY_1:
@@ -242,8 +242,8 @@ public class FireBolt : MonoBehaviour
 					Destroy(this.gameObject);
 				}else{
 					index = index % dead_2.Length;
-					int fda2	= dead_2 [(int)index];
-					spriteRenderer.sprite = sprites [fda2];
+					int deadSprite = dead_2 [(int)index];
+					spriteRenderer.sprite = sprites [deadSprite];
 				}
 				break;
 		}
