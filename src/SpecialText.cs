@@ -53,7 +53,7 @@ public class SpecialText : MonoBehaviour {
 			GetComponent<TMPro.TextMeshPro>().color = infoSingleton.purple;
 		}
 		//Enemigo
-		else if(typeText == 0)
+		else if(typeText == infoSingleton.FONT_ENEMY)
 		{
 			GetComponent<TMPro.TextMeshPro>().color = infoSingleton.purple;
 		}
@@ -63,7 +63,7 @@ public class SpecialText : MonoBehaviour {
 			GetComponent<TMPro.TextMeshPro>().color = infoSingleton.red;
 		}
 		//Heroe
-		else if(typeText == 4)
+		else if(typeText == infoSingleton.FONT_PLAYER)
 		{
 			GetComponent<TMPro.TextMeshPro>().color = new  Color(26f/255f,53f/255f,99F/255f);
 		}
@@ -74,7 +74,7 @@ public class SpecialText : MonoBehaviour {
 			GetComponent<TMPro.TextMeshPro>().color = infoSingleton.orange;
 		}
 		//DeathStrike!
-		else if (typeText == 8)
+		else if (typeText == infoSingleton.FONT_DEATHSTRIKE)
 		{
 			GetComponent<TMPro.TextMeshPro>().text 	= "DeathStrike!";
 			GetComponent<TMPro.TextMeshPro>().color = infoSingleton.orange;
