@@ -33,11 +33,10 @@ public class FireBolt : MonoBehaviour
 	public float hitstoppertimer = 1f;
 	public float speed = 1.5f;
 	/// <summary>
-	/// Sprite indices for the chaos loop; the ANIM_* constants are reused here only as numbers 0 to
-	/// 5.
+	/// Sprite indices for the chaos loop.
 	/// </summary>
-	private int[] chaos = new int[] { ANIM_CHAOS, ANIM_CHAOS_DEAD, ANIM_PLAY_0, ANIM_DEAD_0, ANIM_PLAY_1, ANIM_DEAD_1 };
-	private int[] chaos_dead = new int[] { ANIM_DEAD_2 };
+	private int[] chaos = new int[] { 0, 1, 2, 3, 4, 5 };
+	private int[] chaos_dead = new int[] { 6 };
 	
 	private int[] play_0 = new int[1];
 	private int[] dead_0 = new int[] { 1 };

@@ -29,14 +29,14 @@ public class IceBolt : MonoBehaviour
 	private string typeBolt = "pbolt";
 	public float speed = 0.05f;
 	/// <summary>
-	/// Sprite indices for the loops; the ANIM_* values are reused here only as numbers.
+	/// Sprite indices for the loops.
 	/// </summary>
-	private int[] playAnim = new int[] { ANIM_PLAY_2, ANIM_PLAY_1, ANIM_DEAD_1 };
-	private int[] deadAnim = new int[] { ANIM_DEAD_2 };
-	private int[] playAnim2 = new int[] { ANIM_PLAY_1, ANIM_DEAD_1, ANIM_PLAY_2 };
-	private int[] deadAnim2 = new int[] { ANIM_DEAD_2 };
-	private int[] playAnim3 = new int[] { ANIM_PLAY_2, ANIM_PLAY_1, ANIM_DEAD_1 };
-	private int[] deadAnim3 = new int[] { ANIM_DEAD_2 };
+	private int[] playAnim = new int[] { 2, 0, 1 };
+	private int[] deadAnim = new int[] { 3 };
+	private int[] playAnim2 = new int[] { 0, 1, 2 };
+	private int[] deadAnim2 = new int[] { 3 };
+	private int[] playAnim3 = new int[] { 2, 0, 1 };
+	private int[] deadAnim3 = new int[] { 3 };
 	public bool alive;
 	private int stateIceBolt;
 	private int playerAuraType;
