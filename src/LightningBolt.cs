@@ -58,7 +58,7 @@ public class LightningBolt : MonoBehaviour
 		angle = _angle;
 		base.transform.rotation = Quaternion.AngleAxis(angle, Vector3.forward);
 		base.transform.localScale = new Vector3(2f, 2f, 2f);	
-		stateLight = 0;
+		stateLight = ANIM_PLAY;
 		typeLight = string.Empty;
 	}
 
