@@ -188,11 +188,11 @@ public class Bullet : MonoBehaviour {
                 // A sword swing plays its idle frames once: when the cursor passes the frame count
                 // the object is destroyed. The modulo below still runs in the same step, so the
                 // last frame is drawn once more before destruction.
-                if (index > (float)idleBullet.Length)
+                if (index > idleBullet.Length)
                 {
                     Destroy(gameObject);
                 }
-                index = index%(float)idleBullet.Length;
+                index = index%idleBullet.Length;
 				spriteRenderer.sprite = sprite[idleBullet[(int)index]];
                 // Keeps the swing attached to the owner every step. 0 and 2 put it 0.5 above or
                 // below the player and flip it on x; 3 and 1 put it 0.5 left or right. The player
@@ -220,12 +220,12 @@ public class Bullet : MonoBehaviour {
 			}
             else if (name == "melee")
             {
-                index = index % (float)idleBullet.Length;
+                index = index % idleBullet.Length;
                 spriteRenderer.sprite = sprite[idleBullet[(int)index]];
             }
             else if (name == "bolt")
             {
-                index = index % (float)idleBullet.Length;
+                index = index % idleBullet.Length;
                 spriteRenderer.sprite = sprite[idleBullet[(int)index]];
                 if (numPlayer == infoSingleton.PLAYER_1)
                 {
@@ -240,7 +240,7 @@ public class Bullet : MonoBehaviour {
             }
             else if (name == "fire")
             {
-                index = index % (float)idleBullet.Length;
+                index = index % idleBullet.Length;
                 spriteRenderer.sprite = sprite[idleBullet[(int)index]];
                 // Depth sort by height: lower on screen draws in front. y = -2.5 gives order 2500;
                 // for y >= 0 the 10000000 offset keeps the value positive, e.g. y = 1.2 gives
@@ -275,11 +275,11 @@ public class Bullet : MonoBehaviour {
             {
                 // Same one-shot rule as the sword: once the cursor passes the dead frame count the
                 // object goes, so a single dead frame shows until index exceeds 1.
-                if (index > (float)deadBullet.Length)
+                if (index > deadBullet.Length)
                 {
 					Destroy(gameObject);
 				} else {
-					index = index%(float)deadBullet.Length;
+					index = index%deadBullet.Length;
 					spriteRenderer.sprite = sprite[deadBullet[(int)index]];
 				}
 			}
