@@ -33,11 +33,10 @@ public class FireBolt : MonoBehaviour
 	public float hitstoppertimer = 1f;
 	public float speed = 1.5f;
 	/// <summary>
-	/// Sprite indices for the chaos loop; the ANIM_* constants are reused here only as numbers 0 to
-	/// 5.
+	/// Sprite indices for the chaos loop.
 	/// </summary>
-	private int[] chaos = new int[] { ANIM_CHAOS, ANIM_CHAOS_DEAD, ANIM_PLAY_0, ANIM_DEAD_0, ANIM_PLAY_1, ANIM_DEAD_1 };
-	private int[] chaos_dead = new int[] { ANIM_DEAD_2 };
+	private int[] chaos = new int[] { 0, 1, 2, 3, 4, 5 };
+	private int[] chaos_dead = new int[] { 6 };
 	
 	private int[] play_0 = new int[1];
 	private int[] dead_0 = new int[] { 1 };
@@ -219,8 +218,8 @@ public class FireBolt : MonoBehaviour
 					Destroy(this.gameObject);
 				}else{
 					index = index % dead_0.Length;
-					int fda0	= dead_0 [(int)index];
-					spriteRenderer.sprite = sprites [fda0];
+					int deadSprite = dead_0 [(int)index];
+					spriteRenderer.sprite = sprites [deadSprite];
 				}
 				break;
 			case ANIM_PLAY_1:
@@ -242,8 +241,8 @@ public class FireBolt : MonoBehaviour
 					Destroy(this.gameObject);
 				}else{
 					index = index % dead_2.Length;
-					int fda2	= dead_2 [(int)index];
-					spriteRenderer.sprite = sprites [fda2];
+					int deadSprite = dead_2 [(int)index];
+					spriteRenderer.sprite = sprites [deadSprite];
 				}
 				break;
 		}
@@ -272,7 +271,7 @@ public class FireBolt : MonoBehaviour
 			return;
 		}
 		
-		Life life1 = other.GetComponent("Life") as Life;
+		Life life = other.GetComponent("Life") as Life;
 			
 			if (other.tag == "Enemy") {
 				// health starts at 2, so the first enemy hit halves the scale and the second
@@ -302,24 +301,24 @@ public class FireBolt : MonoBehaviour
 					health = 0f;
 					stateFireBolt = ANIM_DEAD_2;	
 					hitstopper = true;
-					GameObject gameObject = Object.Instantiate(Resources.Load("prefabs/Efectos&Elmentos/IceBolt"), new Vector3(base.transform.position.x, base.transform.position.y - 1f, base.transform.position.z), new Quaternion(0f, 0f, 0f, 0f)) as GameObject;
-					gameObject.GetComponent<IceBolt>().iceBoltInit(new Vector2(0f, -0.05f), false, numPlayer);
-					gameObject.transform.parent = GameObject.Find("Efects").transform;
-					GameObject gameObject2 = Object.Instantiate(Resources.Load("prefabs/Efectos&Elmentos/IceBolt"), new Vector3(base.transform.position.x, base.transform.position.y + 1f, base.transform.position.z), new Quaternion(0f, 0f, 0f, 0f)) as GameObject;
-					gameObject2.GetComponent<IceBolt>().iceBoltInit(new Vector2(0f, 0.051f), false, numPlayer);
-					gameObject2.transform.parent = GameObject.Find("Efects").transform;
-					GameObject gameObject3 = Object.Instantiate(Resources.Load("prefabs/Efectos&Elmentos/IceBolt"), new Vector3(base.transform.position.x - 1f, base.transform.position.y, base.transform.position.z), new Quaternion(0f, 0f, 0f, 0f)) as GameObject;
-					gameObject3.GetComponent<IceBolt>().iceBoltInit(new Vector2(-0.05f, 0f), false, numPlayer);
-					gameObject3.transform.parent = GameObject.Find("Efects").transform;
-					GameObject gameObject4 = Object.Instantiate(Resources.Load("prefabs/Efectos&Elmentos/IceBolt"), new Vector3(base.transform.position.x + 1f, base.transform.position.y, base.transform.position.z), new Quaternion(0f, 0f, 0f, 0f)) as GameObject;
-					gameObject4.GetComponent<IceBolt>().iceBoltInit(new Vector2(0.05f, 0f), false, numPlayer);
-					gameObject4.transform.parent = GameObject.Find("Efects").transform;
+					GameObject boltDown = Object.Instantiate(Resources.Load("prefabs/Efectos&Elmentos/IceBolt"), new Vector3(base.transform.position.x, base.transform.position.y - 1f, base.transform.position.z), new Quaternion(0f, 0f, 0f, 0f)) as GameObject;
+					boltDown.GetComponent<IceBolt>().iceBoltInit(new Vector2(0f, -0.05f), false, numPlayer);
+					boltDown.transform.parent = GameObject.Find("Efects").transform;
+					GameObject boltUp = Object.Instantiate(Resources.Load("prefabs/Efectos&Elmentos/IceBolt"), new Vector3(base.transform.position.x, base.transform.position.y + 1f, base.transform.position.z), new Quaternion(0f, 0f, 0f, 0f)) as GameObject;
+					boltUp.GetComponent<IceBolt>().iceBoltInit(new Vector2(0f, 0.051f), false, numPlayer);
+					boltUp.transform.parent = GameObject.Find("Efects").transform;
+					GameObject boltLeft = Object.Instantiate(Resources.Load("prefabs/Efectos&Elmentos/IceBolt"), new Vector3(base.transform.position.x - 1f, base.transform.position.y, base.transform.position.z), new Quaternion(0f, 0f, 0f, 0f)) as GameObject;
+					boltLeft.GetComponent<IceBolt>().iceBoltInit(new Vector2(-0.05f, 0f), false, numPlayer);
+					boltLeft.transform.parent = GameObject.Find("Efects").transform;
+					GameObject boltRight = Object.Instantiate(Resources.Load("prefabs/Efectos&Elmentos/IceBolt"), new Vector3(base.transform.position.x + 1f, base.transform.position.y, base.transform.position.z), new Quaternion(0f, 0f, 0f, 0f)) as GameObject;
+					boltRight.GetComponent<IceBolt>().iceBoltInit(new Vector2(0.05f, 0f), false, numPlayer);
+					boltRight.transform.parent = GameObject.Find("Efects").transform;
 				}
 			} else {
 				return;
 			}
 			
-			if (life1 == null) {
+			if (life == null) {
 				if (destroyOnHitWall) {
 					if(stateFireBolt == ANIM_CHAOS){
 						stateFireBolt = ANIM_CHAOS_DEAD;
@@ -334,17 +333,16 @@ public class FireBolt : MonoBehaviour
 				}
 			} else {
 				
-				Life life = other.gameObject.GetComponent("Life") as Life;
 				Debug.Log(PlayerStats.AuraDamage + " - " + PlayerStats2.AuraDamage);
 				if(life.life > 0){
 					if (numPlayer == infoSingleton.PLAYER_1) {
-						life1.Hit((int)PlayerStats.AuraDamage, true);
+						life.Hit((int)PlayerStats.AuraDamage, true);
 					} else {
-						life1.Hit((int)PlayerStats2.AuraDamage, true);
+						life.Hit((int)PlayerStats2.AuraDamage, true);
 					}	
 					// enemyProc is called only on the hit that takes the enemy from alive to zero
 					// or below.
-					if(life1.life <= 0){
+					if(life.life <= 0){
 						other.GetComponent<BadGuy>().enemyProc(numPlayer);
 					}
 				}

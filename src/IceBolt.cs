@@ -29,14 +29,14 @@ public class IceBolt : MonoBehaviour
 	private string typeBolt = "pbolt";
 	public float speed = 0.05f;
 	/// <summary>
-	/// Sprite indices for the loops; the ANIM_* values are reused here only as numbers.
+	/// Sprite indices for the loops.
 	/// </summary>
-	private int[] playAnim = new int[] { ANIM_PLAY_2, ANIM_PLAY_1, ANIM_DEAD_1 };
-	private int[] deadAnim = new int[] { ANIM_DEAD_2 };
-	private int[] playAnim2 = new int[] { ANIM_PLAY_1, ANIM_DEAD_1, ANIM_PLAY_2 };
-	private int[] deadAnim2 = new int[] { ANIM_DEAD_2 };
-	private int[] playAnim3 = new int[] { ANIM_PLAY_2, ANIM_PLAY_1, ANIM_DEAD_1 };
-	private int[] deadAnim3 = new int[] { ANIM_DEAD_2 };
+	private int[] playAnim = new int[] { 2, 0, 1 };
+	private int[] deadAnim = new int[] { 3 };
+	private int[] playAnim2 = new int[] { 0, 1, 2 };
+	private int[] deadAnim2 = new int[] { 3 };
+	private int[] playAnim3 = new int[] { 2, 0, 1 };
+	private int[] deadAnim3 = new int[] { 3 };
 	public bool alive;
 	private int stateIceBolt;
 	private int playerAuraType;
@@ -182,7 +182,7 @@ public class IceBolt : MonoBehaviour
 			return;
 		}
 		
-		Life life1 = other.GetComponent("Life") as Life;
+		Life life = other.GetComponent("Life") as Life;
 		
 		if (other.tag == "Enemy") {
 			Debug.Log("my aura " + playerAuraType);
@@ -200,17 +200,16 @@ public class IceBolt : MonoBehaviour
 			
 			index = 0f;
 			
-			Life life = other.gameObject.GetComponent("Life") as Life;
 			// Damage uses the aura damage of the player who owns the bolt; an enemy already at
 			// zero life takes no hit.
 			if(life.life > 0){
 				if (numPlayer == infoSingleton.PLAYER_1) {
-					life1.Hit((int)PlayerStats.AuraDamage, true);
+					life.Hit((int)PlayerStats.AuraDamage, true);
 				} else {
-					life1.Hit((int)PlayerStats2.AuraDamage, true);
+					life.Hit((int)PlayerStats2.AuraDamage, true);
 				}
 				
-				if(life1.life <= 0){
+				if(life.life <= 0){
 					other.GetComponent<BadGuy>().enemyProc(numPlayer);
 				}
 			}

@@ -58,7 +58,7 @@ public class LightningBolt : MonoBehaviour
 		angle = _angle;
 		base.transform.rotation = Quaternion.AngleAxis(angle, Vector3.forward);
 		base.transform.localScale = new Vector3(2f, 2f, 2f);	
-		stateLight = 0;
+		stateLight = ANIM_PLAY;
 		typeLight = string.Empty;
 	}
 
@@ -74,17 +74,17 @@ public class LightningBolt : MonoBehaviour
 		timer--;
 		if (timer < 0 && !death) {
 			if (dir == 0) {
-				GameObject gameObject = Object.Instantiate(Resources.Load("prefabs/Efectos&Elmentos/lightBolt"), new Vector3(base.transform.position.x + Random.Range(-0.5f, 0.5f), base.transform.position.y + 1f, base.transform.position.z), new Quaternion(0f, 0f, 0f, 0f)) as GameObject;
-				gameObject.GetComponent<LightningBolt>().lightningBoltInit(Random.Range(-30, 0), dir, numPlayer);
+				GameObject nextBolt = Object.Instantiate(Resources.Load("prefabs/Efectos&Elmentos/lightBolt"), new Vector3(base.transform.position.x + Random.Range(-0.5f, 0.5f), base.transform.position.y + 1f, base.transform.position.z), new Quaternion(0f, 0f, 0f, 0f)) as GameObject;
+				nextBolt.GetComponent<LightningBolt>().lightningBoltInit(Random.Range(-30, 0), dir, numPlayer);
 			} else if (dir == 1) {
-				GameObject gameObject2 = Object.Instantiate(Resources.Load("prefabs/Efectos&Elmentos/lightBolt"), new Vector3(base.transform.position.x + Random.Range(1f, 1.3f), base.transform.position.y + Random.Range(-0.5f, 0.5f), base.transform.position.z), new Quaternion(0f, 0f, 0f, 0f)) as GameObject;
-				gameObject2.GetComponent<LightningBolt>().lightningBoltInit(Random.Range(60, 120), dir, numPlayer);
+				GameObject nextBolt = Object.Instantiate(Resources.Load("prefabs/Efectos&Elmentos/lightBolt"), new Vector3(base.transform.position.x + Random.Range(1f, 1.3f), base.transform.position.y + Random.Range(-0.5f, 0.5f), base.transform.position.z), new Quaternion(0f, 0f, 0f, 0f)) as GameObject;
+				nextBolt.GetComponent<LightningBolt>().lightningBoltInit(Random.Range(60, 120), dir, numPlayer);
 			} else if (dir == 2) {
-				GameObject gameObject3 = Object.Instantiate(Resources.Load("prefabs/Efectos&Elmentos/lightBolt"), new Vector3(base.transform.position.x + Random.Range(-0.5f, 0.5f), base.transform.position.y - 1f, base.transform.position.z), new Quaternion(0f, 0f, 0f, 0f)) as GameObject;
-				gameObject3.GetComponent<LightningBolt>().lightningBoltInit(Random.Range(0, 30), 2, numPlayer);
+				GameObject nextBolt = Object.Instantiate(Resources.Load("prefabs/Efectos&Elmentos/lightBolt"), new Vector3(base.transform.position.x + Random.Range(-0.5f, 0.5f), base.transform.position.y - 1f, base.transform.position.z), new Quaternion(0f, 0f, 0f, 0f)) as GameObject;
+				nextBolt.GetComponent<LightningBolt>().lightningBoltInit(Random.Range(0, 30), 2, numPlayer);
 			} else {
-				GameObject gameObject4 = Object.Instantiate(Resources.Load("prefabs/Efectos&Elmentos/lightBolt"), new Vector3(base.transform.position.x + Random.Range(-1f, -1.3f), base.transform.position.y + Random.Range(-0.5f, 0.5f), base.transform.position.z), new Quaternion(0f, 0f, 0f, 0f)) as GameObject;
-				gameObject4.GetComponent<LightningBolt>().lightningBoltInit(Random.Range(60, 120), dir, numPlayer);
+				GameObject nextBolt = Object.Instantiate(Resources.Load("prefabs/Efectos&Elmentos/lightBolt"), new Vector3(base.transform.position.x + Random.Range(-1f, -1.3f), base.transform.position.y + Random.Range(-0.5f, 0.5f), base.transform.position.z), new Quaternion(0f, 0f, 0f, 0f)) as GameObject;
+				nextBolt.GetComponent<LightningBolt>().lightningBoltInit(Random.Range(60, 120), dir, numPlayer);
 			}
 			death = true;
 		}
@@ -142,9 +142,8 @@ public class LightningBolt : MonoBehaviour
 				Destroy(this.gameObject);
 			}
 		} else {
-			Life life2 = other.gameObject.GetComponent("Life") as Life;
 			// An enemy that is already at zero life removes the segment without dealing damage.
-			if(life2.life > 0){
+			if(life.life > 0){
 				if (numPlayer == infoSingleton.PLAYER_1) {
 					life.Hit((int)PlayerStats.AuraDamage, true);
 				} else {
