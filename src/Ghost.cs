@@ -40,7 +40,7 @@ public class Ghost : BadGuy {
 
 	public GameObject shadow;
 
-	private int stateEnemy = 1;
+	private int stateEnemy = ANIM_UP;
 
 	private float distanceMax = 1f;
 	private Vector3 aj;
@@ -130,7 +130,7 @@ public class Ghost : BadGuy {
 		if (_health < 0.01f || GetComponent < Life > ().life <= 0) {
 			// The stateEnemy guard makes the death block run once, so minions and the kill count
 			// are not repeated on later frames.
-			if(stateEnemy!=0){ // pregunta si no esta muero ya.
+			if(stateEnemy!=ANIM_DEAD){ // pregunta si no esta muero ya.
 				createChild (); // SI mata hikio crea hijo
 				createChild ();
 				if(_Big){

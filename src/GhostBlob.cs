@@ -63,7 +63,7 @@ public class GhostBlob : BadGuy {
 	private int[] hitUp = { 8, 9 };
 	private int[]  hitDown = { 3, 4 };
 
-	private int stateEnemy = 3;
+	private int stateEnemy = ANIM_STILL;
 
 	private float distanceMinAttack = 0.8f;
 	private Vector3 aj;

@@ -64,7 +64,7 @@ public class Skel_Knight : BadGuy
 	/// Starts as ENEMY_DOWN, but initSkellKnight overwrites it through changeDirection before the
 	/// first frame.
 	/// </summary>
-	private int stateEnemy = 1;
+	private int stateEnemy = ENEMY_DOWN;
 	
 	private Sprite[] sprites;
 	private SpriteRenderer spriteRenderer;

@@ -26,7 +26,7 @@ public class Wizzard : BadGuy {
     int[] down = new int[] { 1 };
     int[] loadup = new int[] { 2 };
     int[] loaddown = new int[] { 3 };
-	int stateEnemy = 2;
+	int stateEnemy = ENEMY_DOWN;
     int directionEnemey = 1;
 
 	void Start(){
