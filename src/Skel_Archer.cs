@@ -200,14 +200,14 @@ public class Skel_Archer : BadGuy
 	private void handleAnimation()
 	{
 		if(transform.position.x < aj.x){
-			if(directionEnemey!=0){
+			if(directionEnemey!=DIRECTION_E){
 				transform.localScale = new Vector3(-1,1,1);
-				directionEnemey = 0;			
+				directionEnemey = DIRECTION_E;			
 			}		
 		}else{			
-			if(directionEnemey!=1){
+			if(directionEnemey!=DIRECTION_O){
 				transform.localScale = new Vector3(1,1,1);
-				directionEnemey = 1;
+				directionEnemey = DIRECTION_O;
 			}			
 		}
 	}
@@ -256,11 +256,11 @@ public class Skel_Archer : BadGuy
 		float offset = 0;
 		if(dir != Vector3.zero)
 		{
-			if(directionEnemey == 1)
+			if(directionEnemey == DIRECTION_O)
 			{
 				offset = -180;
 			}
-			else if(directionEnemey == 1)
+			else if(directionEnemey == DIRECTION_O)
 			{
 				offset = 0;
 			}
@@ -405,7 +405,7 @@ public class Skel_Archer : BadGuy
 			y = 2.5f;
 		}
 		
-		if(directionEnemey == 0)
+		if(directionEnemey == DIRECTION_E)
 		{
 			x = 2.5f;
 		} 

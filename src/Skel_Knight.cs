@@ -76,7 +76,7 @@ public class Skel_Knight : BadGuy
 	private int actualDistance;
 	private int numSpriteActual;
 	
-	private int directionEnemey = 1;
+	private int directionEnemey = DIRECTION_O;
 	private Vector3 posPlayerTarget;
 	
 	private float distanciaAttack= 1.2f;

@@ -27,7 +27,7 @@ public class Wizzard : BadGuy {
     int[] loadup = new int[] { 2 };
     int[] loaddown = new int[] { 3 };
 	int stateEnemy = ENEMY_DOWN;
-    int directionEnemey = 1;
+    int directionEnemey = DIRECTION_O;
 
 	void Start(){
 		spriteRenderer = base.renderer as SpriteRenderer;
