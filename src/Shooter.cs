@@ -391,7 +391,7 @@ public class Shooter : BadGuy
 
             // The angle is computed but nothing here reads it, so the bolt's aim depends on
             // Bullet.
-            Vector3 forDirection = ((Vector3)posPlayer - transform.position).normalized;
+            Vector3 forDirection = (posPlayer - transform.position).normalized;
             float angleDirection = 0;
             // This check skips Atan2 when the player stands exactly on the shooter.
             if (forDirection != Vector3.zero)
