@@ -145,8 +145,7 @@ public class Shooter : BadGuy
             }
 
         }
-        // performAttack reselects
-        // the target on every shot.
+        // performAttack reselects the target on every shot.
         if (numPlayerAttack == infoSingleton.PLAYER_1)
         {
             posPlayer = infoSingleton.posPlayer1;
