@@ -326,7 +326,7 @@ public class Skel_Archer : BadGuy
 				obj3.transform.rotation = Quaternion.AngleAxis(offset-90-35, Vector3.forward);
 			}else if(angleObj>50 && angleObj<150) //Tirar enRiba
 			{
-				v3 = new Vector3(0,3,0);;
+				v3 = new Vector3(0,3,0);
 				fixedMov.movElement = new Vector3(v3.x,v3.y,0);
 				fixedMov2.movElement = new Vector3(v3.x+2,v3.y,0);
 				fixedMov3.movElement = new Vector3(v3.x-2,v3.y,0);			
@@ -335,7 +335,7 @@ public class Skel_Archer : BadGuy
 				obj2.transform.rotation = Quaternion.AngleAxis(offset-35, Vector3.forward);
 				obj3.transform.rotation = Quaternion.AngleAxis(offset+35, Vector3.forward);
 			}else{ //Tirar enba2s
-				v3 = new Vector3(-3,0,0);;
+				v3 = new Vector3(-3,0,0);
 				fixedMov.movElement = new Vector3(v3.x,v3.y,0);
 				fixedMov2.movElement = new Vector3(v3.x,v3.y+2,0);
 				fixedMov3.movElement = new Vector3(v3.x,v3.y-2,0);
