@@ -289,8 +289,7 @@ public class Ghost : BadGuy {
 		
 		float angle = 0.0f; 
 		if(vectorToTarget != Vector3.zero)  {
-			// 57.29578 converts radians to degrees.
-			angle= Mathf.Atan2( vectorToTarget.y, vectorToTarget.x ) * 57.29578f;  
+			angle= Mathf.Atan2( vectorToTarget.y, vectorToTarget.x ) * Mathf.Rad2Deg;  
 		}
 
 		GameObject obj = Instantiate(Resources.Load("prefabs/enemybullet"), transform.position, new Quaternion(0, 0, 0, 0)) as GameObject;
