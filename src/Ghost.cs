@@ -40,7 +40,7 @@ public class Ghost : BadGuy {
 
 	public GameObject shadow;
 
-	private int stateEnemy = 1;
+	private int stateEnemy = ANIM_UP;
 
 	private float distanceMax = 1f;
 	private Vector3 aj;
@@ -130,7 +130,7 @@ public class Ghost : BadGuy {
 		if (_health < 0.01f || GetComponent < Life > ().life <= 0) {
 			// The stateEnemy guard makes the death block run once, so minions and the kill count
 			// are not repeated on later frames.
-			if(stateEnemy!=0){ // pregunta si no esta muero ya.
+			if(stateEnemy!=ANIM_DEAD){ // pregunta si no esta muero ya.
 				createChild (); // SI mata hikio crea hijo
 				createChild ();
 				if(_Big){
@@ -289,8 +289,7 @@ public class Ghost : BadGuy {
 		
 		float angle = 0.0f; 
 		if(vectorToTarget != Vector3.zero)  {
-			// 57.29578 converts radians to degrees.
-			angle= Mathf.Atan2( vectorToTarget.y, vectorToTarget.x ) * 57.29578f;  
+			angle= Mathf.Atan2( vectorToTarget.y, vectorToTarget.x ) * Mathf.Rad2Deg;  
 		}
 
 		GameObject obj = Instantiate(Resources.Load("prefabs/enemybullet"), transform.position, new Quaternion(0, 0, 0, 0)) as GameObject;

@@ -200,14 +200,14 @@ public class Skel_Archer : BadGuy
 	private void handleAnimation()
 	{
 		if(transform.position.x < aj.x){
-			if(directionEnemey!=0){
+			if(directionEnemey!=DIRECTION_E){
 				transform.localScale = new Vector3(-1,1,1);
-				directionEnemey = 0;			
+				directionEnemey = DIRECTION_E;			
 			}		
 		}else{			
-			if(directionEnemey!=1){
+			if(directionEnemey!=DIRECTION_O){
 				transform.localScale = new Vector3(1,1,1);
-				directionEnemey = 1;
+				directionEnemey = DIRECTION_O;
 			}			
 		}
 	}
@@ -256,11 +256,11 @@ public class Skel_Archer : BadGuy
 		float offset = 0;
 		if(dir != Vector3.zero)
 		{
-			if(directionEnemey == 1)
+			if(directionEnemey == DIRECTION_O)
 			{
 				offset = -180;
 			}
-			else if(directionEnemey == 1)
+			else if(directionEnemey == DIRECTION_O)
 			{
 				offset = 0;
 			}
@@ -326,7 +326,7 @@ public class Skel_Archer : BadGuy
 				obj3.transform.rotation = Quaternion.AngleAxis(offset-90-35, Vector3.forward);
 			}else if(angleObj>50 && angleObj<150) //Tirar enRiba
 			{
-				v3 = new Vector3(0,3,0);;
+				v3 = new Vector3(0,3,0);
 				fixedMov.movElement = new Vector3(v3.x,v3.y,0);
 				fixedMov2.movElement = new Vector3(v3.x+2,v3.y,0);
 				fixedMov3.movElement = new Vector3(v3.x-2,v3.y,0);			
@@ -335,7 +335,7 @@ public class Skel_Archer : BadGuy
 				obj2.transform.rotation = Quaternion.AngleAxis(offset-35, Vector3.forward);
 				obj3.transform.rotation = Quaternion.AngleAxis(offset+35, Vector3.forward);
 			}else{ //Tirar enba2s
-				v3 = new Vector3(-3,0,0);;
+				v3 = new Vector3(-3,0,0);
 				fixedMov.movElement = new Vector3(v3.x,v3.y,0);
 				fixedMov2.movElement = new Vector3(v3.x,v3.y+2,0);
 				fixedMov3.movElement = new Vector3(v3.x,v3.y-2,0);
@@ -405,7 +405,7 @@ public class Skel_Archer : BadGuy
 			y = 2.5f;
 		}
 		
-		if(directionEnemey == 0)
+		if(directionEnemey == DIRECTION_E)
 		{
 			x = 2.5f;
 		} 

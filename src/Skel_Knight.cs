@@ -64,7 +64,7 @@ public class Skel_Knight : BadGuy
 	/// Starts as ENEMY_DOWN, but initSkellKnight overwrites it through changeDirection before the
 	/// first frame.
 	/// </summary>
-	private int stateEnemy = 1;
+	private int stateEnemy = ENEMY_DOWN;
 	
 	private Sprite[] sprites;
 	private SpriteRenderer spriteRenderer;
@@ -76,7 +76,7 @@ public class Skel_Knight : BadGuy
 	private int actualDistance;
 	private int numSpriteActual;
 	
-	private int directionEnemey = 1;
+	private int directionEnemey = DIRECTION_O;
 	private Vector3 posPlayerTarget;
 	
 	private float distanciaAttack= 1.2f;

@@ -26,8 +26,8 @@ public class Wizzard : BadGuy {
     int[] down = new int[] { 1 };
     int[] loadup = new int[] { 2 };
     int[] loaddown = new int[] { 3 };
-	int stateEnemy = 2;
-    int directionEnemey = 1;
+	int stateEnemy = ENEMY_DOWN;
+    int directionEnemey = DIRECTION_O;
 
 	void Start(){
 		spriteRenderer = base.renderer as SpriteRenderer;
