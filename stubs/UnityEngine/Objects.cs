@@ -198,8 +198,6 @@ namespace UnityEngine
 					Engine.BehaviourEnabled(this);
 			}
 		}
-
-		internal bool enabledRaw { get { return _enabled; } set { _enabled = value; } }
 	}
 
 	public class MonoBehaviour : Behaviour

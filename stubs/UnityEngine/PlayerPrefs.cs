@@ -9,7 +9,7 @@ namespace UnityEngine
 {
 	// File format: one key a line, "key<TAB>type<TAB>value", type i, f or s.
 	// Path: environment variable PLAYERPREFS, else "PlayerPrefs.txt" in the working folder.
-	// Set values stay in memory until Save (or DeleteAll, or the end of the program) writes the file.
+	// Set values stay in memory until Save (or the end of the program) writes the file.
 	public static class PlayerPrefs
 	{
 		static Dictionary<string, object> values;
@@ -142,12 +142,6 @@ namespace UnityEngine
 			Dictionary<string, object> v = Values;
 			if (v != null)
 				Write();
-		}
-
-		public static void DeleteAll()
-		{
-			Values.Clear();
-			Write();
 		}
 	}
 }
