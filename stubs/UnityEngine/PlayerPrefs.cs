@@ -139,8 +139,7 @@ namespace UnityEngine
 
 		public static void Save()
 		{
-			Dictionary<string, object> v = Values;
-			if (v != null)
+			if (Values != null)
 				Write();
 		}
 	}

@@ -96,9 +96,8 @@ namespace UnityEngine
 					continue;
 				string rel = Path.GetRelativePath(root, f).Replace('\\', '/');
 				string key = Normalize(Path.ChangeExtension(rel, null));
-				string had;
 				// A JSON prefab wins over another file of the same name.
-				if (!files.TryGetValue(key, out had) || f.EndsWith(".json", StringComparison.OrdinalIgnoreCase))
+				if (!files.ContainsKey(key) || f.EndsWith(".json", StringComparison.OrdinalIgnoreCase))
 					files[key] = f;
 			}
 			files.Remove("placeholder-art");
