@@ -19,8 +19,8 @@ namespace UnityEngine
 			public string[] names = new string[0];
 		}
 
-		static string root;
-		static string rootSetting;
+		static string folder;
+		static string folderSetting;
 		static Dictionary<string, string> files;
 		static Dictionary<string, Art> art;
 		static readonly Dictionary<string, Object> cache = new Dictionary<string, Object>(StringComparer.OrdinalIgnoreCase);
@@ -76,32 +76,32 @@ namespace UnityEngine
 		static void Index()
 		{
 			string setting = Environment.GetEnvironmentVariable("UNITY_RESOURCES") ?? "";
-			if (files != null && setting == rootSetting)
+			if (files != null && setting == folderSetting)
 				return;
-			rootSetting = setting;
+			folderSetting = setting;
 			cache.Clear();
 			sheets.Clear();
 			placeholders.Clear();
 			files = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 			art = new Dictionary<string, Art>(StringComparer.OrdinalIgnoreCase);
-			root = setting != "" ? setting : FindRoot();
-			if (root == null || !Directory.Exists(root))
+			folder = setting != "" ? setting : FindFolder();
+			if (folder == null || !Directory.Exists(folder))
 			{
 				Console.Error.WriteLine("Resources: no Resources folder found");
 				return;
 			}
-			foreach (string f in Directory.EnumerateFiles(root, "*", SearchOption.AllDirectories))
+			foreach (string f in Directory.EnumerateFiles(folder, "*", SearchOption.AllDirectories))
 			{
 				if (f.EndsWith(".meta", StringComparison.OrdinalIgnoreCase))
 					continue;
-				string rel = Path.GetRelativePath(root, f).Replace('\\', '/');
+				string rel = Path.GetRelativePath(folder, f).Replace('\\', '/');
 				string key = Normalize(Path.ChangeExtension(rel, null));
 				// A JSON prefab wins over another file of the same name.
 				if (!files.ContainsKey(key) || f.EndsWith(".json", StringComparison.OrdinalIgnoreCase))
 					files[key] = f;
 			}
 			files.Remove("placeholder-art");
-			string list = Path.Combine(root, "placeholder-art.txt");
+			string list = Path.Combine(folder, "placeholder-art.txt");
 			if (File.Exists(list))
 				foreach (string line in File.ReadAllLines(list))
 				{
@@ -126,7 +126,7 @@ namespace UnityEngine
 				}
 		}
 
-		static string FindRoot()
+		static string FindFolder()
 		{
 			foreach (string start in new[] { Directory.GetCurrentDirectory(), AppContext.BaseDirectory })
 				for (DirectoryInfo d = new DirectoryInfo(start); d != null; d = d.Parent)
