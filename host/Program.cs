@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 // Starts the game at its first scene (or the scene named on the command line) and reads standard input a line at a time:
@@ -28,7 +29,7 @@ public static class Program
 				Console.Error.WriteLine("host: a line is `N KEY...` or `show`, not: " + line);
 				continue;
 			}
-			var keys = new System.Collections.Generic.List<KeyCode>();
+			List<KeyCode> keys = new List<KeyCode>();
 			for (int i = 1; i < words.Length; i++)
 			{
 				if (Enum.TryParse(words[i], out KeyCode key))
