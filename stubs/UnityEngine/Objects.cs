@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine (not the engine): Object, GameObject, Component, Behaviour, MonoBehaviour.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
