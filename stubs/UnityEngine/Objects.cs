@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine (not the engine): Object, GameObject, Component, Behaviour, MonoBehaviour.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -198,8 +197,6 @@ namespace UnityEngine
 					Engine.BehaviourEnabled(this);
 			}
 		}
-
-		internal bool enabledRaw { get { return _enabled; } set { _enabled = value; } }
 	}
 
 	public class MonoBehaviour : Behaviour
