@@ -8,8 +8,7 @@ using UnityEngine;
 public class ItemBase : Entity {
 
 	/// <summary>
-	/// Sprite-state labels. The logic itself tests stateCofre against the literals 0 (closed), 1
-	/// (preview shown) and 2 (taken).
+	/// The states of stateCofre: closed, preview shown and taken.
 	/// </summary>
 	private	const int CLOSE =0;
 	private	const int SHOW =1;
@@ -2574,7 +2573,7 @@ public class ItemBase : Entity {
     /// </summary>
     private void changeSprite()
     {
-        if (stateCofre == 1)
+        if (stateCofre == SHOW)
         {
 
 
@@ -2676,7 +2675,7 @@ public class ItemBase : Entity {
     public void showItemBase(int _numPlayer)
     {
         
-        if (stateCofre == 0)
+        if (stateCofre == CLOSE)
         { 
             if(_numPlayer==infoSingleton.PLAYER_1)
             {
@@ -2712,13 +2711,13 @@ public class ItemBase : Entity {
                 infoSingleton.nameItem_P2 = gameStaticScenes.searchKey(weaponName) + " " + gameStaticScenes.searchKey(stat1Name);
             }
             int numTemp = AddedItemsTemp();
-            stateCofre = 1;
+            stateCofre = SHOW;
             
 
             changeSprite();
 
         }
-        else if (stateCofre == 1)
+        else if (stateCofre == SHOW)
         {
             bool comprar=false;
             if (costeTreasure > 0)
@@ -2769,7 +2768,7 @@ public class ItemBase : Entity {
                 // State 2 takes neither the preview nor the buy branch, so the chest can no longer
                 // be used. It also no longer matches 1, so changeSprite shows the closed sprite
                 // for its rarity.
-                stateCofre = 2;
+                stateCofre = OPEN;
                
                 changeSprite();
             }
@@ -2799,7 +2798,7 @@ public class ItemBase : Entity {
             PlayerStats2.resetStats();
         }
 
-        stateCofre = 0;
+        stateCofre = CLOSE;
       
         changeSprite();
     }
@@ -2809,7 +2808,7 @@ public class ItemBase : Entity {
     /// </summary>
     private void OnTriggerEnter2D(Collider2D other)
     {
-        if (other.gameObject.tag == "Player" && stateCofre == 0)
+        if (other.gameObject.tag == "Player" && stateCofre == CLOSE)
         {
             showItemBase(other.gameObject.GetComponent<PlayerController>().numPLayer);
         }
@@ -2820,7 +2819,7 @@ public class ItemBase : Entity {
     /// </summary>
     private void OnTriggerStay2D(Collider2D other)
     {
-        if (other.gameObject.tag == "Player" && stateCofre == 1)
+        if (other.gameObject.tag == "Player" && stateCofre == SHOW)
         {
             int player = other.gameObject.GetComponent<PlayerController>().numPLayer;
             if (player == numPlayer && (player == infoSingleton.PLAYER_1 ? Controlers.getkeyDownAction_P1 : Controlers.getkeyDownAction_P2))
@@ -2862,9 +2861,9 @@ public class ItemBase : Entity {
                 infoSingleton.showPanel_P2 = false;
             }
 
-            if (stateCofre == 1)
+            if (stateCofre == SHOW)
             {
-                stateCofre = 0;
+                stateCofre = CLOSE;
                 
                 changeSprite();
             }
