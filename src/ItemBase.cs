@@ -2664,8 +2664,7 @@ public class ItemBase : Entity {
     /// </summary>
     public int cogerItem()
     {
-        int _slot=AddedItems();
-        return _slot;
+        return AddedItems();
 
     }
     /// <summary>
@@ -2710,7 +2709,7 @@ public class ItemBase : Entity {
                 PlayerStats2.resetStats();
                 infoSingleton.nameItem_P2 = gameStaticScenes.searchKey(weaponName) + " " + gameStaticScenes.searchKey(stat1Name);
             }
-            int numTemp = AddedItemsTemp();
+            AddedItemsTemp();
             stateCofre = SHOW;
             
 
