@@ -439,7 +439,7 @@ public class MainMenu : MonoBehaviour {
 		
 		// The index is split into column = index % 5 and row = index / 5. For example, 7 gives
 		// column 2, row 1, so the selector goes to (1.0, -0.5).
-		selector_P1.transform.position = new Vector2 (0 + (posSelector_P1 - posSelector_P1 / 5 * 5) * sizeRune, 0 - posSelector_P1 / 5 * sizeRune);
+		selector_P1.transform.position = new Vector2 (0 + (posSelector_P1 % 5) * sizeRune, 0 - posSelector_P1 / 5 * sizeRune);
 		
 		
 		// The label key follows the index, for example "Rune_7".
@@ -465,7 +465,7 @@ public class MainMenu : MonoBehaviour {
 			}
 			
 			// This is the column, index % 8. For example, index 19 gives row 2 (chest), column 3.
-			int numbrePos = posSelector_P1 - posSelector_P1/8*8;
+			int numbrePos = posSelector_P1 % 8;
 			
 			if(posSelector_P1/8 == 0)
 			{
@@ -545,7 +545,7 @@ public class MainMenu : MonoBehaviour {
 		
 		// The selector is placed the same way createElementsAvatar placed the cells. Index 19
 		// gives (-4.5, 0.5).
-		selector_P1.transform.position = new Vector2 (-6 + (posSelector_P1 - posSelector_P1 / 8 * 8) * sizeRune, 1.5f - posSelector_P1 / 8 * sizeRune);
+		selector_P1.transform.position = new Vector2 (-6 + (posSelector_P1 % 8) * sizeRune, 1.5f - posSelector_P1 / 8 * sizeRune);
 	}
 
 	// Update is called once per frame
