@@ -105,10 +105,10 @@ public class MainMenu : MonoBehaviour {
 		// recoverGame.
 		Invoke("reloadHero", 2);
 
-		GameObject Alien = Instantiate(Resources.Load("prefabs/Enemies/Alien"),new Vector3(-7,-4f,0),new Quaternion(0,0,0,0)) as GameObject;
-		Alien.GetComponent<Alien> ().addType (infoSingleton.ALIEN_INFO);
-		Alien.transform.localScale = new Vector3(2f,2f,2f);
-		Alien.SetActive(true);
+		GameObject alien = Instantiate(Resources.Load("prefabs/Enemies/Alien"),new Vector3(-7,-4f,0),new Quaternion(0,0,0,0)) as GameObject;
+		alien.GetComponent<Alien> ().addType (infoSingleton.ALIEN_INFO);
+		alien.transform.localScale = new Vector3(2f,2f,2f);
+		alien.SetActive(true);
 
 		textAlien = Instantiate(Resources.Load("prefabs/Efectos&Elmentos/CombatTextPro"),new Vector3(-4.5f,-4f,1),transform.rotation)as GameObject;
 		textAlien.GetComponent<SpecialText>().addText(string.Empty,infoSingleton.yellow,infoSingleton.FONT_INFO_MENU);
