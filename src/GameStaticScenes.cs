@@ -171,7 +171,6 @@ public class GameStaticScenes : MonoBehaviour {
     public void saveKeys(int player)
     {
         string text = string.Empty;
-        string aux = string.Empty;
         string[] keysControl;
         if (player == 1)
         {
@@ -187,16 +186,13 @@ public class GameStaticScenes : MonoBehaviour {
             {
                 Debug.Log("que nos devuleve" + keysControl[i]);
                 text = text + keysControl[i] + "*";
-                aux = aux + keysControl[i] + "*";
             }
             else
             {
                 text += keysControl[i];
-                aux += keysControl[i];
             }
         }
-        string controls = text;
-        PlayerPrefs.SetString("KeyPrefs" + player, controls);
+        PlayerPrefs.SetString("KeyPrefs" + player, text);
 
 
     }
