@@ -32,9 +32,9 @@ public class ElementPlayerGUI : MonoBehaviour {
     if (numPlayer == infoSingleton.PLAYER_1) {
       // GameObject.Find returns null when no active object has this exact name, and .transform
       // would then throw, so both doll roots must exist and be active in the scene.
-      gameObject.transform.parent = GameObject.Find("BD_paper_doll_P1").transform;;
+      gameObject.transform.parent = GameObject.Find("BD_paper_doll_P1").transform;
     } else {
-      gameObject.transform.parent = GameObject.Find("BD_paper_doll_P2").transform;;
+      gameObject.transform.parent = GameObject.Find("BD_paper_doll_P2").transform;
     }
   
   }
