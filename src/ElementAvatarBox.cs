@@ -19,7 +19,7 @@ public class ElementAvatarBox : MonoBehaviour {
     void Start ()
     {
 
-        // Must run after addValueRuneBox has been called, since numBox is read here and a call
+        // Must run after addValueElementBox has been called, since numBox is read here and a call
         // made later no longer changes the sprite index.
         elementAvatar.GetComponent<ElementAvatarImgController>().addValueElement(numBox);
 
@@ -34,7 +34,7 @@ public class ElementAvatarBox : MonoBehaviour {
     /// valueBox is the slot index used into the unlock arrays; valueElement picks the item type.
     /// The item arrays must have an entry at valueBox or the lookup throws.
     /// </summary>
-    public void addValueRuneBox(int valueBox, int valueElement)
+    public void addValueElementBox(int valueBox, int valueElement)
     {
         numBox = valueBox;
         // i is the 1-based slot number, e.g. valueBox 2 gives i 3.

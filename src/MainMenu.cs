@@ -157,7 +157,7 @@ public class MainMenu : MonoBehaviour {
 		for (int i=0; i<10; i++) {
 			for (int j=0; j<8; j++) {
 				GameObject selectElement = Instantiate (Resources.Load ("prefabs/GUI/elelementAvatar"), new Vector2 (-6 + j * sizeRune, 1.5f - i * sizeRune), new Quaternion (0, 0, 0, 0)) as GameObject;	
-				selectElement.GetComponent<ElementAvatarBox>().addValueRuneBox(j,i);
+				selectElement.GetComponent<ElementAvatarBox>().addValueElementBox(j,i);
 				selectElement.transform.parent = GameObject.Find ("Runes").transform;
 				selectElement.SetActive (false);
 				listElements.Add (selectElement);
