@@ -105,10 +105,10 @@ public class MainMenu : MonoBehaviour {
 		// recoverGame.
 		Invoke("reloadHero", 2);
 
-		GameObject Alien = Instantiate(Resources.Load("prefabs/Enemies/Alien"),new Vector3(-7,-4f,0),new Quaternion(0,0,0,0)) as GameObject;
-		Alien.GetComponent<Alien> ().addType (infoSingleton.ALIEN_INFO);
-		Alien.transform.localScale = new Vector3(2f,2f,2f);
-		Alien.SetActive(true);
+		GameObject alien = Instantiate(Resources.Load("prefabs/Enemies/Alien"),new Vector3(-7,-4f,0),new Quaternion(0,0,0,0)) as GameObject;
+		alien.GetComponent<Alien> ().addType (infoSingleton.ALIEN_INFO);
+		alien.transform.localScale = new Vector3(2f,2f,2f);
+		alien.SetActive(true);
 
 		textAlien = Instantiate(Resources.Load("prefabs/Efectos&Elmentos/CombatTextPro"),new Vector3(-4.5f,-4f,1),transform.rotation)as GameObject;
 		textAlien.GetComponent<SpecialText>().addText(string.Empty,infoSingleton.yellow,infoSingleton.FONT_INFO_MENU);
@@ -157,7 +157,7 @@ public class MainMenu : MonoBehaviour {
 		for (int i=0; i<10; i++) {
 			for (int j=0; j<8; j++) {
 				GameObject selectElement = Instantiate (Resources.Load ("prefabs/GUI/elelementAvatar"), new Vector2 (-6 + j * sizeRune, 1.5f - i * sizeRune), new Quaternion (0, 0, 0, 0)) as GameObject;	
-				selectElement.GetComponent<ElementAvatarBox>().addValueRuneBox(j,i);
+				selectElement.GetComponent<ElementAvatarBox>().addValueElementBox(j,i);
 				selectElement.transform.parent = GameObject.Find ("Runes").transform;
 				selectElement.SetActive (false);
 				listElements.Add (selectElement);
@@ -439,7 +439,7 @@ public class MainMenu : MonoBehaviour {
 		
 		// The index is split into column = index % 5 and row = index / 5. For example, 7 gives
 		// column 2, row 1, so the selector goes to (1.0, -0.5).
-		selector_P1.transform.position = new Vector2 (0 + (posSelector_P1 - posSelector_P1 / 5 * 5) * sizeRune, 0 - posSelector_P1 / 5 * sizeRune);
+		selector_P1.transform.position = new Vector2 (0 + (posSelector_P1 % 5) * sizeRune, 0 - posSelector_P1 / 5 * sizeRune);
 		
 		
 		// The label key follows the index, for example "Rune_7".
@@ -465,7 +465,7 @@ public class MainMenu : MonoBehaviour {
 			}
 			
 			// This is the column, index % 8. For example, index 19 gives row 2 (chest), column 3.
-			int numbrePos = posSelector_P1 - posSelector_P1/8*8;
+			int numbrePos = posSelector_P1 % 8;
 			
 			if(posSelector_P1/8 == 0)
 			{
@@ -545,7 +545,7 @@ public class MainMenu : MonoBehaviour {
 		
 		// The selector is placed the same way createElementsAvatar placed the cells. Index 19
 		// gives (-4.5, 0.5).
-		selector_P1.transform.position = new Vector2 (-6 + (posSelector_P1 - posSelector_P1 / 8 * 8) * sizeRune, 1.5f - posSelector_P1 / 8 * sizeRune);
+		selector_P1.transform.position = new Vector2 (-6 + (posSelector_P1 % 8) * sizeRune, 1.5f - posSelector_P1 / 8 * sizeRune);
 	}
 
 	// Update is called once per frame
