@@ -49,7 +49,7 @@ public class Boss04: BadGuy {
     private int[] phase = { 0,0,0,0,6,6,6,5,5,4,3 };
 
     //0 muerto //1 disparo //2 hit 
-    private int stateEnemy = 6;
+    private int stateEnemy = ANIM_TALK;
     private Vector3 aj;
 
     void Start () {
@@ -165,7 +165,7 @@ public class Boss04: BadGuy {
 
     void initCombat()
     {
-        stateEnemy = 3;
+        stateEnemy = ANIM_STILL;
         head_left.GetComponent<Boss_Head_04>().finishTalk();
         head_Right.GetComponent<Boss_Head_04>().finishTalk();
     }
@@ -179,13 +179,13 @@ public class Boss04: BadGuy {
 
         if (this._health < 0.01f || this.GetComponent<Life>().life <= 0)
         {
-            // Runs the death sequence once; later frames see state 0 and skip it.
-            if (stateEnemy != 0)
+            // Runs the death sequence once; later frames see ANIM_DEAD and skip it.
+            if (stateEnemy != ANIM_DEAD)
             {
                 infoSingleton.numKill++;
                 slay();
                 // Resetting index makes the death animation start from its first frame.
-                stateEnemy = 0;
+                stateEnemy = ANIM_DEAD;
                 index = 0;
                 isAnimFinish = false;
                 _isDead = true;
@@ -214,7 +214,7 @@ public class Boss04: BadGuy {
         }
         else if (!infoSingleton.lhead && !infoSingleton.rhead && actived == false)
         {
-            stateEnemy = 5;
+            stateEnemy = ANIM_PHASE;
             actived = true;
            
         }
@@ -223,7 +223,7 @@ public class Boss04: BadGuy {
         index += Time.deltaTime * framesPerSecond;
         switch (stateEnemy)
         {
-            case 0:
+            case ANIM_DEAD:
                 // Stops updating once index passes the array length, so the last death frame stays
                 // on screen.
                 if (index <= dead.Length)
@@ -233,23 +233,23 @@ public class Boss04: BadGuy {
                     spriteRenderer.sprite = sprites[numSpriteActual];
                 }
                 break;
-            case 3:
-            case 6:
+            case ANIM_STILL:
+            case ANIM_TALK:
                 index = index % still.Length;
                 numSpriteActual = still[(int)index];
                 spriteRenderer.sprite = sprites[numSpriteActual];
                 break;
-            case 4:
+            case ANIM_STILL_1:
                 index = index % still1.Length;
                 numSpriteActual = still1[(int)index];
                 spriteRenderer.sprite = sprites[numSpriteActual];
                 break;
-            case 1:
+            case ANIM_SHOOT:
                 // This compares the sprite number, not the frame position, with the array length;
                 // with these tables it exits only if a sprite above 5 is shown.
                 if (numSpriteActual > shoot.Length)
                 {
-                    stateEnemy = 4;
+                    stateEnemy = ANIM_STILL_1;
                 }
                 else
                 {
@@ -259,10 +259,10 @@ public class Boss04: BadGuy {
 
                 }
                 break;
-            case 2:
+            case ANIM_HIT:
                 if (numSpriteActual > hit.Length)
                 {
-                    stateEnemy = 4;
+                    stateEnemy = ANIM_STILL_1;
                 }
                 else
                 {
@@ -273,11 +273,11 @@ public class Boss04: BadGuy {
                 break;
             // Phase change plays the phase frames; once a sprite above 5 appears, the body loses
             // invulnerability and starts its attack loop.
-            case 5:
+            case ANIM_PHASE:
                 if (numSpriteActual > shoot.Length)
                 {
                     this.GetComponent<Life>().invulnerable = false;
-                    stateEnemy = 4;
+                    stateEnemy = ANIM_STILL_1;
                     // The only place the attack loop starts; performAttack then reschedules itself
                     // through its attack methods.
                     Invoke("performAttack", Random.Range(1f, 2f));
@@ -313,13 +313,13 @@ public class Boss04: BadGuy {
             // animation.
             if (Random.Range(0,100) < 60)
             {
-                stateEnemy = 2;
+                stateEnemy = ANIM_HIT;
                 index = 0;
                 Invoke("performAttackMele", 0.3f);
             }
             else
             {
-                stateEnemy = 2;
+                stateEnemy = ANIM_HIT;
                 index = 0;
                 Invoke("shockAttack", 0.5f);
             }
