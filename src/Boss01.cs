@@ -304,7 +304,7 @@ public class Boss01 : BadGuy
 	void initCombat ()
 	{
 		Invoke ("alive", Random.Range (1.5f, 2.0f));
-		stateEnemy = 0;
+		stateEnemy = ANIM_STILL;
 	}
 
 

@@ -172,9 +172,9 @@ public class Boss02 : BadGuy {
 
 				//comprobar si esta muerto el boss
 				if (_health < 0.01f || GetComponent<Life> ().life <= 0) {
-						// Compares against ANIM_DEAD's value, so kill counting and cleanup run
+						// Compares against ANIM_DEAD, so kill counting and cleanup run
 						// once only even though the death check repeats every frame.
-						if (stateEnemy != 1) {
+						if (stateEnemy != ANIM_DEAD) {
 								infoSingleton.numKill++; //sumar el numero de kills
 								slay ();//metodo propio de la clase padre BadGuy
 								stateEnemy = ANIM_DEAD;

@@ -174,8 +174,8 @@ public class Boss03 : BadGuy {
 
 		//comprobar si esta muerto el boss
 		if (_health < 0.01f || GetComponent<Life>().life <= 0) {
-			// Compares against ANIM_DEAD's value so the death cleanup runs only once.
-			if(stateEnemy != 1)
+			// Compares against ANIM_DEAD so the death cleanup runs only once.
+			if(stateEnemy != ANIM_DEAD)
 			{
 				infoSingleton.numKill ++; //sumar el numero de kills
 

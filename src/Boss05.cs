@@ -35,7 +35,7 @@ public class Boss05 : BadGuy
     private int[] attack = { 9, 10, 10, 10, 9,0 };
     private int[] summon = { 7, 8, 8, 8, 8, 8 };
 
-    private int stateEnemy = 6;
+    private int stateEnemy = ANIM_TALK;
     private const int ANIM_STILL = 0;
     private const int ANIM_STOP = 1;
     private const int ANIM_DEAD = 2;

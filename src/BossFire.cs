@@ -17,7 +17,7 @@ public class BossFire : MonoBehaviour {
 
 	private int 	numSpriteActual 	= 0;
 	public 	float 					angle = 0;
-	private int 	stateFireBolt 		= 0;
+	private int 	stateFireBolt 		= ANIM_PLAY;
 
 	public float 					speed = 3;
 

@@ -22,7 +22,7 @@ public class BossLightning : MonoBehaviour {
 	public 	bool 					chain;
 	public 	bool 					death;
 	public 	float 					angle 			= 0;
-	private int 	stateLight 		= 0;
+	private int 	stateLight 		= ANIM_PLAY;
 
 	public int 						timming 		= 20*60;
 	public float 					hurtting 		= 20;
@@ -89,7 +89,7 @@ public class BossLightning : MonoBehaviour {
 
 	void OnTriggerEnter2D(Collider2D other) 
 	{
-		if (stateLight == 0)
+		if (stateLight == ANIM_PLAY)
 		{
 			DoCollision(other.gameObject);
 		}
@@ -97,7 +97,7 @@ public class BossLightning : MonoBehaviour {
 
 	void OnCollisionEnter2D(Collision2D other) 
 	{
-		if (stateLight == 0)
+		if (stateLight == ANIM_PLAY)
 		{
 			DoCollision(other.gameObject);
 		}
