@@ -52,7 +52,7 @@ public class Boss02 : BadGuy {
 		infoSingleton.stateInGame = infoSingleton.STATE_TALK;
 		
 		spriteRenderer = renderer as SpriteRenderer;		
-		direction_enemy = ANIM_TALK;
+		direction_enemy = 4;
 
 		// Must run before initBadGuy and before the dialogue lookup, since it sets the name used
 		// as the text key and the health copied into Life.

@@ -48,8 +48,8 @@ public class Boss03 : BadGuy {
 		infoSingleton.stateInGame = infoSingleton.STATE_TALK;
 		
 		spriteRenderer = renderer as SpriteRenderer;		
-		// Sets direction_enemy to the talk value before initBadGuy runs.
-		direction_enemy = ANIM_TALK;
+		// Sets direction_enemy to 4, left-right, before initBadGuy runs.
+		direction_enemy = 4;
 		
 		// Must run before the dialogue lookup, since the name it sets is the text key.
 		initBoss03 ();	
