@@ -10,14 +10,14 @@ public class PickupKey : Entity
     public bool tintswitch=false;
     const int KEY_PLAY = 0;
     const int KEY_STILL = 1;
-    int[] play = new int[]{KEY_PLAY,KEY_STILL, 2, 2, 2,KEY_STILL,KEY_PLAY,KEY_PLAY};  
-	int[] still = new int[]{KEY_PLAY};  
+    int[] play = new int[]{0, 1, 2, 2, 2, 1, 0, 0};  
+	int[] still = new int[]{0};  
 
     // Actual information
 	int numSpriteActual=0;
 	public UnityEngine.Sprite[] sprites;
 	float index=0;
-    int stateKey=0;
+    int stateKey=KEY_PLAY;
 
     void Start(){
         spr = renderer as UnityEngine.SpriteRenderer;
