@@ -382,7 +382,7 @@ public class Boss01 : BadGuy
 			o.GetComponent<Bullet > ().speed = 6;
 			o.transform.localScale = new Vector3 (2.5f, 2.0f, 2.5f);
 			
-			Vector3 vectorToTarget = ((Vector3)posPlayer - this.transform.position).normalized;
+			Vector3 vectorToTarget = (posPlayer - this.transform.position).normalized;
 			float angle = 0f;
 			
 			//if the direction vector isn't a zero vector...

@@ -374,7 +374,7 @@ public class Boss03 : BadGuy {
 				bullet.GetComponent<Bullet> ().speed = 6;
 				bullet.transform.localScale = new Vector3 (3, 2, 2.5f);
 				
-				Vector3 newDir = ((Vector3)target - transform.position).normalized;
+				Vector3 newDir = (target - transform.position).normalized;
 				float rotz = 0.0f;
 				if (newDir != Vector3.zero)
 						rotz = Mathf.Atan2 (newDir.y, newDir.x) * Mathf.Rad2Deg;//set rot de la bala

@@ -376,7 +376,7 @@ public class Boss04: BadGuy {
             bullet.transform.localScale = new Vector3(3.5f, 2f, 2.5f);
 
             //direction
-            Vector3 directionPlayerolder = (Vector3)aj - transform.position;
+            Vector3 directionPlayerolder = aj - transform.position;
             directionPlayerolder.Normalize();
 
             float rot_z = 0;

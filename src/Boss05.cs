@@ -298,7 +298,7 @@ public class Boss05 : BadGuy
             bullet.GetComponent<Bullet>().speed = 6;
             bullet.transform.localScale = new Vector3(4, 2f, 2.5f);
 
-            Vector3 directionPlayerolder = (Vector3)aj - transform.position;
+            Vector3 directionPlayerolder = aj - transform.position;
             directionPlayerolder.Normalize();
 
             float rot_z = 0;

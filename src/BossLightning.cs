@@ -117,7 +117,7 @@ public class BossLightning : MonoBehaviour {
 		if (other.tag == "Player") 
 		{
 			//sacamos daño
-			int stat 				= 5 + (int)infoSingleton.dungeonLvl/5;
+			int stat 				= 5 + infoSingleton.dungeonLvl/5;
 			// Example: dungeonLvl 12 gives stat 5 + 2 = 7 and damage (int)(24.5) = 24.
 			int rangeAttack 		= (int)(stat * 3.5f);
 			life.Hit (rangeAttack, false, string.Empty);

@@ -91,7 +91,7 @@ public class BossMove : MonoBehaviour {
 					// Damage is difficulty minus a third of armour, but never below the level
 					// floor. Example: difficulty 20, armour 15, level 10 gives 15 against 7, so
 					// 15.
-					if (infoSingleton.dificulty - PlayerStats.Armor/3f > (5 + (int)infoSingleton.dungeonLvl/5))
+					if (infoSingleton.dificulty - PlayerStats.Armor/3f > (5 + infoSingleton.dungeonLvl/5))
 					{
 						Debug.Log("PUPITA "+(infoSingleton.dificulty - PlayerStats.Armor/3f));
 						// The float is truncated, so 14.9 deals 14.
@@ -99,19 +99,19 @@ public class BossMove : MonoBehaviour {
 					}
 					else
 					{
-						Debug.Log("PUPITA "+(5 + (int)infoSingleton.dungeonLvl/5));
-						life.Hit (5 + (int)infoSingleton.dungeonLvl/5, false);
+						Debug.Log("PUPITA "+(5 + infoSingleton.dungeonLvl/5));
+						life.Hit (5 + infoSingleton.dungeonLvl/5, false);
 					}
 				}
 				else
 				{
-					if (infoSingleton.dificulty - PlayerStats2.Armor/3f > (5 + (int)infoSingleton.dungeonLvl/5))
+					if (infoSingleton.dificulty - PlayerStats2.Armor/3f > (5 + infoSingleton.dungeonLvl/5))
 					{
 						life.Hit ((int)(infoSingleton.dificulty - PlayerStats2.Armor/3f), false);
 					}
 					else
 					{
-						life.Hit (5 + (int)infoSingleton.dungeonLvl/5, false);
+						life.Hit (5 + infoSingleton.dungeonLvl/5, false);
 					}
 				}
 			}
