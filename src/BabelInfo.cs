@@ -52,9 +52,9 @@ public class BabelInfo : MonoBehaviour {
 		timeSum.GetComponent<SpecialText> ().addSize (4);  
 
 		timeActual = infoSingleton.timeBalel;
-		// The bonus is timeBalel - timePass, cut to an int. Example: 100 with 40 elapsed gives
+		// The bonus is timeBalel - timePass. Example: 100 with 40 elapsed gives
 		// 160. If timePass exceeds timeBalel, the total shrinks.
-		infoSingleton.timeBalel += (int) (infoSingleton.timeBalel - infoSingleton.timePass);
+		infoSingleton.timeBalel += infoSingleton.timeBalel - infoSingleton.timePass;
 	}
 	
 	// Update is called once per frame
