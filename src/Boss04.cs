@@ -50,7 +50,7 @@ public class Boss04: BadGuy {
 
     //0 muerto //1 disparo //2 hit 
     private int stateEnemy = ANIM_TALK;
-    private Vector3 aj;
+    private Vector3 target;
 
     void Start () {
         // Putting the game into the talk state first is what holds play back until finishTalk
@@ -355,11 +355,11 @@ public class Boss04: BadGuy {
             ai = infoSingleton.numPlayerAttack();
             if (ai == infoSingleton.PLAYER_1)
             {
-                aj = infoSingleton.posPlayer1;
+                target = infoSingleton.posPlayer1;
             }
             else
             {
-                aj = infoSingleton.posPlayer2;
+                target = infoSingleton.posPlayer2;
             }
             GameObject bullet = null;
 
@@ -376,17 +376,17 @@ public class Boss04: BadGuy {
             bullet.transform.localScale = new Vector3(3.5f, 2f, 2.5f);
 
             //direction
-            Vector3 directionPlayerolder = aj - transform.position;
-            directionPlayerolder.Normalize();
+            Vector3 directionPlayer = target - transform.position;
+            directionPlayer.Normalize();
 
             float rot_z = 0;
-            if (directionPlayerolder != Vector3.zero)
+            if (directionPlayer != Vector3.zero)
             {
-                rot_z = Mathf.Atan2(directionPlayerolder.y, directionPlayerolder.x) * Mathf.Rad2Deg;
+                rot_z = Mathf.Atan2(directionPlayer.y, directionPlayer.x) * Mathf.Rad2Deg;
             }
             // When the target is above, the swipe draws behind the boss; otherwise it is raised 1
             // unit and drawn in front.
-            if (transform.position.y < aj.y)
+            if (transform.position.y < target.y)
             {
 
                 bullet.GetComponent<SpriteRenderer>().sortingOrder = 0;
@@ -400,7 +400,7 @@ public class Boss04: BadGuy {
             Bullet ball = bullet.GetComponent("Bullet") as Bullet;
             ball.enemie = this.gameObject;
             // bullet
-            Vector3 movImpulse = new Vector3(aj.x - transform.position.x, aj.y - transform.position.y, 0);
+            Vector3 movImpulse = new Vector3(target.x - transform.position.x, target.y - transform.position.y, 0);
             // Horizontal push is forced to ±5 when the target is more than 1 unit away; within 1
             // unit the real distance is kept, e.g. 0.6 stays 0.6, 3 becomes 5.
             if (movImpulse.x > 0)

@@ -45,7 +45,7 @@ public class Boss05 : BadGuy
     private const int ANIM_TALK = 6;
     public GameObject shadow;
     private float moveSpeed = 0.01f;
-    private Vector3 aj;
+    private Vector3 target;
 
     void Start()
     {
@@ -283,11 +283,11 @@ public class Boss05 : BadGuy
             ai = infoSingleton.numPlayerAttack();
             if (ai == infoSingleton.PLAYER_1)
             {
-                aj = infoSingleton.posPlayer1;
+                target = infoSingleton.posPlayer1;
             }
             else
             {
-                aj = infoSingleton.posPlayer2;
+                target = infoSingleton.posPlayer2;
             }
 
             GameObject bullet = Instantiate(Resources.Load("prefabs/Mele"), new Vector3(transform.position.x, transform.position.y - 1.6f, transform.position.z), new Quaternion(0, 0, 0, 0)) as GameObject;
@@ -298,20 +298,20 @@ public class Boss05 : BadGuy
             bullet.GetComponent<Bullet>().speed = 6;
             bullet.transform.localScale = new Vector3(4, 2f, 2.5f);
 
-            Vector3 directionPlayerolder = aj - transform.position;
-            directionPlayerolder.Normalize();
+            Vector3 directionPlayer = target - transform.position;
+            directionPlayer.Normalize();
 
             float rot_z = 0;
-            if (directionPlayerolder != Vector3.zero)
+            if (directionPlayer != Vector3.zero)
             {
-                rot_z = Mathf.Atan2(directionPlayerolder.y, directionPlayerolder.x) * Mathf.Rad2Deg;
+                rot_z = Mathf.Atan2(directionPlayer.y, directionPlayer.x) * Mathf.Rad2Deg;
             }
 
             Bullet ball = bullet.GetComponent("Bullet") as Bullet;
             ball.enemie = this.gameObject;
 
             // forca do ataque
-            Vector3 movImpulse = new Vector3(aj.x - transform.position.x, aj.y - transform.position.y, 0);
+            Vector3 movImpulse = new Vector3(target.x - transform.position.x, target.y - transform.position.y, 0);
             // Same rule as the other boss: a horizontal distance past ±1 becomes ±5, and a smaller
             // one is kept.
             if (movImpulse.x > 0)
@@ -372,15 +372,15 @@ public class Boss05 : BadGuy
     {
         if (ai == infoSingleton.PLAYER_1)
         {
-            aj = infoSingleton.posPlayer1;
+            target = infoSingleton.posPlayer1;
         }
         else
         {
-            aj = infoSingleton.posPlayer2;
+            target = infoSingleton.posPlayer2;
         }
 
         // Moves at most 0.01 units per frame, so charge speed depends on frame rate.
-        transform.position = Vector3.MoveTowards(transform.position, new Vector3(aj.x, aj.y, transform.position.z), moveSpeed);
+        transform.position = Vector3.MoveTowards(transform.position, new Vector3(target.x, target.y, transform.position.z), moveSpeed);
         hurtting = hurtting - 0.01f;
         //strength to Hurt
         if (hurtting < 0.01f)
