@@ -353,8 +353,8 @@ public class Boss06 : BadGuy
 				angle = Mathf.Atan2(dir.y, dir.x) * Mathf.Rad2Deg;
 			}
 			
-			Bullet cSc = bullet.GetComponent("Bullet") as Bullet;
-			cSc.enemie = gameObject;
+			Bullet bul = bullet.GetComponent("Bullet") as Bullet;
+			bul.enemie = gameObject;
 			
 			Vector3 dismax = new Vector3(pos.x - transform.position.x, pos.y - transform.position.y, 0);
 			
@@ -374,7 +374,7 @@ public class Boss06 : BadGuy
 				}
 			}
 			
-			cSc.movElement = dismax;
+			bul.movElement = dismax;
 			
 			// The angle is measured from the x axis; subtracting 90 turns the bullet sprite, which
 			// faces up, to point at the target.

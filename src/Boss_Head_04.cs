@@ -204,8 +204,8 @@ public class Boss_Head_04 : BadGuy
 				bullet.transform.position = new Vector3(transform.position.x, transform.position.y - 0.1f, 0);
 			}
 			
-			Bullet cSc = bullet.GetComponent("Bullet") as Bullet;
-			cSc.enemie = gameObject;
+			Bullet bul = bullet.GetComponent("Bullet") as Bullet;
+			bul.enemie = gameObject;
 			
 			Vector3 dismax = new Vector3(pos.x - transform.position.x, pos.y - transform.position.y, 0);
 			
@@ -224,7 +224,7 @@ public class Boss_Head_04 : BadGuy
 			}
 			
 			
-			cSc.movElement = dismax;
+			bul.movElement = dismax;
 			
 			angle -= 90f;
 			bullet.transform.rotation = Quaternion.AngleAxis(angle, Vector3.forward);
