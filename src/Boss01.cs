@@ -280,8 +280,8 @@ public class Boss01 : BadGuy
 
 			// bossMove only spawns an effect at the boss's feet under the Efects object; the jump
 			// movement itself happens in Update.
-			GameObject lifeBar = Instantiate(Resources.Load("Prefabs/Efectos&Elmentos/BossMove"),new Vector3(transform.position.x+0.5f,transform.position.y-1f, transform.position.z), new Quaternion(0,0,0,0)) as GameObject;
-			lifeBar.transform.parent = GameObject.Find("Efects").transform;
+			GameObject bossMove = Instantiate(Resources.Load("Prefabs/Efectos&Elmentos/BossMove"),new Vector3(transform.position.x+0.5f,transform.position.y-1f, transform.position.z), new Quaternion(0,0,0,0)) as GameObject;
+			bossMove.transform.parent = GameObject.Find("Efects").transform;
 
 	}
 

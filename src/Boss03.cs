@@ -282,8 +282,8 @@ public class Boss03 : BadGuy {
 	void summon(){
 		if (!_isDead) {
 
-						GameObject fire = Instantiate (Resources.Load ("prefabs/Efectos&Elmentos/ShockWave"), transform.position, new Quaternion (0, 0, 0, 0)) as GameObject;
-						fire.transform.parent = GameObject.Find ("Efects").transform;
+						GameObject shockWave = Instantiate (Resources.Load ("prefabs/Efectos&Elmentos/ShockWave"), transform.position, new Quaternion (0, 0, 0, 0)) as GameObject;
+						shockWave.transform.parent = GameObject.Find ("Efects").transform;
 			
 						numThunders = 0;
 						Invoke ("savePosPlayer", 1.2f);

@@ -430,8 +430,8 @@ public class Boss05 : BadGuy
     {
         if (other.tag == "Player")
         {
-            Life summonLife = other.gameObject.GetComponent("Life") as Life;
-            if (summonLife.life > 0)
+            Life playerLife = other.gameObject.GetComponent("Life") as Life;
+            if (playerLife.life > 0)
             {
                 Life lifeObj = other.GetComponent("Life") as Life;
                 if (other.GetComponent<PlayerController>().numPLayer == infoSingleton.PLAYER_1)
