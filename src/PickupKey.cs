@@ -100,8 +100,8 @@ public class PickupKey : Entity
 
     void DoCollision(UnityEngine.GameObject other) { 
         if (other.tag == "Player") {
-            PlayerMove game = other.gameObject.GetComponent("PlayerMove") as PlayerMove;
-            game.keys++;
+            PlayerMove playerMove = other.gameObject.GetComponent("PlayerMove") as PlayerMove;
+            playerMove.keys++;
             infoSingleton.numKey++;
             UnityEngine.AudioSource.PlayClipAtPoint(infoSingleton.KEYSND, UnityEngine.Camera.main.transform.position);
             UnityEngine.Object.Destroy(gameObject);
