@@ -88,8 +88,8 @@ public class PickupKey : Entity
 
     void createParticle() {
 
-        UnityEngine.GameObject cool = UnityEngine.Object.Instantiate((UnityEngine.Resources.Load("prefabs/Efectos&Elmentos/Particle")), new UnityEngine.Vector3(transform.position.x + UnityEngine.Random.Range(-0.1f, 0.1f),
-               transform.position.y + 0.2f, transform.position.z), new UnityEngine.Quaternion(0, 0, 0, 0)) as UnityEngine.GameObject;
+        UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("prefabs/Efectos&Elmentos/Particle"), new UnityEngine.Vector3(transform.position.x + UnityEngine.Random.Range(-0.1f, 0.1f),
+               transform.position.y + 0.2f, transform.position.z), new UnityEngine.Quaternion(0, 0, 0, 0));
     }
     void OnTriggerEnter2D(UnityEngine.Collider2D other) { 
         DoCollision(other.gameObject);
