@@ -37,7 +37,7 @@ public static partial class Scenes
 			coins.AddComponent<TMPro.TextMeshPro>();
 			coins.AddComponent<MeshRenderer>();
 			coins.AddComponent<CoinsText>().numPlayer = p;
-			// The item panel (issue 11): a chest's name and the stats with it, while its preview is open.
+			// The item panel: a chest's name and the stats with it, while its preview is open.
 			GameObject panel = Hud(gui, "item_panel_P" + p, x, 2.7f);
 			panel.AddComponent<TMPro.TextMeshPro>();
 			panel.AddComponent<ItemPanel>().numPlayer = p;
