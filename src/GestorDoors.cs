@@ -22,8 +22,8 @@ public class GestorDoors : MonoBehaviour {
 		bool hayBadGuy = true;
 		if (!infoSingleton.isShowKey && !infoSingleton.isSecretRoom) {
 			// Busca algun enemigo en la room
-			for (int num = 0; num < infoSingleton.listEnemies.Count; num++) {
-				if (infoSingleton.listEnemies [num] != null && infoSingleton.listEnemies [num].tag.Equals ("Enemy") && !(infoSingleton.listEnemies [num].GetComponent<BadGuy> ().enemyDead ())) {
+			for (int i = 0; i < infoSingleton.listEnemies.Count; i++) {
+				if (infoSingleton.listEnemies [i] != null && infoSingleton.listEnemies [i].tag.Equals ("Enemy") && !(infoSingleton.listEnemies [i].GetComponent<BadGuy> ().enemyDead ())) {
 					// Algun enemigo aun esta vivo
 					hayBadGuy = false;
 					break;
