@@ -317,9 +317,9 @@ public class Boss01 : BadGuy
 	{
 		if (_isDead == false && _isStunned == false) {
 			
-			int a = Random.Range (0, 100);
+			int chance = Random.Range (0, 100);
 
-			if (a < 30) {
+			if (chance < 30) {
 				stateEnemy = ANIM_JUMP;
 				index = 0;
 
@@ -327,7 +327,7 @@ public class Boss01 : BadGuy
 					bossMove();
 
 
-			} else if (a < 70) {
+			} else if (chance < 70) {
 				performAttack ();
 			} else {
 				stateEnemy = ANIM_SUMMON;
