@@ -1,4 +1,3 @@
-using System.Timers;
 using UnityEngine;
 /// <summary>
 /// Boss with two separately spawned heads; the body stays invulnerable while both heads report

@@ -1,4 +1,3 @@
-using System.Timers;
 using UnityEngine;
 /// <summary>
 /// Boss that cycles between a swipe, a charge that leaves fire and hurts on contact, and summoning
