@@ -370,8 +370,7 @@ public class Boss01 : BadGuy
 			
 			
 			
-			GameObject o = null;
-			o = Instantiate (Resources.Load ("prefabs/Mele"), transform.position, new Quaternion (0, 0, 0, 0)) as GameObject;
+			GameObject o = Instantiate (Resources.Load ("prefabs/Mele"), transform.position, new Quaternion (0, 0, 0, 0)) as GameObject;
 			
 			o.name = "melee";
 			o.GetComponent<Bullet > ().addSprite ("melee", infoSingleton.BULLET_ENEMY);

@@ -360,9 +360,8 @@ public class Boss04: BadGuy {
             {
                 target = infoSingleton.posPlayer2;
             }
-            GameObject bullet = null;
 
-            bullet = Instantiate(Resources.Load("prefabs/Mele"), transform.position, new Quaternion(0, 0, 0, 0)) as GameObject;
+            GameObject bullet = Instantiate(Resources.Load("prefabs/Mele"), transform.position, new Quaternion(0, 0, 0, 0)) as GameObject;
             bullet.name = "melee";
             //Mele
             bullet.GetComponent<Bullet>().addSprite("melee", infoSingleton.BULLET_ENEMY);

@@ -175,9 +175,8 @@ public class Boss_Head_04 : BadGuy
 				pos = infoSingleton.posPlayer2;
 			}
 			
-			GameObject bullet = null;
 			
-			bullet = Instantiate(Resources.Load("prefabs/Mele"), transform.position, new Quaternion(0, 0, 0, 0)) as GameObject;
+			GameObject bullet = Instantiate(Resources.Load("prefabs/Mele"), transform.position, new Quaternion(0, 0, 0, 0)) as GameObject;
 			bullet.name = "melee";
 			bullet.GetComponent<Bullet> ().addSprite("melee", infoSingleton.BULLET_ENEMY);
 			bullet.GetComponent<Bullet> ().enemie = gameObject;
