@@ -21,7 +21,7 @@ public class Boss_Head_04 : BadGuy
 	
 	private float framesPerSecond = 8f;
 	/// <summary>
-	/// lower is not read by the code shown here.
+	/// lower is never read.
 	/// </summary>
 	private float lower = -5f;
 	private Vector3 pos;
