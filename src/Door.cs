@@ -424,7 +424,7 @@ public class Door : MonoBehaviour {
 		if(!infoSingleton.isDead_P1 && !infoSingleton.isDead_P2 ){
 			Debug.Log("infoSingleton.numPlayerOpen "+infoSingleton.numPlayerOpen);
 			
-			if(infoSingleton.numPlayerOpen == 2){
+			if(infoSingleton.numPlayerOpen == infoSingleton.PLAYER_2){
 				GameObject.Find("hero").transform.position = GameObject.Find("hero2").transform.position;
 			}else{
 				GameObject.Find("hero2").transform.position = GameObject.Find("hero").transform.position;
