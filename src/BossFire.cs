@@ -34,10 +34,10 @@ public class BossFire : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// _light true uses the fire sheet at double scale; false uses the lightning aura at triple
+	/// _fire true uses the fire sheet at double scale; false uses the lightning aura at triple
 	/// scale. Scaling is multiplied, so calling this twice compounds it.
 	/// </summary>
-	public void initBossFire(GameObject _boss, Vector2 newPos, float _angle, bool _light)
+	public void initBossFire(GameObject _boss, Vector2 newPos, float _angle, bool _fire)
 	{
 		spriteRenderer  			= renderer as SpriteRenderer;
 		bossObj						= _boss;
@@ -45,7 +45,7 @@ public class BossFire : MonoBehaviour {
 
 		transform.position 			= new Vector3(bossObj.transform.position.x + posOriginal.x, bossObj.transform.position.y + posOriginal.y, bossObj.transform.position.z);
 
-		if (_light == true)
+		if (_fire == true)
 		{
 			sprites  						= infoSingleton.fireBoss;
 			transform.localScale 		= transform.localScale * 2f;
