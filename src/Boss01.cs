@@ -280,8 +280,8 @@ public class Boss01 : BadGuy
 
 			// bossMove only spawns an effect at the boss's feet under the Efects object; the jump
 			// movement itself happens in Update.
-			GameObject lifeBar = Instantiate(Resources.Load("Prefabs/Efectos&Elmentos/BossMove"),new Vector3(transform.position.x+0.5f,transform.position.y-1f, transform.position.z), new Quaternion(0,0,0,0)) as GameObject;
-			lifeBar.transform.parent = GameObject.Find("Efects").transform;
+			GameObject bossMove = Instantiate(Resources.Load("Prefabs/Efectos&Elmentos/BossMove"),new Vector3(transform.position.x+0.5f,transform.position.y-1f, transform.position.z), new Quaternion(0,0,0,0)) as GameObject;
+			bossMove.transform.parent = GameObject.Find("Efects").transform;
 
 	}
 
@@ -304,7 +304,7 @@ public class Boss01 : BadGuy
 	void initCombat ()
 	{
 		Invoke ("alive", Random.Range (1.5f, 2.0f));
-		stateEnemy = 0;
+		stateEnemy = ANIM_STILL;
 	}
 
 
@@ -317,9 +317,9 @@ public class Boss01 : BadGuy
 	{
 		if (_isDead == false && _isStunned == false) {
 			
-			int a = Random.Range (0, 100);
+			int chance = Random.Range (0, 100);
 
-			if (a < 30) {
+			if (chance < 30) {
 				stateEnemy = ANIM_JUMP;
 				index = 0;
 
@@ -327,7 +327,7 @@ public class Boss01 : BadGuy
 					bossMove();
 
 
-			} else if (a < 70) {
+			} else if (chance < 70) {
 				performAttack ();
 			} else {
 				stateEnemy = ANIM_SUMMON;
@@ -370,8 +370,7 @@ public class Boss01 : BadGuy
 			
 			
 			
-			GameObject o = null;
-			o = Instantiate (Resources.Load ("prefabs/Mele"), transform.position, new Quaternion (0, 0, 0, 0)) as GameObject;
+			GameObject o = Instantiate (Resources.Load ("prefabs/Mele"), transform.position, new Quaternion (0, 0, 0, 0)) as GameObject;
 			
 			o.name = "melee";
 			o.GetComponent<Bullet > ().addSprite ("melee", infoSingleton.BULLET_ENEMY);
@@ -382,7 +381,7 @@ public class Boss01 : BadGuy
 			o.GetComponent<Bullet > ().speed = 6;
 			o.transform.localScale = new Vector3 (2.5f, 2.0f, 2.5f);
 			
-			Vector3 vectorToTarget = ((Vector3)posPlayer - this.transform.position).normalized;
+			Vector3 vectorToTarget = (posPlayer - this.transform.position).normalized;
 			float angle = 0f;
 			
 			//if the direction vector isn't a zero vector...

@@ -52,7 +52,7 @@ public class Boss02 : BadGuy {
 		infoSingleton.stateInGame = infoSingleton.STATE_TALK;
 		
 		spriteRenderer = renderer as SpriteRenderer;		
-		direction_enemy = ANIM_TALK;
+		direction_enemy = 4;
 
 		// Must run before initBadGuy and before the dialogue lookup, since it sets the name used
 		// as the text key and the health copied into Life.
@@ -172,9 +172,9 @@ public class Boss02 : BadGuy {
 
 				//comprobar si esta muerto el boss
 				if (_health < 0.01f || GetComponent<Life> ().life <= 0) {
-						// Compares against ANIM_DEAD's value, so kill counting and cleanup run
+						// Compares against ANIM_DEAD, so kill counting and cleanup run
 						// once only even though the death check repeats every frame.
-						if (stateEnemy != 1) {
+						if (stateEnemy != ANIM_DEAD) {
 								infoSingleton.numKill++; //sumar el numero de kills
 								slay ();//metodo propio de la clase padre BadGuy
 								stateEnemy = ANIM_DEAD;
@@ -299,7 +299,7 @@ public class Boss02 : BadGuy {
 					bullet.GetComponent<Bullet> ().speed = 6;
 					bullet.transform.localScale = new Vector3(2.5f, 2f, 2.5f);
 					
-					Vector3 newDir = ((Vector3)target - transform.position).normalized;
+					Vector3 newDir = (target - transform.position).normalized;
 					float rotz = 0.0f;
 					if (newDir != Vector3.zero)
 							rotz = Mathf.Atan2 (newDir.y, newDir.x) * Mathf.Rad2Deg;//set rot de la bala

@@ -48,8 +48,8 @@ public class Boss03 : BadGuy {
 		infoSingleton.stateInGame = infoSingleton.STATE_TALK;
 		
 		spriteRenderer = renderer as SpriteRenderer;		
-		// Sets direction_enemy to the talk value before initBadGuy runs.
-		direction_enemy = ANIM_TALK;
+		// Sets direction_enemy to 4, left-right, before initBadGuy runs.
+		direction_enemy = 4;
 		
 		// Must run before the dialogue lookup, since the name it sets is the text key.
 		initBoss03 ();	
@@ -174,8 +174,8 @@ public class Boss03 : BadGuy {
 
 		//comprobar si esta muerto el boss
 		if (_health < 0.01f || GetComponent<Life>().life <= 0) {
-			// Compares against ANIM_DEAD's value so the death cleanup runs only once.
-			if(stateEnemy != 1)
+			// Compares against ANIM_DEAD so the death cleanup runs only once.
+			if(stateEnemy != ANIM_DEAD)
 			{
 				infoSingleton.numKill ++; //sumar el numero de kills
 
@@ -282,8 +282,8 @@ public class Boss03 : BadGuy {
 	void summon(){
 		if (!_isDead) {
 
-						GameObject fire = Instantiate (Resources.Load ("prefabs/Efectos&Elmentos/ShockWave"), transform.position, new Quaternion (0, 0, 0, 0)) as GameObject;
-						fire.transform.parent = GameObject.Find ("Efects").transform;
+						GameObject shockWave = Instantiate (Resources.Load ("prefabs/Efectos&Elmentos/ShockWave"), transform.position, new Quaternion (0, 0, 0, 0)) as GameObject;
+						shockWave.transform.parent = GameObject.Find ("Efects").transform;
 			
 						numThunders = 0;
 						Invoke ("savePosPlayer", 1.2f);
@@ -374,7 +374,7 @@ public class Boss03 : BadGuy {
 				bullet.GetComponent<Bullet> ().speed = 6;
 				bullet.transform.localScale = new Vector3 (3, 2, 2.5f);
 				
-				Vector3 newDir = ((Vector3)target - transform.position).normalized;
+				Vector3 newDir = (target - transform.position).normalized;
 				float rotz = 0.0f;
 				if (newDir != Vector3.zero)
 						rotz = Mathf.Atan2 (newDir.y, newDir.x) * Mathf.Rad2Deg;//set rot de la bala

@@ -1,4 +1,3 @@
-using System.Timers;
 using UnityEngine;
 /// <summary>
 /// Boss with two separately spawned heads; the body stays invulnerable while both heads report
@@ -49,8 +48,8 @@ public class Boss04: BadGuy {
     private int[] phase = { 0,0,0,0,6,6,6,5,5,4,3 };
 
     //0 muerto //1 disparo //2 hit 
-    private int stateEnemy = 6;
-    private Vector3 aj;
+    private int stateEnemy = ANIM_TALK;
+    private Vector3 target;
 
     void Start () {
         // Putting the game into the talk state first is what holds play back until finishTalk
@@ -165,7 +164,7 @@ public class Boss04: BadGuy {
 
     void initCombat()
     {
-        stateEnemy = 3;
+        stateEnemy = ANIM_STILL;
         head_left.GetComponent<Boss_Head_04>().finishTalk();
         head_Right.GetComponent<Boss_Head_04>().finishTalk();
     }
@@ -179,13 +178,13 @@ public class Boss04: BadGuy {
 
         if (this._health < 0.01f || this.GetComponent<Life>().life <= 0)
         {
-            // Runs the death sequence once; later frames see state 0 and skip it.
-            if (stateEnemy != 0)
+            // Runs the death sequence once; later frames see ANIM_DEAD and skip it.
+            if (stateEnemy != ANIM_DEAD)
             {
                 infoSingleton.numKill++;
                 slay();
                 // Resetting index makes the death animation start from its first frame.
-                stateEnemy = 0;
+                stateEnemy = ANIM_DEAD;
                 index = 0;
                 isAnimFinish = false;
                 _isDead = true;
@@ -214,7 +213,7 @@ public class Boss04: BadGuy {
         }
         else if (!infoSingleton.lhead && !infoSingleton.rhead && actived == false)
         {
-            stateEnemy = 5;
+            stateEnemy = ANIM_PHASE;
             actived = true;
            
         }
@@ -223,7 +222,7 @@ public class Boss04: BadGuy {
         index += Time.deltaTime * framesPerSecond;
         switch (stateEnemy)
         {
-            case 0:
+            case ANIM_DEAD:
                 // Stops updating once index passes the array length, so the last death frame stays
                 // on screen.
                 if (index <= dead.Length)
@@ -233,23 +232,23 @@ public class Boss04: BadGuy {
                     spriteRenderer.sprite = sprites[numSpriteActual];
                 }
                 break;
-            case 3:
-            case 6:
+            case ANIM_STILL:
+            case ANIM_TALK:
                 index = index % still.Length;
                 numSpriteActual = still[(int)index];
                 spriteRenderer.sprite = sprites[numSpriteActual];
                 break;
-            case 4:
+            case ANIM_STILL_1:
                 index = index % still1.Length;
                 numSpriteActual = still1[(int)index];
                 spriteRenderer.sprite = sprites[numSpriteActual];
                 break;
-            case 1:
+            case ANIM_SHOOT:
                 // This compares the sprite number, not the frame position, with the array length;
                 // with these tables it exits only if a sprite above 5 is shown.
                 if (numSpriteActual > shoot.Length)
                 {
-                    stateEnemy = 4;
+                    stateEnemy = ANIM_STILL_1;
                 }
                 else
                 {
@@ -259,10 +258,10 @@ public class Boss04: BadGuy {
 
                 }
                 break;
-            case 2:
+            case ANIM_HIT:
                 if (numSpriteActual > hit.Length)
                 {
-                    stateEnemy = 4;
+                    stateEnemy = ANIM_STILL_1;
                 }
                 else
                 {
@@ -273,11 +272,11 @@ public class Boss04: BadGuy {
                 break;
             // Phase change plays the phase frames; once a sprite above 5 appears, the body loses
             // invulnerability and starts its attack loop.
-            case 5:
+            case ANIM_PHASE:
                 if (numSpriteActual > shoot.Length)
                 {
                     this.GetComponent<Life>().invulnerable = false;
-                    stateEnemy = 4;
+                    stateEnemy = ANIM_STILL_1;
                     // The only place the attack loop starts; performAttack then reschedules itself
                     // through its attack methods.
                     Invoke("performAttack", Random.Range(1f, 2f));
@@ -313,13 +312,13 @@ public class Boss04: BadGuy {
             // animation.
             if (Random.Range(0,100) < 60)
             {
-                stateEnemy = 2;
+                stateEnemy = ANIM_HIT;
                 index = 0;
                 Invoke("performAttackMele", 0.3f);
             }
             else
             {
-                stateEnemy = 2;
+                stateEnemy = ANIM_HIT;
                 index = 0;
                 Invoke("shockAttack", 0.5f);
             }
@@ -355,15 +354,14 @@ public class Boss04: BadGuy {
             ai = infoSingleton.numPlayerAttack();
             if (ai == infoSingleton.PLAYER_1)
             {
-                aj = infoSingleton.posPlayer1;
+                target = infoSingleton.posPlayer1;
             }
             else
             {
-                aj = infoSingleton.posPlayer2;
+                target = infoSingleton.posPlayer2;
             }
-            GameObject bullet = null;
 
-            bullet = Instantiate(Resources.Load("prefabs/Mele"), transform.position, new Quaternion(0, 0, 0, 0)) as GameObject;
+            GameObject bullet = Instantiate(Resources.Load("prefabs/Mele"), transform.position, new Quaternion(0, 0, 0, 0)) as GameObject;
             bullet.name = "melee";
             //Mele
             bullet.GetComponent<Bullet>().addSprite("melee", infoSingleton.BULLET_ENEMY);
@@ -376,17 +374,17 @@ public class Boss04: BadGuy {
             bullet.transform.localScale = new Vector3(3.5f, 2f, 2.5f);
 
             //direction
-            Vector3 directionPlayerolder = (Vector3)aj - transform.position;
-            directionPlayerolder.Normalize();
+            Vector3 directionPlayer = target - transform.position;
+            directionPlayer.Normalize();
 
             float rot_z = 0;
-            if (directionPlayerolder != Vector3.zero)
+            if (directionPlayer != Vector3.zero)
             {
-                rot_z = Mathf.Atan2(directionPlayerolder.y, directionPlayerolder.x) * Mathf.Rad2Deg;
+                rot_z = Mathf.Atan2(directionPlayer.y, directionPlayer.x) * Mathf.Rad2Deg;
             }
             // When the target is above, the swipe draws behind the boss; otherwise it is raised 1
             // unit and drawn in front.
-            if (transform.position.y < aj.y)
+            if (transform.position.y < target.y)
             {
 
                 bullet.GetComponent<SpriteRenderer>().sortingOrder = 0;
@@ -400,7 +398,7 @@ public class Boss04: BadGuy {
             Bullet ball = bullet.GetComponent("Bullet") as Bullet;
             ball.enemie = this.gameObject;
             // bullet
-            Vector3 movImpulse = new Vector3(aj.x - transform.position.x, aj.y - transform.position.y, 0);
+            Vector3 movImpulse = new Vector3(target.x - transform.position.x, target.y - transform.position.y, 0);
             // Horizontal push is forced to ±5 when the target is more than 1 unit away; within 1
             // unit the real distance is kept, e.g. 0.6 stays 0.6, 3 becomes 5.
             if (movImpulse.x > 0)

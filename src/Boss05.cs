@@ -1,4 +1,3 @@
-using System.Timers;
 using UnityEngine;
 /// <summary>
 /// Boss that cycles between a swipe, a charge that leaves fire and hurts on contact, and summoning
@@ -35,7 +34,7 @@ public class Boss05 : BadGuy
     private int[] attack = { 9, 10, 10, 10, 9,0 };
     private int[] summon = { 7, 8, 8, 8, 8, 8 };
 
-    private int stateEnemy = 6;
+    private int stateEnemy = ANIM_TALK;
     private const int ANIM_STILL = 0;
     private const int ANIM_STOP = 1;
     private const int ANIM_DEAD = 2;
@@ -45,7 +44,7 @@ public class Boss05 : BadGuy
     private const int ANIM_TALK = 6;
     public GameObject shadow;
     private float moveSpeed = 0.01f;
-    private Vector3 aj;
+    private Vector3 target;
 
     void Start()
     {
@@ -283,11 +282,11 @@ public class Boss05 : BadGuy
             ai = infoSingleton.numPlayerAttack();
             if (ai == infoSingleton.PLAYER_1)
             {
-                aj = infoSingleton.posPlayer1;
+                target = infoSingleton.posPlayer1;
             }
             else
             {
-                aj = infoSingleton.posPlayer2;
+                target = infoSingleton.posPlayer2;
             }
 
             GameObject bullet = Instantiate(Resources.Load("prefabs/Mele"), new Vector3(transform.position.x, transform.position.y - 1.6f, transform.position.z), new Quaternion(0, 0, 0, 0)) as GameObject;
@@ -298,20 +297,20 @@ public class Boss05 : BadGuy
             bullet.GetComponent<Bullet>().speed = 6;
             bullet.transform.localScale = new Vector3(4, 2f, 2.5f);
 
-            Vector3 directionPlayerolder = (Vector3)aj - transform.position;
-            directionPlayerolder.Normalize();
+            Vector3 directionPlayer = target - transform.position;
+            directionPlayer.Normalize();
 
             float rot_z = 0;
-            if (directionPlayerolder != Vector3.zero)
+            if (directionPlayer != Vector3.zero)
             {
-                rot_z = Mathf.Atan2(directionPlayerolder.y, directionPlayerolder.x) * Mathf.Rad2Deg;
+                rot_z = Mathf.Atan2(directionPlayer.y, directionPlayer.x) * Mathf.Rad2Deg;
             }
 
             Bullet ball = bullet.GetComponent("Bullet") as Bullet;
             ball.enemie = this.gameObject;
 
             // forca do ataque
-            Vector3 movImpulse = new Vector3(aj.x - transform.position.x, aj.y - transform.position.y, 0);
+            Vector3 movImpulse = new Vector3(target.x - transform.position.x, target.y - transform.position.y, 0);
             // Same rule as the other boss: a horizontal distance past ±1 becomes ±5, and a smaller
             // one is kept.
             if (movImpulse.x > 0)
@@ -372,15 +371,15 @@ public class Boss05 : BadGuy
     {
         if (ai == infoSingleton.PLAYER_1)
         {
-            aj = infoSingleton.posPlayer1;
+            target = infoSingleton.posPlayer1;
         }
         else
         {
-            aj = infoSingleton.posPlayer2;
+            target = infoSingleton.posPlayer2;
         }
 
         // Moves at most 0.01 units per frame, so charge speed depends on frame rate.
-        transform.position = Vector3.MoveTowards(transform.position, new Vector3(aj.x, aj.y, transform.position.z), moveSpeed);
+        transform.position = Vector3.MoveTowards(transform.position, new Vector3(target.x, target.y, transform.position.z), moveSpeed);
         hurtting = hurtting - 0.01f;
         //strength to Hurt
         if (hurtting < 0.01f)
@@ -430,8 +429,8 @@ public class Boss05 : BadGuy
     {
         if (other.tag == "Player")
         {
-            Life summonLife = other.gameObject.GetComponent("Life") as Life;
-            if (summonLife.life > 0)
+            Life playerLife = other.gameObject.GetComponent("Life") as Life;
+            if (playerLife.life > 0)
             {
                 Life lifeObj = other.GetComponent("Life") as Life;
                 if (other.GetComponent<PlayerController>().numPLayer == infoSingleton.PLAYER_1)

@@ -22,7 +22,7 @@ public class BossLightning : MonoBehaviour {
 	public 	bool 					chain;
 	public 	bool 					death;
 	public 	float 					angle 			= 0;
-	private int 	stateLight 		= 0;
+	private int 	stateLight 		= ANIM_PLAY;
 
 	public int 						timming 		= 20*60;
 	public float 					hurtting 		= 20;
@@ -89,7 +89,7 @@ public class BossLightning : MonoBehaviour {
 
 	void OnTriggerEnter2D(Collider2D other) 
 	{
-		if (stateLight == 0)
+		if (stateLight == ANIM_PLAY)
 		{
 			DoCollision(other.gameObject);
 		}
@@ -97,7 +97,7 @@ public class BossLightning : MonoBehaviour {
 
 	void OnCollisionEnter2D(Collision2D other) 
 	{
-		if (stateLight == 0)
+		if (stateLight == ANIM_PLAY)
 		{
 			DoCollision(other.gameObject);
 		}
@@ -117,7 +117,7 @@ public class BossLightning : MonoBehaviour {
 		if (other.tag == "Player") 
 		{
 			//sacamos daño
-			int stat 				= 5 + (int)infoSingleton.dungeonLvl/5;
+			int stat 				= 5 + infoSingleton.dungeonLvl/5;
 			// Example: dungeonLvl 12 gives stat 5 + 2 = 7 and damage (int)(24.5) = 24.
 			int rangeAttack 		= (int)(stat * 3.5f);
 			life.Hit (rangeAttack, false, string.Empty);

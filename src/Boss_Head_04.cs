@@ -21,7 +21,7 @@ public class Boss_Head_04 : BadGuy
 	
 	private float framesPerSecond = 8f;
 	/// <summary>
-	/// lower is not read by the code shown here.
+	/// lower is never read.
 	/// </summary>
 	private float lower = -5f;
 	private Vector3 pos;
@@ -175,9 +175,8 @@ public class Boss_Head_04 : BadGuy
 				pos = infoSingleton.posPlayer2;
 			}
 			
-			GameObject bullet = null;
 			
-			bullet = Instantiate(Resources.Load("prefabs/Mele"), transform.position, new Quaternion(0, 0, 0, 0)) as GameObject;
+			GameObject bullet = Instantiate(Resources.Load("prefabs/Mele"), transform.position, new Quaternion(0, 0, 0, 0)) as GameObject;
 			bullet.name = "melee";
 			bullet.GetComponent<Bullet> ().addSprite("melee", infoSingleton.BULLET_ENEMY);
 			bullet.GetComponent<Bullet> ().enemie = gameObject;
@@ -204,8 +203,8 @@ public class Boss_Head_04 : BadGuy
 				bullet.transform.position = new Vector3(transform.position.x, transform.position.y - 0.1f, 0);
 			}
 			
-			Bullet cSc = bullet.GetComponent("Bullet") as Bullet;
-			cSc.enemie = gameObject;
+			Bullet bul = bullet.GetComponent("Bullet") as Bullet;
+			bul.enemie = gameObject;
 			
 			Vector3 dismax = new Vector3(pos.x - transform.position.x, pos.y - transform.position.y, 0);
 			
@@ -224,7 +223,7 @@ public class Boss_Head_04 : BadGuy
 			}
 			
 			
-			cSc.movElement = dismax;
+			bul.movElement = dismax;
 			
 			angle -= 90f;
 			bullet.transform.rotation = Quaternion.AngleAxis(angle, Vector3.forward);

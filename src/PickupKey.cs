@@ -10,14 +10,14 @@ public class PickupKey : Entity
     public bool tintswitch=false;
     const int KEY_PLAY = 0;
     const int KEY_STILL = 1;
-    int[] play = new int[]{KEY_PLAY,KEY_STILL, 2, 2, 2,KEY_STILL,KEY_PLAY,KEY_PLAY};  
-	int[] still = new int[]{KEY_PLAY};  
+    int[] play = new int[]{0, 1, 2, 2, 2, 1, 0, 0};  
+	int[] still = new int[]{0};  
 
     // Actual information
 	int numSpriteActual=0;
 	public UnityEngine.Sprite[] sprites;
 	float index=0;
-    int stateKey=0;
+    int stateKey=KEY_PLAY;
 
     void Start(){
         spr = renderer as UnityEngine.SpriteRenderer;
@@ -88,8 +88,8 @@ public class PickupKey : Entity
 
     void createParticle() {
 
-        UnityEngine.GameObject cool = UnityEngine.Object.Instantiate((UnityEngine.Resources.Load("prefabs/Efectos&Elmentos/Particle")), new UnityEngine.Vector3(transform.position.x + UnityEngine.Random.Range(-0.1f, 0.1f),
-               transform.position.y + 0.2f, transform.position.z), new UnityEngine.Quaternion(0, 0, 0, 0)) as UnityEngine.GameObject;
+        UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("prefabs/Efectos&Elmentos/Particle"), new UnityEngine.Vector3(transform.position.x + UnityEngine.Random.Range(-0.1f, 0.1f),
+               transform.position.y + 0.2f, transform.position.z), new UnityEngine.Quaternion(0, 0, 0, 0));
     }
     void OnTriggerEnter2D(UnityEngine.Collider2D other) { 
         DoCollision(other.gameObject);
@@ -100,8 +100,8 @@ public class PickupKey : Entity
 
     void DoCollision(UnityEngine.GameObject other) { 
         if (other.tag == "Player") {
-            PlayerMove game = other.gameObject.GetComponent("PlayerMove") as PlayerMove;
-            game.keys++;
+            PlayerMove playerMove = other.gameObject.GetComponent("PlayerMove") as PlayerMove;
+            playerMove.keys++;
             infoSingleton.numKey++;
             UnityEngine.AudioSource.PlayClipAtPoint(infoSingleton.KEYSND, UnityEngine.Camera.main.transform.position);
             UnityEngine.Object.Destroy(gameObject);
